@@ -1,0 +1,303 @@
+/*
+ * Lets the user pick one registered import format and optionally make it the default. The Saving
+ * flag decides whether the save or load registry key is used, and Load reads that key through
+ * GetDataSourceTypes before filling the combo box. SelectedType always holds the display name of
+ * the current pick. Next_Click turns that display name back into a short name and writes it as the
+ * default, while Cancel_Click empties SelectedType and leaves CancelLoad true.
+ */
+using System;
+using System.Drawing;
+using System.Collections;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace BribeLio
+{
+	public class DataSourceSelection : System.Windows.Forms.Form
+	{
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.ComboBox DataSourcesComboBox;
+        private System.Windows.Forms.Button Next;
+		private System.Windows.Forms.Button Cancel;
+		private System.Windows.Forms.CheckBox DefaultCheckBox;
+        private System.Windows.Forms.Button Help;
+
+		/// <summary>
+		/// This must be set before the form is shown, because the Load handler reads it to choose
+		/// between the save and load keys.
+		/// </summary>
+		public bool Saving { get { return saving; } set { saving = value; } }
+		public string DefaultType { get { return defaultType; } set { defaultType = value; } }
+		public string SelectedType { get { return selectedType; } set { selectedType = value; } }
+		public SortedList Types	{ get {	return slTypes;	} }
+		public SortedList Descriptions { get { return slDesc; } }
+		public bool CancelLoad { get { return cancelLoad; } }
+
+		/// <summary>
+		/// Reverse lookup from display Name to registry value name, used only when saving the
+		/// default; a repeated Name makes Add throw.
+		/// </summary>
+		private SortedList slShortName = new	SortedList();
+		/// <summary>
+		/// Exposed as Types: the short name maps to the display Name, and the sort order sets the
+		/// order of the combo items.
+		/// </summary>
+		private SortedList slTypes = new SortedList();
+		/// <summary>
+		/// Only types whose subkey has a Description value get an entry here.
+		/// </summary>
+		private SortedList slDesc = new SortedList();
+		
+		private string defaultType = String.Empty;
+		private string selectedType = String.Empty;	
+		private bool saving = false;
+		/// <summary>
+		/// Only Next_Click sets this to false, so closing the window or pressing Escape still
+		/// counts as a cancel.
+		/// </summary>
+		private bool cancelLoad = true;
+	
+		private System.ComponentModel.Container components = null;
+
+		public DataSourceSelection()
+		{
+			InitializeComponent();
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+            this.label1 = new System.Windows.Forms.Label();
+            this.DataSourcesComboBox = new System.Windows.Forms.ComboBox();
+            this.Next = new System.Windows.Forms.Button();
+            this.Cancel = new System.Windows.Forms.Button();
+            this.DefaultCheckBox = new System.Windows.Forms.CheckBox();
+            this.Help = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.label1.Location = new System.Drawing.Point(9, 8);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(208, 16);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "Load From";
+            // 
+            // DataSourcesComboBox
+            // 
+            this.DataSourcesComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.DataSourcesComboBox.Location = new System.Drawing.Point(9, 24);
+            this.DataSourcesComboBox.MaxDropDownItems = 4;
+            this.DataSourcesComboBox.Name = "DataSourcesComboBox";
+            this.DataSourcesComboBox.Size = new System.Drawing.Size(304, 21);
+            this.DataSourcesComboBox.TabIndex = 1;
+            this.DataSourcesComboBox.SelectedIndexChanged += new System.EventHandler(this.DataSourcesComboBox_SelectedIndexChanged);
+            // 
+            // Next
+            // 
+            this.Next.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.Next.Location = new System.Drawing.Point(72, 104);
+            this.Next.Name = "Next";
+            this.Next.TabIndex = 3;
+            this.Next.Text = "Next >";
+            this.Next.Click += new System.EventHandler(this.Next_Click);
+            // 
+            // Cancel
+            // 
+            this.Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.Cancel.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.Cancel.Location = new System.Drawing.Point(154, 104);
+            this.Cancel.Name = "Cancel";
+            this.Cancel.TabIndex = 4;
+            this.Cancel.Text = "Cancel";
+            this.Cancel.Click += new System.EventHandler(this.Cancel_Click);
+            // 
+            // DefaultCheckBox
+            // 
+            this.DefaultCheckBox.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.DefaultCheckBox.Location = new System.Drawing.Point(9, 64);
+            this.DefaultCheckBox.Name = "DefaultCheckBox";
+            this.DefaultCheckBox.Size = new System.Drawing.Size(248, 24);
+            this.DefaultCheckBox.TabIndex = 2;
+            this.DefaultCheckBox.Text = "Use as default import type";
+            // 
+            // Help
+            // 
+            this.Help.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.Help.Location = new System.Drawing.Point(236, 104);
+            this.Help.Name = "Help";
+            this.Help.TabIndex = 5;
+            this.Help.Text = "Help";
+            this.Help.Click += new System.EventHandler(this.Help_Click);
+            // 
+            // DataSourceSelection
+            // 
+            this.AcceptButton = this.Next;
+            this.AutoScaleBaseSize = new System.Drawing.Size(6, 14);
+            this.CancelButton = this.Cancel;
+            this.ClientSize = new System.Drawing.Size(322, 136);
+            this.Controls.Add(this.Help);
+            this.Controls.Add(this.DefaultCheckBox);
+            this.Controls.Add(this.Cancel);
+            this.Controls.Add(this.Next);
+            this.Controls.Add(this.DataSourcesComboBox);
+            this.Controls.Add(this.label1);
+            this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "DataSourceSelection";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Import Type";
+            this.Load += new System.EventHandler(this.DataSourceSelection_Load);
+            this.ResumeLayout(false);
+
+		}
+		#endregion
+
+		private void DataSourceSelection_Load(object sender, System.EventArgs e)
+		{
+			if(GetDataSourceTypes())
+			{
+				int index = 0;
+				foreach(String str in slTypes.Values)
+				{
+					if(str != null)
+					{
+						// Items.Add returns the new item's position, which is kept so the default
+						// item can be selected.
+						index = DataSourcesComboBox.Items.Add(str);
+						if(str == defaultType)
+							DataSourcesComboBox.SelectedIndex = index;
+					}
+				}
+			}
+		}
+
+		private void Cancel_Click(object sender, System.EventArgs e)
+		{
+			selectedType = "";
+			cancelLoad = true;
+			this.Close();
+		}
+
+		private void Next_Click(object sender, System.EventArgs e)
+		{
+			cancelLoad = false;
+			if(DefaultCheckBox.Checked)
+			{
+				RegistryKey regKey = Registry.LocalMachine;
+				RegistryKey dataDestKey;
+				if(saving)
+					dataDestKey = regKey.OpenSubKey("software\\renrarel\\opc data sources\\save", true);
+				else
+					dataDestKey = regKey.OpenSubKey("software\\renrarel\\opc data sources\\load", true);
+				// The key is opened writable, and the unnamed value gets the short name found
+				// through slShortName for the displayed choice.
+				dataDestKey.SetValue("", slShortName[selectedType]);
+				dataDestKey.Close();
+			}
+			this.Close();
+		}
+
+		private void DataSourcesComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			selectedType = DataSourcesComboBox.SelectedItem.ToString();
+			// Comparing display names works because GetDataSourceTypes has already replaced the
+			// stored short name in defaultType.
+			if(DefaultType.Equals(selectedType))
+				DefaultCheckBox.Checked = true;
+			else
+				DefaultCheckBox.Checked = false;
+		}
+
+		private bool GetDataSourceTypes()
+		{
+			RegistryKey regKey = Registry.LocalMachine;
+			int index = 0;
+
+			RegistryKey dataSrcKey;
+			if(saving)
+				dataSrcKey = regKey.OpenSubKey("software\\renrarel\\opc data sources\\save");
+			else
+				dataSrcKey = regKey.OpenSubKey("software\\renrarel\\opc data sources\\load");
+			
+			if(dataSrcKey != null)
+			{
+				defaultType = dataSrcKey.GetValue("").ToString();
+				// One slot fewer than the value count leaves out the unnamed default value.
+				string[] types = new string[dataSrcKey.ValueCount-1];
+
+				if(dataSrcKey != null)
+				{
+					string[] dataSrcTypes = dataSrcKey.GetValueNames();
+					foreach(String str in dataSrcTypes)
+					{
+						if(str.Length != 0)
+						{
+							// Each short name names a subkey under types holding its Name and
+							// optional Description; names with no such subkey are skipped.
+							RegistryKey typeKey = regKey.OpenSubKey("software\\renrarel\\opc data sources\\types\\"+str);
+							
+							if(typeKey != null)
+							{
+								types[index] = typeKey.GetValue("Name").ToString();
+								// Example: a default of "csv" whose subkey Name is "CSV File"
+								// makes defaultType "CSV File".
+								if(defaultType == str)
+									defaultType = types[index];
+								
+								slTypes.Add(str, types[index]);
+								Object desc = typeKey.GetValue("Description");
+								if(desc != null)
+									slDesc.Add(str, desc.ToString());
+								
+								slShortName.Add(types[index],str);
+								
+								index++;
+							}
+						}
+					}
+					dataSrcKey.Close();
+				}
+				return true;
+			}
+			else
+			{
+				// Reached when the save or load key does not exist, so the list is never filled.
+				MessageBox.Show(this, "There are no data sources registered on this system.","Error",MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return false;
+			}
+		}
+
+        private void Help_Click(object sender, System.EventArgs e)
+        {
+            try
+            {
+                DSBrowser.LaunchHelp(this, 235);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(this, "Help file could not be found.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+	}
+}

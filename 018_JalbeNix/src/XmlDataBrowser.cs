@@ -1,0 +1,99 @@
+/*
+ * Turns a user's choice of XML file into a data access object. Browse has an XMLBrowser form ask
+ * for a file to export to or import from. It then loads the named data access assembly at a
+ * version and wraps the first type that implements IZentalixOpcDSAccess in an OpcDataAccess bound
+ * to that path. It returns null when no file is chosen or no such type is found.
+ */
+using System;
+using System.Windows.Forms;
+using System.IO;
+
+using ZentalixOpc;
+
+namespace JalbeNix
+{
+	/// <summary>
+	/// Data browser that lets the user pick XML files for import and export.
+	/// </summary>
+	public class XmlDataBrowser : IZentalixOpcDataBrowser
+	{
+		public XmlDataBrowser()
+		{
+		}
+
+		protected OpcDataAccess Browse(string dataAccessAssemblyName, string latestDataAccessAssemblyVersion, Boolean saving, string InitalDir, string CurrentFileName, object parentObj)
+		{
+			try
+			{
+				XMLBrowser xmlBrowser = new XMLBrowser();
+
+				string connectionString = string.Empty;
+				string version;
+
+				/// Proompt the user for XML Filename
+				if(saving)
+				{
+					xmlBrowser.SaveFile(out connectionString,parentObj,InitalDir,CurrentFileName);
+					// The save path gets no version from the dialog, so it always takes the
+					// caller's latest assembly version.
+					version = latestDataAccessAssemblyVersion;
+				}
+				else
+				{
+					// BrowseForFiles always returns an empty version, so for imports the load name
+					// ends in ",version=" with no number after it.
+					xmlBrowser.BrowseForFiles(out version, out connectionString,parentObj,InitalDir,CurrentFileName);
+				}
+
+				// An empty path means the dialog was cancelled, so nothing is loaded and null is
+				// returned.
+				if(connectionString.Length != 0)
+				{
+					/// Load the assembly in current thread context
+					System.Reflection.Assembly a = System.Reflection.Assembly.LoadWithPartialName(dataAccessAssemblyName+",version="+version);
+
+					if(a == null)
+					{
+						throw new FileNotFoundException("The assembly '"+dataAccessAssemblyName+"' was not found. Files that are loaded by this assembly can not be loaded",dataAccessAssemblyName+",version="+version);
+					}
+					
+					Type[] typesInAssembly = a.GetTypes();
+
+					// Types are checked in the order GetTypes gives them, and the first one that
+					// implements the interface and casts is used; any later ones are ignored.
+					foreach(Type typ in typesInAssembly)
+					{
+						if(typ.GetInterface("IZentalixOpcDSAccess") != null)
+						{
+							/// Create an instance of the proxy class from the assembly
+							object o = a.CreateInstance(typ.ToString());
+
+							if(o is IZentalixOpcDSAccess)
+							{
+								// The selected file path is passed as both connection-string
+								// arguments.
+								OpcDataAccess dsAccess = new OpcDataAccess((IZentalixOpcDSAccess)o, connectionString, connectionString);
+								return dsAccess;
+							}
+						}
+					}
+				}
+				return null;
+			}
+			catch(Exception e)
+			{
+				throw e;
+			}
+		}
+
+		/// <summary>
+		/// The explicit interface member only forwards to the protected Browse, so both entry
+		/// points act the same.
+		/// </summary>
+		OpcDataAccess IZentalixOpcDataBrowser.Browse(string dataAccessAssemblyName, string latestDataAccessAssemblyVerersion, Boolean saving, string InitalDir, string CurrentFileName, object parentObj)
+		{
+			return Browse(dataAccessAssemblyName, latestDataAccessAssemblyVerersion, saving, InitalDir, CurrentFileName, parentObj);
+		}
+
+	}
+}

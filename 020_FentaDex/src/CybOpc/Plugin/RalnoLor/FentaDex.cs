@@ -1,0 +1,31 @@
+using System.Windows.Forms;
+
+using CybOpcTabDataAccess;
+
+using CybOPC;
+
+namespace CybOpc.Plugin.RalnoLor
+{
+	public class		FentaDex
+
+		:	CybOpc.Plugin.CybOpcTabDataAccess.CybOPCTabDataAccess
+	{
+		
+/// <summary>
+/// FentaDex constructor
+/// </summary>
+
+			public			FentaDex():
+				base()
+		{
+		}
+
+		protected override  string Vendor
+		{
+			get
+			{
+				return "Tab";
+			}
+		}
+	}
+}
