@@ -13,7 +13,7 @@ namespace DHXFilterForMatrikon
 	/// <summary>
 	/// Summary description for Progress.
 	/// </summary>
-	public class Progress : System.Windows.Forms.Form, ZentalixOpc.ISetStatusText
+	public class Progress : System.Windows.Forms.Form, CybOpc.ISetStatusText
 	{
 		private System.Windows.Forms.Label StatusText1;
 		private System.Windows.Forms.Label StatusText2;
@@ -155,7 +155,7 @@ namespace DHXFilterForMatrikon
 			this.StatusText2.Text = Text2;
 		}
 
-		void ZentalixOpc.ISetStatusText.SetStatusText(string Text1, string Text2)
+		void CybOpc.ISetStatusText.SetStatusText(string Text1, string Text2)
 		{
 			SetStatusText(Text1, Text2);
 		}

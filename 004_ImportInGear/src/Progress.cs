@@ -10,7 +10,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ZentalixOpc;
+using CybOpc;
 using System.Threading;
 
 #endregion

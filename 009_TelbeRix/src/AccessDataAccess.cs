@@ -10,11 +10,11 @@ using System.Windows.Forms;
 using System.Collections;
 
 
-using ZentalixOpc;
+using CybOpc;
 
 namespace TelbeRix
 {
-	public class AccessDataAccess : IZentalixOpcDSAccess
+	public class AccessDataAccess : ICybOpcDSAccess
 	{
 		/// <summary>
 		/// Cancels the load or save operation
@@ -542,8 +542,8 @@ namespace TelbeRix
 		}
 
 
-		#region IZentalixOpcDSAccess Members
-		string IZentalixOpcDSAccess.ConnectionString
+		#region ICybOpcDSAccess Members
+		string ICybOpcDSAccess.ConnectionString
 		{
 			get
 			{
@@ -551,7 +551,7 @@ namespace TelbeRix
 			}
 		}
 
-		string IZentalixOpcDSAccess.FriendlyConnectionString
+		string ICybOpcDSAccess.FriendlyConnectionString
 		{
 			get
 			{
@@ -559,12 +559,12 @@ namespace TelbeRix
 			}
 		}
 
-		DataSet IZentalixOpcDSAccess.Load(string connectionString, object parentObj)
+		DataSet ICybOpcDSAccess.Load(string connectionString, object parentObj)
 		{
 			return this.Load(connectionString,parentObj);
 		}
 
-		void IZentalixOpcDSAccess.Save(string connectionString, System.Data.DataSet ds, object parentObj, int MaxConfigDataColumns)
+		void ICybOpcDSAccess.Save(string connectionString, System.Data.DataSet ds, object parentObj, int MaxConfigDataColumns)
 		{
 			this.Save(connectionString,ds,parentObj);
 		}

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace TelbeRix
 {
-	public class Progress : System.Windows.Forms.Form, ZentalixOpc.ISetStatusText
+	public class Progress : System.Windows.Forms.Form, CybOpc.ISetStatusText
 	{
 		private System.Windows.Forms.Label StatusText1;
 		private System.Windows.Forms.Label StatusText2;
@@ -163,7 +163,7 @@ namespace TelbeRix
 		/// Forwards the interface call to the public method so that both routes update the same
 		/// labels.
 		/// </summary>
-		void ZentalixOpc.ISetStatusText.SetStatusText(string Text1, string Text2)
+		void CybOpc.ISetStatusText.SetStatusText(string Text1, string Text2)
 		{
 			SetStatusText(Text1, Text2);
 		}

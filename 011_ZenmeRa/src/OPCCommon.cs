@@ -2,12 +2,12 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Collections;
-using ZentalixOpcLoadable;
-using ZentalixOpc;
+using CybOpcLoadable;
+using CybOpc;
 
 namespace ZenmeRa
 {
-	public class OPCCommon : IZentalixOpcLoadable
+	public class OPCCommon : ICybOpcLoadable
 	{
 		private static char[] trimChars = {'1','2','3','4','5'};
 		private static int MAX_CONFIG_DATA_COLUMNS = 25;
@@ -41,7 +41,7 @@ namespace ZenmeRa
 			return isValid;
 		}
 
-		protected void ValidateImportItems(ref DataSet ds, IZentalixOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, ZentalixOpc.ISetStatusText iStatusText, Form Form)
+		protected void ValidateImportItems(ref DataSet ds, ICybOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, CybOpc.ISetStatusText iStatusText, Form Form)
 		{
 			try
 			{
@@ -278,7 +278,7 @@ namespace ZenmeRa
 		}
 
 
-		protected void ValidateDataSet(ref DataSet ds, IZentalixOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, ZentalixOpc.ISetStatusText iStatusText)
+		protected void ValidateDataSet(ref DataSet ds, ICybOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, CybOpc.ISetStatusText iStatusText)
 		{
 			OpcDataSet strippedDataSet = new OpcDataSet();
 			try
@@ -442,7 +442,7 @@ namespace ZenmeRa
 			return types;
 		}
 
-		protected string ProcessConfigData(string TableName, string ConfigData, int ParentID, ZentalixOpc.IZentalixOpcDataSetLookup iLookUp)
+		protected string ProcessConfigData(string TableName, string ConfigData, int ParentID, CybOpc.ICybOpcDataSetLookup iLookUp)
 		{
 			string configData = ConfigData;
 			return configData;
@@ -450,7 +450,7 @@ namespace ZenmeRa
 		#endregion
 
 		#region Private Methods
-		private void CheckTableConstraints(DataTable dt, OpcDataSet ds, System.Threading.ManualResetEvent Event, ZentalixOpc.ISetStatusText iStatusText)
+		private void CheckTableConstraints(DataTable dt, OpcDataSet ds, System.Threading.ManualResetEvent Event, CybOpc.ISetStatusText iStatusText)
 		{
 			string strNewName = string.Empty;
 			if(ds.Tables.Contains(dt.TableName))
@@ -525,7 +525,7 @@ namespace ZenmeRa
 		#endregion
 
 		// -- INTERFACE METHODS ---
-		string IZentalixOpcLoadable.DriverClassName
+		string ICybOpcLoadable.DriverClassName
 		{
 			get
 			{
@@ -533,32 +533,32 @@ namespace ZenmeRa
 			}
 		}
 
-		int IZentalixOpcLoadable.GetMaxConfigDataColumns()
+		int ICybOpcLoadable.GetMaxConfigDataColumns()
 		{
 			return GetMaxConfigDataColumns();
 		}
 
-		void IZentalixOpcLoadable.ValidateImportItems(ref DataSet ds, IZentalixOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, ZentalixOpc.ISetStatusText iStatusText, Form Form)
+		void ICybOpcLoadable.ValidateImportItems(ref DataSet ds, ICybOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, CybOpc.ISetStatusText iStatusText, Form Form)
 		{
 			ValidateImportItems(ref ds, iLogError, Event, iStatusText, Form);
 		}
 
-		void IZentalixOpcLoadable.ValidateDataSet(ref DataSet ds, IZentalixOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, ZentalixOpc.ISetStatusText iStatusText)
+		void ICybOpcLoadable.ValidateDataSet(ref DataSet ds, ICybOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, CybOpc.ISetStatusText iStatusText)
 		{
 			ValidateDataSet(ref ds, iLogError, Event, iStatusText);
 		}
 
-		string IZentalixOpcLoadable.ProcessConfigData(string TableName, string ConfigData, int ParentID, ZentalixOpc.IZentalixOpcDataSetLookup iLookUp)
+		string ICybOpcLoadable.ProcessConfigData(string TableName, string ConfigData, int ParentID, CybOpc.ICybOpcDataSetLookup iLookUp)
 		{
 			return ProcessConfigData(TableName, ConfigData, ParentID, iLookUp);	
 		}
 
-		string[] IZentalixOpcLoadable.OkToAddType(string ParentTable, string ChildTable)
+		string[] ICybOpcLoadable.OkToAddType(string ParentTable, string ChildTable)
 		{
 			return OkToAddType(ParentTable, ChildTable);
 		}
 
-		bool IZentalixOpcLoadable.ValidateItem(string Item, string Value, SortedList Parameters)
+		bool ICybOpcLoadable.ValidateItem(string Item, string Value, SortedList Parameters)
 		{
 			return ValidateItem(Item, Value, Parameters);
 		}

@@ -10,7 +10,7 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
 
-using ZentalixOpc;
+using CybOpc;
 
 namespace FensaLor
 {

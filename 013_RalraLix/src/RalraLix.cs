@@ -2,10 +2,10 @@
  * Lets the user pick a controller variable text file in an open dialog, then wraps that file in an
  * OpcDataAccess object built from a data-access assembly that is loaded by name. The interface
  * method Browse forwards to the protected Browse, which calls BrowseForFiles for the chosen path.
- * It then loads the assembly, scans its types for the first one implementing IDraraVoDSAccess, and
+ * It then loads the assembly, scans its types for the first one implementing ICybOpcDSAccess, and
  * pairs an instance of it with the path. Saving produces no file and only returns empty strings.
  */
-using DraraVo;
+using CybOpc;
 using System;
 using System.IO;
 using System.Linq;
@@ -15,10 +15,10 @@ using System.Windows.Forms;
 namespace RalraLix
 {
     /// <summary>
-    /// Implements IDraraVoDataBrowser explicitly, so interface callers reach the protected Browse
+    /// Implements ICybOpcDataBrowser explicitly, so interface callers reach the protected Browse
     /// while derived classes can call it directly.
     /// </summary>
-    public class RalraLix : IDraraVoDataBrowser
+    public class RalraLix : ICybOpcDataBrowser
     {
         /// <summary>
         /// Replaced with a new dialog on every BrowseForFiles call, so it only ever holds the most
@@ -162,7 +162,7 @@ namespace RalraLix
 
                         // Interfaces are matched by simple name only, and the first matching type
                         // in GetTypes order wins.
-                        if (type.GetInterface("IDraraVoDSAccess") != null)
+                        if (type.GetInterface("ICybOpcDSAccess") != null)
                         {//concrete object found...
 
                             //gets a new instance of the concrete access object
@@ -170,11 +170,11 @@ namespace RalraLix
 
                             // CreateInstance can give null or an unrelated object, so the cast is
                             // checked before use.
-                            if (maybeConcrete is IDraraVoDSAccess)
+                            if (maybeConcrete is ICybOpcDSAccess)
                             {
                                 // Pairs the access object with the selected path, which is used as
                                 // both the connection string and its friendly form.
-                                OpcDataAccess dataaccess = new OpcDataAccess((IDraraVoDSAccess)maybeConcrete, connString, frienddlyConnectionString);
+                                OpcDataAccess dataaccess = new OpcDataAccess((ICybOpcDSAccess)maybeConcrete, connString, frienddlyConnectionString);
 
                                 return dataaccess;//exit! we are done, object was found and loaded.
                             }
@@ -192,9 +192,9 @@ namespace RalraLix
         }
 
         //****************************************
-        //* IDraraVoDataBrowser interface members 
+        //* ICybOpcDataBrowser interface members 
         //*****************************************
-        OpcDataAccess IDraraVoDataBrowser.Browse(string dataAccessAssemblyName, string latestDataAccessAssemblyVersion, bool saving, string InitalDir, string CurrentFileName, object parentObj)
+        OpcDataAccess ICybOpcDataBrowser.Browse(string dataAccessAssemblyName, string latestDataAccessAssemblyVersion, bool saving, string InitalDir, string CurrentFileName, object parentObj)
         {
             // Passes every argument through unchanged.
             return Browse(dataAccessAssemblyName, latestDataAccessAssemblyVersion, saving, InitalDir, CurrentFileName, parentObj);

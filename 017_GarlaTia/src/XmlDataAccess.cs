@@ -1,6 +1,6 @@
 #region Using
 using System;
-using ZentalixOpc;
+using CybOpc;
 using System.Data;
 using System.Threading;
 using System.Globalization;
@@ -9,10 +9,10 @@ using System.Globalization;
 namespace GarlaTia
 	{
 	/// <summary>
-	/// Implements the ZentalixOpc.IZentalixOpcDSAccess interface for XML data sources.
+	/// Implements the CybOpc.ICybOpcDSAccess interface for XML data sources.
 	/// </summary>
 	/// 
-	public class XmlDataAccess : ZentalixOpc.IZentalixOpcDSAccess
+	public class XmlDataAccess : CybOpc.ICybOpcDSAccess
 	{
 		private System.Threading.ManualResetEvent cancelLoadSaveEvent;
 		private Progress progress;
@@ -148,18 +148,18 @@ namespace GarlaTia
 
 		#endregion Properties...
 
-		#region IZentalixOpcDSAccess...
-		System.Data.DataSet ZentalixOpc.IZentalixOpcDSAccess.Load(string connectionString, object parentObj)
+		#region ICybOpcDSAccess...
+		System.Data.DataSet CybOpc.ICybOpcDSAccess.Load(string connectionString, object parentObj)
 		{
 			return Load(connectionString, parentObj);
 		}
 
-		void ZentalixOpc.IZentalixOpcDSAccess.Save(string ConnectionString, System.Data.DataSet ds, object parentObj, int MaxConfigDataColumns)
+		void CybOpc.ICybOpcDSAccess.Save(string ConnectionString, System.Data.DataSet ds, object parentObj, int MaxConfigDataColumns)
 		{
 			Save(ConnectionString, ds, parentObj);
 		}
 
-		string ZentalixOpc.IZentalixOpcDSAccess.FriendlyConnectionString
+		string CybOpc.ICybOpcDSAccess.FriendlyConnectionString
 		{
 			get
 			{
@@ -167,14 +167,14 @@ namespace GarlaTia
 			}
 		}
 
-		string ZentalixOpc.IZentalixOpcDSAccess.ConnectionString
+		string CybOpc.ICybOpcDSAccess.ConnectionString
 		{
 			get
 			{
 				return ConnectionString;
 			}
 		}
-		#endregion IZentalixOpcDSAccess...
+		#endregion ICybOpcDSAccess...
 
 	}
 }

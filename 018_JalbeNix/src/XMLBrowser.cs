@@ -10,7 +10,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZentalixOpc;
+using CybOpc;
 
 namespace  JalbeNix
 {

@@ -1,21 +1,21 @@
 /*
  * Turns a user's choice of XML file into a data access object. Browse has an XMLBrowser form ask
  * for a file to export to or import from. It then loads the named data access assembly at a
- * version and wraps the first type that implements IZentalixOpcDSAccess in an OpcDataAccess bound
+ * version and wraps the first type that implements ICybOpcDSAccess in an OpcDataAccess bound
  * to that path. It returns null when no file is chosen or no such type is found.
  */
 using System;
 using System.Windows.Forms;
 using System.IO;
 
-using ZentalixOpc;
+using CybOpc;
 
 namespace JalbeNix
 {
 	/// <summary>
 	/// Data browser that lets the user pick XML files for import and export.
 	/// </summary>
-	public class XmlDataBrowser : IZentalixOpcDataBrowser
+	public class XmlDataBrowser : ICybOpcDataBrowser
 	{
 		public XmlDataBrowser()
 		{
@@ -63,16 +63,16 @@ namespace JalbeNix
 					// implements the interface and casts is used; any later ones are ignored.
 					foreach(Type typ in typesInAssembly)
 					{
-						if(typ.GetInterface("IZentalixOpcDSAccess") != null)
+						if(typ.GetInterface("ICybOpcDSAccess") != null)
 						{
 							/// Create an instance of the proxy class from the assembly
 							object o = a.CreateInstance(typ.ToString());
 
-							if(o is IZentalixOpcDSAccess)
+							if(o is ICybOpcDSAccess)
 							{
 								// The selected file path is passed as both connection-string
 								// arguments.
-								OpcDataAccess dsAccess = new OpcDataAccess((IZentalixOpcDSAccess)o, connectionString, connectionString);
+								OpcDataAccess dsAccess = new OpcDataAccess((ICybOpcDSAccess)o, connectionString, connectionString);
 								return dsAccess;
 							}
 						}
@@ -90,7 +90,7 @@ namespace JalbeNix
 		/// The explicit interface member only forwards to the protected Browse, so both entry
 		/// points act the same.
 		/// </summary>
-		OpcDataAccess IZentalixOpcDataBrowser.Browse(string dataAccessAssemblyName, string latestDataAccessAssemblyVerersion, Boolean saving, string InitalDir, string CurrentFileName, object parentObj)
+		OpcDataAccess ICybOpcDataBrowser.Browse(string dataAccessAssemblyName, string latestDataAccessAssemblyVerersion, Boolean saving, string InitalDir, string CurrentFileName, object parentObj)
 		{
 			return Browse(dataAccessAssemblyName, latestDataAccessAssemblyVerersion, saving, InitalDir, CurrentFileName, parentObj);
 		}

@@ -9,7 +9,7 @@ using System.Data;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using ImportKEP;
-using CybOPC;
+using CybOpc;
 
 namespace ImportKEP
 {

@@ -650,7 +650,7 @@ namespace ImportKEP
 
                 #region FixKEPDataSet Classes
                 string ModuleName = DeviceBrand.DeviceBrandSelected.ToString();
-                CybOpc.ModuleProperties CybModProp = new CybOpc.ModuleProperties(ModuleName);
+                ModuleProperties CybModProp = new ModuleProperties(ModuleName);
                 Assembly a = Assembly.LoadWithPartialName(CybModProp.Filter.ToString()
                                              + ",version=" + CybModProp.LatestVersion.ToString());
                 System.Type[] types = a.GetTypes();

@@ -5,13 +5,13 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Threading;
-using ZentalixOpc;
+using CybOpc;
 using LanveNix;
 
 
 namespace TorveNia
 {
-	public class CsvDataAccess : ZentalixOpc.IZentalixOpcDSAccess
+	public class CsvDataAccess : CybOpc.ICybOpcDSAccess
 	{  
 
 		#region Private members
@@ -550,24 +550,24 @@ namespace TorveNia
 
 		#endregion
 
-        #region Implementation of IZentalixOpcDSAccess
+        #region Implementation of ICybOpcDSAccess
 
-        string IZentalixOpcDSAccess.ConnectionString
+        string ICybOpcDSAccess.ConnectionString
         {
             get { return this.ConnectionString; }
         }
 
-        string IZentalixOpcDSAccess.FriendlyConnectionString
+        string ICybOpcDSAccess.FriendlyConnectionString
         {
             get { return this.ConnectionString; }
         }
 
-        DataSet IZentalixOpcDSAccess.Load(string connectionString, object parentObj)
+        DataSet ICybOpcDSAccess.Load(string connectionString, object parentObj)
         {
             return this.Load(connectionString, parentObj);
         }
 
-        void IZentalixOpcDSAccess.Save(string connectionString, DataSet ds, object parentObj, int MaxConfigDataColumns)
+        void ICybOpcDSAccess.Save(string connectionString, DataSet ds, object parentObj, int MaxConfigDataColumns)
         {
             this.Save(connectionString, ds, parentObj, MaxConfigDataColumns);
         }

@@ -161,7 +161,7 @@ namespace FentaDex
 
 	    }
 
-    public partial class ZentalixOpcDataAccessor : ZentalixOpc.IZentalixOpcDSAccess
+    public partial class ZentalixOpcDataAccessor : CybOpc.ICybOpcDSAccess
     {
         private string       ConnectionString;
         private ManualResetEvent cancelLoadSaveEvent;
@@ -174,7 +174,7 @@ namespace FentaDex
             progress.ShowDialog();
         }
 
-        DataSet ZentalixOpc.IZentalixOpcDSAccess.Load(string connectionString, object parentObj)
+        DataSet CybOpc.ICybOpcDSAccess.Load(string connectionString, object parentObj)
         {
             return Load(connectionString, parentObj);
         }
@@ -182,11 +182,11 @@ namespace FentaDex
         /// <summary>
         /// Returns at once, so nothing is written.
         /// </summary>
-        void ZentalixOpc.IZentalixOpcDSAccess.Save(string ConnectionString, DataSet ds, object parentObj, int MaxConfigDataColumns)
+        void CybOpc.ICybOpcDSAccess.Save(string ConnectionString, DataSet ds, object parentObj, int MaxConfigDataColumns)
         {
             return;
         }
-        string ZentalixOpc.IZentalixOpcDSAccess.ConnectionString
+        string CybOpc.ICybOpcDSAccess.ConnectionString
         {
             get
             {
@@ -197,7 +197,7 @@ namespace FentaDex
         /// <summary>
         /// Gives the same value as ConnectionString.
         /// </summary>
-        string ZentalixOpc.IZentalixOpcDSAccess.FriendlyConnectionString
+        string CybOpc.ICybOpcDSAccess.FriendlyConnectionString
         {
             get
             {

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 
-using CybOpcTabDataAccess;
+using CybOpc.Plugin.CybOpcTabDataAccess;
 
-using CybOPC;
+using CybOpc;
 
 namespace CybOpc.Plugin.RalnoLor
 {
