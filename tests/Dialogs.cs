@@ -1,0 +1,52 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+/// <summary>
+/// Answers the dialogs that the parts open, as a user would: a background thread waits for a shown
+/// form that match accepts and runs act on it, on that form's own thread, once.
+/// </summary>
+static class Dialogs
+{
+	public static void Answer(Func<Form, bool> match, Action<Form> act)
+	{
+		new Thread(() =>
+		{
+			for (DateTime end = DateTime.Now.AddSeconds(60); DateTime.Now < end; Thread.Sleep(100))
+			{
+				Form form;
+				try { form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.IsHandleCreated && match(f)); }
+				catch (InvalidOperationException) { continue; }
+				if (form != null) { form.Invoke(act, form); return; }
+			}
+		}) { IsBackground = true }.Start();
+	}
+
+	public static void Answer<T>(Action<T> act) where T : Form
+	{
+		Answer(f => f is T, f => act((T)f));
+	}
+
+	/// <summary>Types the path into the next open or save file dialog and presses its button.</summary>
+	public static void ChooseFile(string path)
+	{
+		Func<Form, ComboBox> name = f => Controls(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+		Answer(f => name(f) != null && Controls(f).OfType<Button>().Any(b => b.Text == "Open" || b.Text == "Save"), f =>
+		{
+			name(f).Text = path;
+			Controls(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+		});
+	}
+
+	/// <summary>Presses the button with this text on the next form of type T.</summary>
+	public static void Press<T>(string text) where T : Form
+	{
+		Answer<T>(f => Controls(f).OfType<Button>().First(b => b.Text == text).PerformClick());
+	}
+
+	public static System.Collections.Generic.IEnumerable<Control> Controls(Control c)
+	{
+		return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Controls(x)));
+	}
+}
