@@ -41,6 +41,12 @@ namespace ImportInGear
 		}
 		private DateTime dateTime;
 
+		public Progress(ManualResetEvent cancelEvent)
+		{
+			InitializeComponent();
+			this.cancelEvent = cancelEvent;
+		}
+
 		public bool CancelingLoadSave
 		{
 			get{return cancelingLoadSave;}
