@@ -10,6 +10,7 @@ using System.Reflection;
 using Microsoft.Win32;
 using System.Data.SqlClient;
 using CybOpc;
+using ImportInGear;
 namespace ImportKEP
 {
 	public partial class ParseKEP:ICybOpcDSAccess
@@ -65,6 +66,10 @@ namespace ImportKEP
                 IndexToMovingComma = line.IndexOf(",\"", IndexToMovingComma)+1;
                 IndexToFollowingQuote = line.IndexOf(",\"", IndexToMovingComma) +1;
                 IndexOfClosingQuote = line.IndexOf("\",", IndexOfClosingQuote) + 1;
+                if (IndexOfClosingQuote < IndexToMovingComma)
+                {
+                    IndexOfClosingQuote = line.IndexOf("\",", IndexToMovingComma) + 1;
+                }
                 if(IndexOfClosingQuote != 0)
                 {
                     if ((IndexOfClosingQuote < IndexToFollowingQuote)||(IndexToFollowingQuote == 0))

@@ -29,6 +29,12 @@ namespace ImportKEP
         /// </summary>
         private ManualResetEvent cancelEvent;
 
+        public Progress(ManualResetEvent cancelEvent)
+        {
+            InitializeComponent();
+            this.cancelEvent = cancelEvent;
+        }
+
         public ManualResetEvent CancelEvent
         {
             set
