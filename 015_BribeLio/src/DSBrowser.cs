@@ -102,7 +102,7 @@ namespace BribeLio
 
 								if (opcSource.ConnectionString.Length > 0) {
 									string InitDir=opcSource.ConnectionString;
-									InitDir = InitDir.Substring(0, InitDir.LastIndexOf(@"\"));
+									InitDir = System.IO.Path.GetDirectoryName(InitDir);
 									rkTypes.SetValue ("InitalDir", InitDir);
 								}
 					
