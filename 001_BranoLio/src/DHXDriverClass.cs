@@ -19,6 +19,13 @@ namespace BranoLio
 		private static int MAX_CONFIG_DATA_COLUMNS = 12;
 		private static char[] trimChars = { '1','2','3','4','5'};
 
+		public DHXDriverClass()
+		{
+			iZenmeRa = new OPCCommon();
+			driverClassGuid = new Guid("{138A2433-0D07-4FE1-9224-49B8941D7BC9}");
+			LoadDriverClassName();
+		}
+
 		// Regular Expressions
 		private static Regex ArrayWithBoundReg = new Regex(@"\[(?<array_count>\d+),(?<lower_bound>\d+)\]",
 			RegexOptions.Compiled);																			// Array with lower bound Match
@@ -461,13 +468,13 @@ namespace BranoLio
 					try
 					{
 						address = Convert.ToInt32(Value,10);
-						if (address > 254)
-							throw (new ArgumentException("Enter a valid station address.", "Station Address"));
 					}
 					catch
 					{
 						throw (new ArgumentException("The station address must be a number.", "Station Address"));
 					}
+					if (address > 254)
+						throw (new ArgumentException("Enter a valid station address.", "Station Address"));
 					break;
 			}
 			return (true);
@@ -507,7 +514,7 @@ namespace BranoLio
 					priorList = new SortedList();
 					sortedList.Add(row["ParentID"],priorList);
 				}
-				priorList.Add(row["Priority"],row);
+				priorList.Add(Convert.ToInt64(row["Priority"]) * Table.Rows.Count + priorList.Count,row);
 			}
 
 			for (int j = 0; j < sortedList.Count; j++)
@@ -1666,6 +1673,7 @@ namespace BranoLio
 					default:
 						return(OPC_E_INVALIDITEMID);
 				}
+				szBuff = szBuff.Substring(temp);
 			}
 			else
 			{
@@ -2254,6 +2262,7 @@ namespace BranoLio
 						break;
 					case ("L"):
 						FileType = eLocationType.MICROLOGIX_Long;
+						DefaultDataType = eDataType._DINT;
 						MaxFileNumber = 255;
 						MaxFileElement = 255;
 						MaxSubElement = 4095;
