@@ -16,7 +16,7 @@ namespace ZenmeRa
 		
 		
 		private Guid driverClassGuid;
-		private string driverClassName;
+		private string driverClassName = "Common OPC";
 
 		#region Properties
 		protected string DriverClassName

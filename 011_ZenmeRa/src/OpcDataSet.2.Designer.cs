@@ -4,10 +4,6 @@ namespace ZenmeRa {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     public partial class OpcDataSet : global::System.Data.DataSet {
         
         #region Methods
