@@ -103,7 +103,8 @@ namespace ImportExport
 				if (source == null)
 					return;
 				ds = source.DSAccess.Load(source.ConnectionString, form);
-				ICybOpcLoadable[] drivers = { new BranoLio.DHXDriverClass() };
+				ICybOpcLoadable dhx = new BranoLio.DHXDriverClass();
+				ICybOpcLoadable[] drivers = { new ZenmeRa.OPCCommon(), dhx };
 				ManualResetEvent cancel = new ManualResetEvent(false);
 				foreach (ICybOpcLoadable driver in drivers)
 				{
@@ -120,9 +121,9 @@ namespace ImportExport
 				OpcDataAccess dest = browser.Browse(true, form, Path.GetFileName(source.ConnectionString));
 				if (dest == null)
 					return;
-				ICybOpcLoadable common = drivers[0];
-				common.ValidateDataSet(ref ds, this, cancel, this);
-				dest.DSAccess.Save(dest.ConnectionString, ds, form, common.GetMaxConfigDataColumns());
+				foreach (ICybOpcLoadable driver in drivers)
+					driver.ValidateDataSet(ref ds, this, cancel, this);
+				dest.DSAccess.Save(dest.ConnectionString, ds, form, dhx.GetMaxConfigDataColumns());
 				Console.WriteLine("Saved " + dest.ConnectionString);
 			}
 			catch (Exception e)
