@@ -468,7 +468,7 @@ namespace DHXFilterForMatrikon
 								break;
 
 							case 'B' :
-								if(Matrikon_Char[1] == 'T' & ! CheckForMnemonic(MyAddress, WarningDetails))
+								if(Matrikon_Char[1] == 'T' && ! CheckForMnemonic(MyAddress, WarningDetails))
 								{ return (false) ;	}
 								break;
 
@@ -849,7 +849,7 @@ namespace DHXFilterForMatrikon
 					dataitemaddress = fieldtoparse.Substring(fieldtoparse.LastIndexOf('.')) ; 
 				}
 					//Case where the device name contains no .
-				else if (fieldtoparse.LastIndexOf('.', fieldtoparse.IndexOf('@'), fieldtoparse.IndexOf('.', fieldtoparse.IndexOf('@')) - fieldtoparse.IndexOf('@')) == -1)
+				else if (fieldtoparse.LastIndexOf('.', fieldtoparse.IndexOf('@')) == -1)
 				{
 					fields = fieldtoparse.Split('@');
 					devicename = fields[0].ToString() ;

@@ -30,6 +30,12 @@ namespace DHXFilterForMatrikon
 		private System.DateTime dateTime;
 		private System.TimeSpan ts;
     
+		public Progress(System.Threading.ManualResetEvent cancelEvent)
+		{
+			InitializeComponent();
+			this.cancelEvent = cancelEvent;
+		}
+
 		public System.Threading.ManualResetEvent CancelEvent 
 		{
 			get

@@ -3,6 +3,7 @@ using System.IO;
 using System.Data;
 using System.Threading;
 using CybOpc;
+using ImportInGear;
 
 namespace ImportMatrikon
 {
@@ -142,7 +143,7 @@ namespace ImportMatrikon
 						}
 						else
 						{
-							Folders[3] = Folders[3] + temp[i + 1];
+							Folders[3] = Folders[3] + temp[i];
 							if (Folders[3].Length > 50)
 							{
 								Folders[3] = Folders[3].Substring(0, 50);
@@ -484,26 +485,26 @@ namespace ImportMatrikon
 						switch (ParentTable)
 						{
 							case "Folders11":
-							case "DataItem11":		// Then DataItem15 is set to the parent
+							case "DataItems11":		// Then DataItem15 is set to the parent
 								ParentTable = "Devices1";
 								ChildID = ParsedData[4][0].ToString();
 								break;
 							case "Folders12":
-							case "DataItem12":
+							case "DataItems12":
 								ParentTable = "Folders11";
 								ChildID = ParsedData[0][0];
 								break;
 							case "Folders13":
-							case "DataItem13":
+							case "DataItems13":
 								ParentTable = "Folders12";
 								ChildID = ParsedData[0][1];
 								break;
 							case "Folders14":
-							case "DataItem14":
+							case "DataItems14":
 								ParentTable = "Folders13";
 								ChildID = ParsedData[0][2];
 								break;
-							case "DataItem15":
+							case "DataItems15":
 								ParentTable = "Folders14";
 								ChildID = ParsedData[0][3];
 								break;

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Threading;
 using System.Windows.Forms;
+using ImportInGear;
 
 namespace MBXFilterForMatrikon
 {
