@@ -253,6 +253,13 @@ namespace ZenmeRa
                 this.columnConfigData = base.Columns["ConfigData"];
             }
 
+            public override DataTable Clone()
+            {
+                DigitalAlarmDefinitionsDataTable cln = ((DigitalAlarmDefinitionsDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+
             internal DataColumn IDColumn { get { return this.columnID; } }
             internal DataColumn ParentIDColumn { get { return this.columnParentID; } }
             internal DataColumn NameColumn { get { return this.columnName; } }
