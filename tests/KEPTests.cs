@@ -2,7 +2,9 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using CybOpc;
+using CybOpcLoadable;
 using Xunit;
 
 public class KEPTests
@@ -34,7 +36,7 @@ public class KEPTests
 	}
 
 	[Fact]
-	public void ExportImportsIntoTheDevicesFoldersItemsAndConversions()
+	public void ExportImportsIntoTheDevicesFoldersItemsAndConversionsThatPassValidation()
 	{
 		DataSet ds = Load(() => Dialogs.Press<ImportInGear.frmDeviceBrand>("OK"));
 		Assert.Equal(new[] { "1|PLC1|1" }, Rows(ds, "Devices1", "ID", "Name", "DriverClass"));
@@ -50,6 +52,12 @@ public class KEPTests
 		Assert.Equal(new[] { "1|1|0|100|0|4095|1" }, Rows(ds, "Conversions", "ID", "Type", "LowEU", "HighEU", "LowIR", "HighIR", "Clamping"));
 		Assert.Equal(new[] { "Data type not supported.|Line 7 ignored : \"Tank.Stamp\",\"40020\",\"Date\",1,RO,100,,,,,,,,,,\"\"," },
 			Rows(ds, "Renrarel_Warning", "Description", "Details"));
+
+		// The editor's common validation keeps every row: the roots they hang from are there.
+		ImportExport.Program host = new ImportExport.Program();
+		((ICybOpcLoadable)new ZenmeRa.OPCCommon()).ValidateDataSet(ref ds, host, new ManualResetEvent(false), host);
+		Assert.Equal(new[] { 1, 2, 2, 1, 2, 2, 1, 1 }, new[] { "Devices1", "Folders11", "Folders12", "DataItems11", "DataItems12", "DataItems13",
+			"Conversions", "DriverClasses" }.Select(t => ds.Tables[t].Rows.Count));
 	}
 
 	[Fact]

@@ -17,6 +17,9 @@ namespace ImportKEP
             FileName = Path.GetFileNameWithoutExtension(MyConnectionString);
             DeviceName = FileName.Length > 50 ? FileName.Substring(0, 50) : FileName;
             SortedList Tables = new SortedList();
+            Tables.Add("AddressSpaceRoot", new string[4,2]{{"ID","1"},{"ParentID","0"},{"Name","%RESOURCE_ID%=40508"},{"Sequence","0"}});
+            Tables.Add("ConversionsRoot", new string[4,2]{{"ID","1"},{"ParentID","0"},{"Name","%RESOURCE_ID%=40505"},{"Sequence","0"}});
+            Tables.Add("DriverClassesRoot", new string[4,2]{{"ID","1"},{"ParentID","0"},{"Name","%RESOURCE_ID%=40509"},{"Sequence","0"}});
             Tables.Add("DriverClasses", new string[7,2]{{"ID","1"},{"ParentID","1"},{"Name","MBX Driver Class"},{"Sequence","0"},
                 {"ConfigDll","{21373F9E-AA59-4033-8FBD-D81CBC0E6813}"},{"ServerCLSID","{01F5ED7C-0BCB-11D4-A02A-00E0290C8B76}"},
                 {"ConfigData","DisableWrites=0;SSBAliveData=\"1234\";EnableDirectAccess=1;DisableDirectAccessWrites=1;"}});
