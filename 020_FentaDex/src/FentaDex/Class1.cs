@@ -74,6 +74,22 @@ namespace FentaDex
             this.dateTime = startDateTime;
         }
 
+        private void timer1_Tick(object sender, System.EventArgs e)
+        {
+            ts = DateTime.Now - dateTime;
+            this.ElapsedTime.Text = "Elapsed Time: " + ts.Hours.ToString().PadLeft(2, '0') + ":" +
+                ts.Minutes.ToString().PadLeft(2, '0') + ":" + ts.Seconds.ToString().PadLeft(2, '0');
+        }
+
+        private void CancelLoadSaveButton_Click(object sender, System.EventArgs e)
+        {
+            if (cancelEvent != null)
+                cancelEvent.Set();
+            SetStatusText("Canceling...", string.Empty);
+            CancelLoadSaveButton.Enabled = false;
+            cancelingLoadSave = true;
+        }
+
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // The timer was created in components, so disposing it also disposes the timer.
@@ -172,6 +188,41 @@ namespace FentaDex
             // Begin must come first because ShowDialog blocks until the form closes.
             progress.Begin();
             progress.ShowDialog();
+        }
+
+        private bool ProgressFormIsActive;
+        private void progress_Activated(object sender, System.EventArgs e)
+        {
+            ProgressFormIsActive = true;
+        }
+
+        protected DataSet Load(string connectionString, object parentObj)
+        {
+            try
+            {
+                this.ConnectionString = connectionString;
+                cancelLoadSaveEvent = new ManualResetEvent(false);
+                progress = new Progress(cancelLoadSaveEvent);
+                ProgressFormIsActive = false;
+                progress.Activated += new EventHandler(progress_Activated);
+                progress.SetStatusText("Loading:", connectionString);
+                new Thread(new ThreadStart(UpdateProgress)).Start();
+                while (!ProgressFormIsActive)
+                {
+                    Thread.Sleep(100);
+                }
+                if (cancelLoadSaveEvent.WaitOne(0, false))
+                    throw new Exception("Load was canceled");
+                DataSet ds = new UnmanagedClass().Read(connectionString);
+                if (cancelLoadSaveEvent.WaitOne(0, false))
+                    throw new Exception("Load was canceled");
+                return ds;
+            }
+            finally
+            {
+                if (progress != null)
+                    progress.Close();
+            }
         }
 
         DataSet CybOpc.ICybOpcDSAccess.Load(string connectionString, object parentObj)
