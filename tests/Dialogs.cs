@@ -39,6 +39,17 @@ static class Dialogs
 		});
 	}
 
+	/// <summary>Picks the type with this name in the next Import Type or Export Type dialog, once its list is filled.</summary>
+	public static void ChooseType(string name)
+	{
+		Func<Form, ComboBox> types = f => Controls(f).OfType<ComboBox>().First();
+		Answer(f => (f is BribeLio.DataSourceSelection || f is BribeLio.DataDestSelection) && types(f).Items.Count > 0, f =>
+		{
+			types(f).SelectedItem = name;
+			Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Next >").PerformClick();
+		});
+	}
+
 	/// <summary>Presses the button with this text on the next form of type T.</summary>
 	public static void Press<T>(string text) where T : Form
 	{

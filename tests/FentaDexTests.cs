@@ -61,16 +61,9 @@ public class FentaDexTests
 	public void TheStartImportsTheTabType()
 	{
 		ImportExport.Program.Register(AppDomain.CurrentDomain.BaseDirectory);
-		// The editor hands its browsers Windows paths; MONO_IOMAP=all maps the backslash.
-		string path = Path.GetTempPath().TrimEnd('/') + "\\line.tab";
+		string path = Path.Combine(Path.GetTempPath(), "line.tab");
 		File.WriteAllText(path, "Pump.Run\tB3:0/0\tPump running\n");
-		// The type list fills on Load, which Mono may run after the form shows.
-		Func<Form, ComboBox> types = f => Dialogs.Controls(f).OfType<ComboBox>().First();
-		Dialogs.Answer(f => f is BribeLio.DataSourceSelection && types(f).Items.Count > 0, f =>
-		{
-			types(f).SelectedItem = "Tab Tag File";
-			Dialogs.Controls(f).OfType<Button>().First(b => b.Text == "Next >").PerformClick();
-		});
+		Dialogs.ChooseType("Tab Tag File");
 		Dialogs.ChooseFile(path);
 		OpcDataAccess source = ((BribeLio.IBribeLio)new BribeLio.DSBrowser()).Browse(false, null, "");
 		DataSet ds = source.DSAccess.Load(source.ConnectionString, null);
