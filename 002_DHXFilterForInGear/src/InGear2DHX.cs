@@ -440,6 +440,12 @@ namespace DHXFilterForInGear
 				MyAddress		= MyAddress.Trim();
 				// Spaces are removed everywhere, so "N7 : 0" becomes "N7:0".
 				MyAddress		= MyAddress.Replace(" ", "");
+				// For type 14 the string length is renamed to Size first, so the checks below
+				// see it and add no second Size.
+				if (DataType == 14)
+				{
+					configData	= configData.Replace("StrLength", "Size");
+				}
 
 				switch (devicetype)
 				{
@@ -619,7 +625,7 @@ namespace DHXFilterForInGear
 
 				// For types other than 14, StrLength becomes an element count. StrLength=5; turns
 				// "N7:0" into "N7:0[5]", a length of 1 adds nothing, and the emptied "StrLength=;"
-				// is dropped. For type 14 the key is renamed to Size with its value kept.
+				// is dropped. For type 14 the key was renamed to Size above, its value kept.
 				if (DataType != 14)
 				{
 					int Index		= 0;
@@ -631,10 +637,6 @@ namespace DHXFilterForInGear
 						MyAddress	= MyAddress+"["+Length.ToString()+"]";
 					}
 					configData	= configData.Replace("StrLength=;", "");
-				}
-				else
-				{
-					configData	= configData.Replace("StrLength", "Size");
 				}
 				return true;
 			}

@@ -374,26 +374,26 @@ namespace ImportInGear {
             level++;
             switch (ParentTable) {
               case "Folders11":
-              case "DataItem11":
+              case "DataItems11":
                 ParentTable = "Devices1";
                 ChildID = ParsedData[4][0].ToString();
                 break;
               case "Folders12":
-              case "DataItem12":
+              case "DataItems12":
                 ParentTable = "Folders11";
                 ChildID = ParsedData[0][0];
                 break;
               case "Folders13":
-              case "DataItem13":
+              case "DataItems13":
                 ParentTable = "Folders12";
                 ChildID = ParsedData[0][1];
                 break;
               case "Folders14":
-              case "DataItem14":
+              case "DataItems14":
                 ParentTable = "Folders13";
                 ChildID = ParsedData[0][2];
                 break;
-              case "DataItem15":
+              case "DataItems15":
                 ParentTable = "Folders14";
                 ChildID = ParsedData[0][3];
                 break;

@@ -13,6 +13,7 @@ using System.Data;
 using System.Collections;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using ImportInGear;
 
 namespace MBXFilterForInGear
 {
