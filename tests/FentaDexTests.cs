@@ -68,6 +68,7 @@ public class FentaDexTests
 		OpcDataAccess source = ((BribeLio.IBribeLio)new BribeLio.DSBrowser()).Browse(false, null, "");
 		DataSet ds = source.DSAccess.Load(source.ConnectionString, null);
 		Assert.Equal(new[] { "Pump_Run DataAddress=\"B3:0/0\";Description=\"Pump running\";" }, Items(ds));
+		Assert.Equal(Path.GetDirectoryName(path), Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"software\renrarel\opc data sources\types\tab").GetValue("InitalDir"));
 		File.Delete(path);
 	}
 }
