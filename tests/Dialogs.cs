@@ -28,22 +28,23 @@ static class Dialogs
 		Answer(f => f is T, f => act((T)f));
 	}
 
-	/// <summary>Types the path into the next open or save file dialog and presses its button.</summary>
-	public static void ChooseFile(string path)
+	/// <summary>Types the path into the next open or save file dialog (or the one whose button says button) and presses its button.</summary>
+	public static void ChooseFile(string path, string button = null)
 	{
 		Func<Form, ComboBox> name = f => Controls(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-		Answer(f => name(f) != null && Controls(f).OfType<Button>().Any(b => b.Text == "Open" || b.Text == "Save"), f =>
+		Func<Button, bool> isButton = b => button == null ? b.Text == "Open" || b.Text == "Save" : b.Text == button;
+		Answer(f => name(f) != null && Controls(f).OfType<Button>().Any(isButton), f =>
 		{
 			name(f).Text = path;
-			Controls(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+			Controls(f).OfType<Button>().First(isButton).PerformClick();
 		});
 	}
 
 	/// <summary>Picks the type with this name in the next Import Type or Export Type dialog, once its list is filled.</summary>
-	public static void ChooseType(string name)
+	public static void ChooseType(string name, bool saving = false)
 	{
 		Func<Form, ComboBox> types = f => Controls(f).OfType<ComboBox>().First();
-		Answer(f => (f is BribeLio.DataSourceSelection || f is BribeLio.DataDestSelection) && types(f).Items.Count > 0, f =>
+		Answer(f => (saving ? f is BribeLio.DataDestSelection : f is BribeLio.DataSourceSelection) && types(f).Items.Count > 0, f =>
 		{
 			types(f).SelectedItem = name;
 			Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Next >").PerformClick();
