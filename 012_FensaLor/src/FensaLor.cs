@@ -44,8 +44,13 @@ namespace FensaLor
 		private void UpdateProgress()
 		{
 			progress.Begin();
-			ProgressStartedEvent.Set();
+			progress.Activated += new EventHandler(progress_Activated);
 			progress.ShowDialog();
+		}
+
+		private void progress_Activated(object sender, EventArgs e)
+		{
+			ProgressStartedEvent.Set();
 		}
 
 		private void ProcessFile(StreamReader file, ref DataSet ds)

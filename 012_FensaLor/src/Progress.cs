@@ -31,6 +31,12 @@ namespace FensaLor
 		private DateTime dateTime;
 		private TimeSpan ts;
 
+		public Progress(ManualResetEvent cancelEvent)
+		{
+			InitializeComponent();
+			this.cancelEvent = cancelEvent;
+		}
+
 		public ManualResetEvent CancelEvent
 		{
 			get { return cancelEvent; }
