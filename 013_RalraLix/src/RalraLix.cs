@@ -148,9 +148,9 @@ namespace RalraLix
                 if (connString.Length > 0)
                 {
                     // Builds a name such as "Lib,version=X" from the assembly name and the version
-                    // text. LoadWithPartialName gives null when nothing matches, which the next
+                    // text, or just "Lib" when that text is empty. LoadWithPartialName gives null when nothing matches, which the next
                     // check turns into a FileNotFoundException that carries the composed name.
-                    dataAccessAssembly = Assembly.LoadWithPartialName(dataAccessAssemblyName + ",version=" + latestVersionOfConnStrFormat);
+                    dataAccessAssembly = Assembly.LoadWithPartialName(dataAccessAssemblyName + (latestVersionOfConnStrFormat.Length > 0 ? ",version=" + latestVersionOfConnStrFormat : ""));
                     if (dataAccessAssembly == null)
                     {
                         throw new FileNotFoundException("The assembly '" + dataAccessAssemblyName + "' was not found. Files that are loaded by this assembly can not be loaded", dataAccessAssemblyName + ",version=" + latestVersionOfConnStrFormat);

@@ -40,8 +40,8 @@ namespace JalbeNix
 				}
 				else
 				{
-					// BrowseForFiles always returns an empty version, so for imports the load name
-					// ends in ",version=" with no number after it.
+					// BrowseForFiles always returns an empty version, so for imports the assembly
+					// is loaded by its name alone.
 					xmlBrowser.BrowseForFiles(out version, out connectionString,parentObj,InitalDir,CurrentFileName);
 				}
 
@@ -50,7 +50,7 @@ namespace JalbeNix
 				if(connectionString.Length != 0)
 				{
 					/// Load the assembly in current thread context
-					System.Reflection.Assembly a = System.Reflection.Assembly.LoadWithPartialName(dataAccessAssemblyName+",version="+version);
+					System.Reflection.Assembly a = System.Reflection.Assembly.LoadWithPartialName(dataAccessAssemblyName + (version.Length > 0 ? ",version=" + version : ""));
 
 					if(a == null)
 					{
