@@ -4,6 +4,7 @@ using CybOpc;
 using System.Data;
 using System.Threading;
 using System.Globalization;
+using FensaLor;
 #endregion
 
 namespace GarlaTia
@@ -16,6 +17,7 @@ namespace GarlaTia
 	{
 		private System.Threading.ManualResetEvent cancelLoadSaveEvent;
 		private Progress progress;
+		private bool ProgressFormIsActive;
 		private string connectionString;
 
 		/// <summary>
@@ -41,10 +43,14 @@ namespace GarlaTia
 				cancelLoadSaveEvent = new System.Threading.ManualResetEvent(false);
 				//Display a Progress dialog
 				progress = new Progress(cancelLoadSaveEvent);
+				ProgressFormIsActive = false;
+				progress.Activated += new EventHandler(progress_Activated);
 				progress.SetStatusText("Saving:", connectionString);
 				//Set up the progress update thread
 				System.Threading.Thread progressThread = new System.Threading.Thread(new System.Threading.ThreadStart(UpdateProgress));
 				progressThread.Start();
+				while (!ProgressFormIsActive)
+					Thread.Sleep(100);
 				//Execute the save
 				this.connectionString = connectionString;
 				if (cancelLoadSaveEvent.WaitOne(0, false))
@@ -93,10 +99,14 @@ namespace GarlaTia
 				cancelLoadSaveEvent = new System.Threading.ManualResetEvent(false);
 				//Display a Progress dialog
 				progress = new Progress(cancelLoadSaveEvent);
+				ProgressFormIsActive = false;
+				progress.Activated += new EventHandler(progress_Activated);
 				progress.SetStatusText("Loading:", connectionString);
 				//Set up the progress update thread
 				System.Threading.Thread progressThread = new System.Threading.Thread(new System.Threading.ThreadStart(UpdateProgress));
 				progressThread.Start();
+				while (!ProgressFormIsActive)
+					Thread.Sleep(100);
 				//Execute the Load
 				this.connectionString = connectionString;
 				dsLoad = new DataSet();
@@ -135,6 +145,11 @@ namespace GarlaTia
 		{        
 			progress.Begin();
 			progress.ShowDialog();
+		}
+
+		private void progress_Activated(object sender, EventArgs e)
+		{
+			ProgressFormIsActive = true;
 		}
 		
 		#region Properties...
