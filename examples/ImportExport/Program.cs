@@ -112,7 +112,7 @@ namespace ImportExport
 						if (table.Columns.Contains("ConfigData") && table.Columns.Contains("ParentID"))
 							foreach (DataRow row in table.Rows)
 								if (!row.IsNull("ConfigData"))
-									Console.WriteLine(table.TableName + " " + row["Name"] + ": " + driver.ProcessConfigData(table.TableName, row["ConfigData"].ToString(), Convert.ToInt32(row["ParentID"]), this));
+									Console.WriteLine(table.TableName + " " + row["ID"] + ": " + driver.ProcessConfigData(table.TableName, row["ConfigData"].ToString(), Convert.ToInt32(row["ParentID"]), this));
 					driver.ValidateImportItems(ref ds, this, cancel, this, form);
 				}
 				foreach (DataTable table in ds.Tables)
