@@ -26,6 +26,12 @@ namespace TelbeRix
 		private System.DateTime	dateTime;
 		private System.TimeSpan ts;
 
+		public Progress(System.Threading.ManualResetEvent Event)
+		{
+			InitializeComponent();
+			cancelEvent = Event;
+		}
+
 		/// <summary>
 		/// The cancel event is set when the cancel button is clicked.
 		/// </summary>
