@@ -177,7 +177,7 @@ namespace CybOpcCsvDataBrowser {
 				if (connectionString.Length != 0) {
 					// Binds by partial name. A null result means no matching assembly, which is
 					// reported as FileNotFoundException carrying the requested name and version.
-					a = Assembly.LoadWithPartialName( dataAccessAssemblyName + ",version=" +version);
+					a = Assembly.LoadWithPartialName(dataAccessAssemblyName + (version.Length > 0 ? ",version=" + version : ""));
 					
 					if (a == null) {
 						throw new FileNotFoundException("The assembly '" + dataAccessAssemblyName + "' was not found. Files that are loaded by this assembly can not be loaded",dataAccessAssemblyName + ",version=" +version);

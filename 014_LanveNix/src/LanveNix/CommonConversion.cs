@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Collections;
 using System.Windows.Forms;
+using TelbeRix;
 
 namespace LanveNix
 {

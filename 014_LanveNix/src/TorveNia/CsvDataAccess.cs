@@ -7,6 +7,8 @@ using System.Xml;
 using System.Threading;
 using CybOpc;
 using LanveNix;
+using ZenmeRa;
+using Progress = TelbeRix.Progress;
 
 
 namespace TorveNia
@@ -94,6 +96,7 @@ namespace TorveNia
 				progress.SetStatusText("Loading:",connectionString);                            
 				Thread t = new Thread(new ThreadStart(this.UpdateProgress));                    
 				t.Start();                
+                ProgressStartedEvent.WaitOne();
 				
                 this.connectionString = connectionString;
 
@@ -323,7 +326,7 @@ namespace TorveNia
 								columnValue = columnValue.Substring(2,columnValue.Length-4); //There are "' 's around each item
 							if(!ExtraCols.ContainsKey(c))
 							{
-								r[c] = columnValue;
+								r[cols[c]] = columnValue;
 							}
 							else //Append the column name
 							{
@@ -373,7 +376,7 @@ namespace TorveNia
 
                     //Make sure that is is empty;
                     //Add max columns -1 in on the end to handle csv;s end of line data entry weirdness
-                    for(int i=0;i<(MaxConfigDataCols+ds.Tables.Count);i++)
+                    for(int i=0;i<(MaxConfigDataCols+dt.Columns.Count);i++)
                     {
                         newtable.Columns.Add(i.ToString(),System.Type.GetType("System.String"));
                         newtable.Columns[i.ToString()].DefaultValue = "\"\"";
@@ -403,7 +406,7 @@ namespace TorveNia
                         {
                             if(i != configDataColumn)
                             {                                
-                                newRow[i] = dr[i]; 
+                                newRow[dt.Columns[i].ColumnName] = dr[i]; 
                             }
                             else //Break out the ConfigData bit
                             {
