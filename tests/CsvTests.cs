@@ -33,7 +33,9 @@ public class CsvTests
 
 	private static int OpenProgress()
 	{
-		return Application.OpenForms.OfType<TelbeRix.Progress>().Count(f => f.Visible);
+		for (;;)
+			try { return Application.OpenForms.OfType<TelbeRix.Progress>().Count(f => f.Visible); }
+			catch (InvalidOperationException) { }
 	}
 
 	private static string[] Cells(DataTable table)

@@ -251,12 +251,17 @@ namespace TorveNia
 		{
 			// Show the wait cursor.
 			progress.Begin();    
-			ProgressStartedEvent.Set();
+			progress.Activated += new EventHandler(progress_Activated);
 			// Display the progress animate from a modeless form.
 			// The thread used to animate the wait cursor is terminated 
 			// when the form is closed.
 			progress.ShowDialog();
 		} 
+
+		private void progress_Activated(object sender, EventArgs e)
+		{
+			ProgressStartedEvent.Set();
+		}
 
 		#region New Concept Stuff for the csv based version
 
