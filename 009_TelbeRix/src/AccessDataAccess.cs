@@ -3403,7 +3403,7 @@ namespace TelbeRix
 
 					string NetworkNodeInfo = sNetworkNode[nodeID].ToString();
 
-					for(int i=1; i<CurrentItem.Count;i++)
+					for(int i=1; i<NetworkNodes.Count;i++)
 					{
 						//returns node id
 						nodeColName = NetworkNodes.GetID(i);
@@ -3626,6 +3626,7 @@ namespace TelbeRix
 				strSimulationSignal = string.Empty;
 				
 				strMonitor = string.Empty;
+				registerType = startAddress = bitField = bitNumber = bitCount = vector = strVectorNumOfElements = string.Empty;
 
 				try
 				{
@@ -4147,13 +4148,13 @@ namespace TelbeRix
 
 			if(strName.Length == 0)
 			{
-				string Priority = string.Empty;
+				string Priority = "No";
 				if(DeviceLocationToUnsPriority.ContainsKey(ParentID))
 				{
 					Priority = (string)DeviceLocationToUnsPriority[ParentID];
 				}
 
-				UnsMsgFiltersGroups.AddElement(ParseLine(ParentID + "\t" + ParentID + "\t'New Group" + LastGroupNumber.ToString() + "'\t'No'\t'Yes'"));
+				UnsMsgFiltersGroups.AddElement(ParseLine(ParentID + "\t" + ParentID + "\t'New Group" + LastGroupNumber.ToString() + "'\t'" + Priority + "'\t'Yes'"));
 
 				strName = "New Group" + LastGroupNumber.ToString();
 				LastGroupNumber = LastGroupNumber + 1;
