@@ -36,8 +36,8 @@ public class TelbeRixTests
 		DataSet expected = ds.Copy();
 		string path = Path.GetTempFileName();
 
+		((ICybOpcDSAccess)new TelbeRix.AccessDataAccess()).Save(Jet(path), ds, null, 0);
 		ICybOpcDSAccess access = new TelbeRix.AccessDataAccess();
-		access.Save(Jet(path), ds, null, 0);
 		DataSet loaded = access.Load(Jet(path), null);
 
 		Assert.Equal(path, access.FriendlyConnectionString);
@@ -101,14 +101,27 @@ public class TelbeRixTests
 		Assert.Contains(expected, UpgradeMbx().Tables[table].Select(row)[0][column].ToString());
 	}
 
-	[Fact]
-	public void BrowserGivesTheJetConnectionStringOfTheChosenFile()
+	private static OpcDataAccess Browse(bool saving, string path)
 	{
-		string path = Path.GetTempFileName();
+		Dialogs.ChooseType("Access Database");
 		Dialogs.ChooseFile(path);
-		OpcDataAccess access = ((ICybOpcDataBrowser)new CybOpcAccessDataBrowser.AccessDataBrowser()).Browse("TelbeRix", "1.0.0.0", false, Path.GetTempPath(), "", null);
-		Assert.Equal(Jet(path), access.ConnectionString);
-		Assert.Equal(path, access.FriendlyConnectionString);
-		Assert.IsType<TelbeRix.AccessDataAccess>(access.DSAccess);
+		return ((BribeLio.IBribeLio)new BribeLio.DSBrowser()).Browse(saving, null, "");
+	}
+
+	[Fact]
+	public void TheStartExportsAndImportsTheAccessTypeThroughItsBrowser()
+	{
+		ImportExport.Program.Register(AppDomain.CurrentDomain.BaseDirectory);
+		string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mdb");
+		DataSet ds = new DataSet();
+		Old(ds, "DataSetVersion", "ID,ParentID,Version", "1,0,1.0.0.0");
+
+		OpcDataAccess dest = Browse(true, path);
+		Assert.Equal(Jet(path), dest.ConnectionString);
+		dest.DSAccess.Save(dest.ConnectionString, ds, null, 0);
+		OpcDataAccess source = Browse(false, path);
+		Assert.Equal(Jet(path), source.ConnectionString);
+		Assert.Equal(path, source.FriendlyConnectionString);
+		Assert.Equal("1.0.0.0", source.DSAccess.Load(source.ConnectionString, null).Tables["DataSetVersion"].Rows[0]["Version"]);
 	}
 }

@@ -65,6 +65,7 @@ namespace TelbeRix
 
 				Thread workerThread = new Thread(new ThreadStart(UpdateProgress));
 				workerThread.Start();            
+				ProgressStartedEvent.WaitOne();
 
 				friendlyPath = friendlyPath.Substring(friendlyPath.LastIndexOf("=")+1);
 
@@ -537,7 +538,7 @@ namespace TelbeRix
 		private void UpdateProgress()
 		{
 			progress.Begin();
-			ProgressStartedEvent.Set();
+			progress.Activated += delegate { ProgressStartedEvent.Set(); };
 			progress.ShowDialog();
 		}
 
