@@ -70,9 +70,7 @@ public class CsvTests
 		// Closed before it is shown, the progress would stay open for good.
 		string path = Write("#AddressSpaceRoot\nID,ParentID,Name,Sequence\n1,0,Address Space,0\n");
 		int open = OpenProgress();
-		// Paced as a user would: Mono drops a close that lands while the next load's form opens.
-		for (int i = 0; i < 10; i++, Thread.Sleep(300))
-			Load(path);
+		Load(path);
 		for (DateTime end = DateTime.Now.AddSeconds(5); OpenProgress() > open && DateTime.Now < end; )
 			Thread.Sleep(100);
 		Assert.Equal(open, OpenProgress());

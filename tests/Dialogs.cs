@@ -18,7 +18,8 @@ static class Dialogs
 				Form form;
 				try { form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.IsHandleCreated && match(f)); }
 				catch (InvalidOperationException) { continue; }
-				if (form != null) { form.Invoke(act, form); return; }
+				// Mono leaves a form disabled while a modal form of another thread is up, where a click would be lost.
+				if (form != null) { form.Invoke(new Action(() => { form.Enabled = true; act(form); })); return; }
 			}
 		}) { IsBackground = true }.Start();
 	}
