@@ -58,7 +58,9 @@ public class TelbeRixTests
 			t.Rows.Add(r.Split(',').Select(v => v.Length == 0 ? (object)DBNull.Value : v).ToArray());
 	}
 
-	/// <summary>Saves a database of the old MBX format (no DataSetVersion) and loads it, answering the Protocol question.</summary>
+	/// <summary>Saves a database of the old MBX format (no DataSetVersion) and loads it once, answering the Protocol question.</summary>
+	private static readonly Lazy<DataSet> Mbx = new Lazy<DataSet>(UpgradeMbx);
+
 	private static DataSet UpgradeMbx()
 	{
 		DataSet ds = new DataSet();
@@ -82,7 +84,7 @@ public class TelbeRixTests
 	[Fact]
 	public void UpgradesAnOldMbxDatabase()
 	{
-		DataSet ds = UpgradeMbx();
+		DataSet ds = Mbx.Value;
 		Assert.Equal("1.0.0.0", ds.Tables["DataSetVersion"].Rows[0]["Version"]);
 		Assert.Equal("PLC", ds.Tables["Devices1"].Rows[0]["Name"]);
 		Assert.Equal("DisableWrites=0;EnableDirectAccess=1;DisableDirectAccessWrites=1;NetworkProtocol=2;", ds.Tables["NetworkConnections"].Rows[0]["ConfigData"]);
@@ -98,7 +100,7 @@ public class TelbeRixTests
 	[InlineData("UnsMsgFilterGroup1", "ID = '2'", "PriorityUnsolicited", "true")]
 	public void UpgradeCarriesEachRowsOwnValues(string table, string row, string column, string expected)
 	{
-		Assert.Contains(expected, UpgradeMbx().Tables[table].Select(row)[0][column].ToString());
+		Assert.Contains(expected, Mbx.Value.Tables[table].Select(row)[0][column].ToString());
 	}
 
 	private static OpcDataAccess Browse(bool saving, string path)
