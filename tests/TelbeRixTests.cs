@@ -105,7 +105,7 @@ public class TelbeRixTests
 
 	private static OpcDataAccess Browse(bool saving, string path)
 	{
-		Dialogs.ChooseType("Access Database");
+		Dialogs.ChooseType("Access Database", saving);
 		Dialogs.ChooseFile(path);
 		return ((BribeLio.IBribeLio)new BribeLio.DSBrowser()).Browse(saving, null, "");
 	}
