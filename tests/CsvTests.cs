@@ -96,13 +96,14 @@ public class CsvTests
 			"'$ 0.7\n" +
 			"'#DriverClass'\n'Item Location','Name','ConfigData'\n'\\\\Network Connections','" + Dhx + "','DisableWrites=0;'\n" +
 			"'#Device'\n'Item Location','Name','DriverAgent','ConfigData'\n'\\\\Address Space','PLC1','" + Dhx + "','DeviceType=\"PLC-5 Family\";'\n" +
-			"'#DataItem'\n'Item Location','Name','Simple Data Type','ConfigData'\n'\\\\Address Space\\PLC1','Tag1','Signed 16-Bit','DataAddress=400001;'\n"));
+			"'#DataItem'\n'Item Location','Name','Simple Data Type','Conversion','ConfigData'\n'\\\\Address Space\\PLC1','Tag1','Signed 16-Bit','NoSuch','DataAddress=400001;'\n"));
 
 		Assert.Equal("1.0.0.0", ds.Tables["DataSetVersion"].Rows[0]["Version"]);
 		DataRow driver = ds.Tables["DriverClasses"].Rows[0];
 		Assert.Equal(Dhx, driver["ConfigDll"]);
 		DataRow device = ds.Tables["Devices1"].Rows[0];
 		Assert.Equal(new object[] { "PLC1", driver["ID"], "DeviceType=\"PLC-5 Family\";" }, new[] { device["Name"], device["DriverClass"], device["ConfigData"] });
+		// The conversion the file does not hold is left out, and the fields after it keep their places.
 		DataRow item = ds.Tables["DataItems11"].Rows[0];
 		Assert.Equal(new object[] { "Tag1", device["ID"], "4", "DataAddress=400001;" }, new[] { item["Name"], item["ParentID"], item["SimpleDataType"], item["ConfigData"] });
 

@@ -595,7 +595,7 @@ namespace LanveNix
                         {
                             if (count <= Line.Length -1)
                             {
-                                Vals = Line[count];
+                                Vals = Line[count++];
 
                                 Field = Col;
                                 Field = Field.TrimEnd('\'');
@@ -987,7 +987,6 @@ namespace LanveNix
                                     }
                                     CreateNode(newNode,doc,Field, Vals);
                                 }
-                                count++;
                             }
                         }
                         // a hash might not be unique, remove conversions that result in duplicate, last one in wins.
