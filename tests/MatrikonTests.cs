@@ -82,7 +82,8 @@ public class MatrikonTests
 		Assert.Equal("{138A2433-0D07-4FE1-9224-49B8941D7BC9}", ds.Tables["DriverClasses"].Rows[0]["ConfigDll"]);
 		Assert.EndsWith("DeviceType=\"PLC-5 Family\";", ds.Tables["Devices1"].Rows[0]["ConfigData"].ToString());
 		Assert.EndsWith("DeviceType=\"SLC 500 Family\";", ds.Tables["Devices1"].Rows[1]["ConfigData"].ToString());
-		Assert.StartsWith("DataAddress=\"B3:0\";DisableWrites=1;CanonicalDataType=11;", ds.Tables["DataItems12"].Rows[0]["ConfigData"].ToString());
+		// The VT number gives way to the DHX driver's CanonicalDataType: each key once.
+		Assert.Equal("DataAddress=\"B3:0\";DisableWrites=1;UpdateFlags=1;CanonicalDataType=0;UnsUpdateLateInterval=0;SpanMessages=1;", ds.Tables["DataItems12"].Rows[0]["ConfigData"]);
 		DataRow acc = ds.Tables["DataItems11"].Rows[0];
 		Assert.Equal("true|1", acc["UseConversion"] + "|" + acc["Conversion"]);
 		Assert.Equal("0|4095|0|100", string.Join("|", new[] { "LowIR", "HighIR", "LowEU", "HighEU" }.Select(c => ds.Tables["Conversions"].Rows[0][c])));

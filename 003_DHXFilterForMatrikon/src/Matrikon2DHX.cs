@@ -220,7 +220,8 @@ namespace DHXFilterForMatrikon
 					//filling the config string
 					if(DataItemRelevant)
 					{
-						MyConfigData = MyConfigData + "UpdateFlags=1;CanonicalDataType=0;UnsUpdateLateInterval=0;SpanMessages=1;";
+						// The DHX driver's own CanonicalDataType takes the place of the imported VT number.
+						MyConfigData = System.Text.RegularExpressions.Regex.Replace(MyConfigData, "CanonicalDataType=[^;]*;", "") + "UpdateFlags=1;CanonicalDataType=0;UnsUpdateLateInterval=0;SpanMessages=1;";
 						// IndexOf gives -1 when the key is missing. A match at position 0 is
 						// treated as missing too, which happens only when ConfigData starts with
 						// that key.
