@@ -43,16 +43,28 @@ namespace ImportExport
 			{ "kepware", "mbx", "ImportKEP" },
 		};
 
+		// The roots of a new configuration: table, resource ID of its name.
+		private static readonly string[,] Roots =
+		{
+			{ "AddressSpaceRoot", "40508" },
+			{ "ConversionsRoot", "40505" },
+			{ "SimulationSignalsRoot", "40506" },
+			{ "AlarmDefinitionsRoot", "40507" },
+			{ "DriverClassesRoot", "40509" },
+		};
+
 		/// <summary>
 		/// Writes the registry entries of the installer (HKLM, which Mono keeps under MONO_REGISTRY_PATH)
-		/// for the parts in folder, with the CSV type as the default.
+		/// for the parts in folder, with the CSV type as the default where none is chosen.
 		/// </summary>
 		public static void Register(string folder)
 		{
 			RegistryKey load = Registry.LocalMachine.CreateSubKey(Sources + "load");
 			RegistryKey save = Registry.LocalMachine.CreateSubKey(Sources + "save");
-			load.SetValue("", "csv");
-			save.SetValue("", "csv");
+			if (load.GetValue("") == null)
+				load.SetValue("", "csv");
+			if (save.GetValue("") == null)
+				save.SetValue("", "csv");
 			for (int i = 0; i < Types.GetLength(0); i++)
 			{
 				load.SetValue(Types[i, 0], "");
@@ -80,9 +92,14 @@ namespace ImportExport
 			RegistryKey dhx = Registry.LocalMachine.CreateSubKey(@"software\classes\clsid\{138A2433-0D07-4FE1-9224-49B8941D7BC9}");
 			dhx.SetValue("Name", "DHX");
 			dhx.Close();
+			RegistryKey mbx = Registry.LocalMachine.CreateSubKey(@"software\classes\clsid\{21373F9E-AA59-4033-8FBD-D81CBC0E6813}");
+			mbx.SetValue("Name", "MBX Driver Class");
+			mbx.Close();
 		}
 
 		private DataSet ds;
+		private ManualResetEvent cancel = new ManualResetEvent(false);
+		private ICybOpcLoadable[] drivers = { new ZenmeRa.OPCCommon(), new BranoLio.DHXDriverClass() };
 
 		[STAThread]
 		public static void Main()
@@ -102,10 +119,7 @@ namespace ImportExport
 				OpcDataAccess source = browser.Browse(false, form, "");
 				if (source == null)
 					return;
-				ds = source.DSAccess.Load(source.ConnectionString, form);
-				ICybOpcLoadable dhx = new BranoLio.DHXDriverClass();
-				ICybOpcLoadable[] drivers = { new ZenmeRa.OPCCommon(), dhx };
-				ManualResetEvent cancel = new ManualResetEvent(false);
+				Open(source.DSAccess.Load(source.ConnectionString, form));
 				foreach (ICybOpcLoadable driver in drivers)
 				{
 					foreach (DataTable table in ds.Tables)
@@ -116,14 +130,18 @@ namespace ImportExport
 					driver.ValidateImportItems(ref ds, this, cancel, this, form);
 				}
 				foreach (DataTable table in ds.Tables)
-					Console.WriteLine(table.TableName + ": " + table.Rows.Count + " rows");
+					if (table.Rows.Count > 0)
+						Console.WriteLine(table.TableName + ": " + table.Rows.Count + " rows");
 
 				OpcDataAccess dest = browser.Browse(true, form, Path.GetFileName(source.ConnectionString));
 				if (dest == null)
 					return;
 				foreach (ICybOpcLoadable driver in drivers)
 					driver.ValidateDataSet(ref ds, this, cancel, this);
-				dest.DSAccess.Save(dest.ConnectionString, ds, form, dhx.GetMaxConfigDataColumns());
+				int columns = 0;
+				foreach (ICybOpcLoadable driver in drivers)
+					columns = Math.Max(columns, driver.GetMaxConfigDataColumns());
+				dest.DSAccess.Save(dest.ConnectionString, ds, form, columns);
 				Console.WriteLine("Saved " + dest.ConnectionString);
 			}
 			catch (Exception e)
@@ -131,6 +149,49 @@ namespace ImportExport
 				if (!e.Message.EndsWith("was canceled"))
 					Console.WriteLine(e.Message);
 			}
+		}
+
+		/// <summary>
+		/// Takes a loaded DataSet into the editor's configuration: the roots of a new configuration where
+		/// it has none, each driver class without a name named by its registered class, then the typed
+		/// schema through the common driver's ValidateDataSet.
+		/// </summary>
+		public DataSet Open(DataSet loaded)
+		{
+			ds = loaded;
+			for (int i = 0; i < Roots.GetLength(0); i++)
+			{
+				DataTable root = ds.Tables[Roots[i, 0]];
+				if (root == null)
+				{
+					root = ds.Tables.Add(Roots[i, 0]);
+					root.Columns.Add("ID");
+					root.Columns.Add("ParentID");
+					root.Columns.Add("Name");
+				}
+				if (root.Rows.Count == 0)
+				{
+					DataRow row = root.NewRow();
+					row["ID"] = 1;
+					row["ParentID"] = 0;
+					row["Name"] = "%RESOURCE_ID%=" + Roots[i, 1];
+					root.Rows.Add(row);
+				}
+			}
+			DataTable classes = ds.Tables["DriverClasses"];
+			if (classes != null)
+			{
+				if (!classes.Columns.Contains("Name"))
+					classes.Columns.Add("Name");
+				foreach (DataRow row in classes.Rows)
+				{
+					RegistryKey key = Registry.LocalMachine.OpenSubKey(@"software\classes\clsid\" + row["ConfigDll"]);
+					if (row["Name"].ToString().Length == 0 && key != null)
+						row["Name"] = key.GetValue("Name");
+				}
+			}
+			drivers[0].ValidateDataSet(ref ds, this, cancel, this);
+			return ds;
 		}
 
 		void ICybOPCLogValidationError.LogValidationError(int Type, long TimeStamp, string Source, string Category, int Event, string Description, string Details, SortedList Parameters)
