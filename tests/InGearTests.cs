@@ -10,7 +10,7 @@ using Xunit;
 public class InGearTests
 {
 	// Two devices, folders up to two deep, several types; PLC1 has SLC 500 addresses and one Modbus
-	// address, PLC2 Modbus addresses. The line without a type is invalid.
+	// address, PLC2 Modbus addresses. The line without a type and the one without an address are invalid.
 	const string Export =
 		"Name,Data Type,Address,Description,Units,Length,Simulation\n" +
 		"PLC1.Level,VT_I2,N7:0,'Tank level, high',%\n" +
@@ -21,6 +21,7 @@ public class InGearTests
 		"PLC2.Run,VT_Bool,00001.3\n" +
 		"PLC2.Pump.Speeds,VT_UI2|VT_ARRAY,40010,,rpm,4\n" +
 		"PLC2.Pump.Label,VT_BSTR,40020,,,8\n" +
+		"PLC2.Spare,VT_I2,,Unused\n" +
 		"JUNK\n";
 
 	static InGearTests()
@@ -90,14 +91,14 @@ public class InGearTests
 			Row(ds, "DataItems11", "Level")["ConfigData"]);
 		Assert.Equal("DataAddress=\"ST9:0\";Size=20;UpdateFlags=1;CanonicalDataType=0;UnsUpdateLateInterval=0;SpanMessages=1;DisableWrites=0;",
 			Row(ds, "DataItems12", "Recipe")["ConfigData"]);
-		Assert.Equal(new object[] { "14", "-1" }, new[] { Row(ds, "DataItems12", "Recipe")["SimpleDataType"], Row(ds, "DataItems12", "Recipe")["DataType"] });
+		Assert.Equal(new object[] { "14", DBNull.Value }, new[] { Row(ds, "DataItems12", "Recipe")["SimpleDataType"], Row(ds, "DataItems12", "Recipe")["DataType"] });
 		Assert.Equal(new object[] { "true", "3" }, new[] { Row(ds, "DataItems12", "Motor")["Simulate"], Row(ds, "DataItems12", "Motor")["SimulationSignal"] });
 		Assert.Equal("DisableWrites=0;AcceptAllUnsolicited=0;DeviceType=\"SLC 500 Family\";", Row(ds, "Devices1", "PLC1")["ConfigData"]);
 		Assert.Equal(new object[] { "2", "false", "1", "true" }, new[] { Row(ds, "Devices1", "PLC1")["DriverClass"], Row(ds, "Devices1", "PLC1")["Simulate"],
 			Row(ds, "Devices1", "PLC2")["DriverClass"], Row(ds, "Devices1", "PLC2")["Simulate"] });
 		Assert.Equal("DHX Driver Class CLX Driver Class", string.Join(" ", ds.Tables["DriverClasses"].Rows.Cast<DataRow>().Select(r => r["Name"])));
 		Assert.Equal("Line1 Pump Cell", string.Join(" ", new[] { "Folders11", "Folders12" }.SelectMany(t => ds.Tables[t].Rows.Cast<DataRow>().Select(r => r["Name"]))));
-		Assert.Equal("20005 Line ignored : JUNK\n20002 Item removed : PLC1/Line1/Cell/Count at address : 40001\n" +
+		Assert.Equal("20005 Line ignored : PLC2.Spare,VT_I2,,Unused\n20005 Line ignored : JUNK\n20002 Item removed : PLC1/Line1/Cell/Count at address : 40001\n" +
 			"20004 When importing from InGear you must configure the \"Network Connection\" and restore the \"Access Paths\".", Warnings(ds));
 	}
 
@@ -116,7 +117,7 @@ public class InGearTests
 			Row(ds, "DataItems12", "Label")["ConfigData"]);
 		Assert.Equal(new object[] { "true", "false" }, new[] { Row(ds, "Devices1", "PLC1")["Simulate"], Row(ds, "Devices1", "PLC2")["Simulate"] });
 		Assert.Equal("DisableWrites=0;SSBAliveData=\"1234\";EnableDirectAccess=1;DisableDirectAccessWrites=1;", ds.Tables["DriverClasses"].Rows[0]["ConfigData"]);
-		Assert.Equal("20005 Line ignored : JUNK\n" +
+		Assert.Equal("20005 Line ignored : PLC2.Spare,VT_I2,,Unused\n20005 Line ignored : JUNK\n" +
 			"20002 Item removed : PLC1/Level at address : N7:0\n30004 Item converted : PLC2/Run at address : 00001.3\n" +
 			"20002 Item removed : PLC1/Line1/Motor at address : B3:0/1\n20002 Item removed : PLC1/Line1/Recipe at address : ST9:0\n" +
 			"20002 Item removed : PLC1/Line1/Cell/Temps at address : F8:0\n" +

@@ -69,7 +69,10 @@ namespace ImportInGear {
       }
       DataItem[0] = LineParsed[0];
       DataItem[1] = LineParsed[1];
-      DataItem[3] = LineParsed[1];
+      // The filters convert each item's address: a line without one can't be read.
+      if (LineParsed[2] == string.Empty) {
+        throw new FormatException("No address");
+      }
       for (int i = 0; i < 4 && i + 2 < LineParsed.Length; i++) {
         if (LineParsed[i + 2] != string.Empty) {
           ConfData[i] = LineParsed[i + 2];
