@@ -89,6 +89,12 @@ public class TelbeRixTests
 		Assert.Equal("PLC", ds.Tables["Devices1"].Rows[0]["Name"]);
 		Assert.Equal("DisableWrites=0;EnableDirectAccess=1;DisableDirectAccessWrites=1;NetworkProtocol=2;", ds.Tables["NetworkConnections"].Rows[0]["ConfigData"]);
 		Assert.Contains("DataAddress=\"400100\";", ds.Tables["DataItems11"].Rows[0]["ConfigData"].ToString());
+
+		// In the editor's configuration the filter group, PriorityUnsolicited Yes, keeps its filter.
+		ImportExport.Program.Register(AppDomain.CurrentDomain.BaseDirectory);
+		DataSet opened = new ImportExport.Program().Open(ds.Copy());
+		Assert.Equal(true, opened.Tables["UnsMsgFilterGroup1"].Rows[0]["PriorityUnsolicited"]);
+		Assert.Single(opened.Tables["UnsMsgFilter1"].Rows);
 	}
 
 	// Slips of the upgrade: a data item without StartingAddress took the previous row's address;

@@ -19,7 +19,7 @@ namespace ZenmeRa
         internal const string FolderColumns = RootColumns + " Simulate:Boolean ConfigData";
         internal const string DeviceColumns = RootColumns + " Simulate:Boolean DriverClass:Int32 ConfigData";
         internal const string AccessPathColumns = "ID:Int32 ParentID:Int32 Sequence:Int32 Priority:Int32 Enable:Boolean NetworkNode:Int32 ConfigData";
-        internal const string FilterGroupColumns = RootColumns + " PriorityUnsolicited:Int32 Enable:Boolean ConfigData";
+        internal const string FilterGroupColumns = RootColumns + " PriorityUnsolicited:Boolean Enable:Boolean ConfigData";
         internal const string FilterColumns = "ID:Int32 ParentID:Int32 Sequence:Int32 Priority:Int32 Enable:Boolean NetworkConnection:Int32 NetworkNode:Int32 ConfigData";
         internal const string DataItemColumns = RootColumns + " SimpleDataType:Int32 DataType:Int32 Monitor:Boolean Simulate:Boolean SimulationSignal:Int32 Manual:Boolean UseConversion:Boolean Conversion:Int32 GenerateAlarms:Boolean DigitalAlarmDefinition:Int32 LimitAlarmDefinition:Int32 ConfigData";
         internal const string ConversionColumns = RootColumns + " Private:Boolean Type LowEU:Double HighEU:Double LowIR:Double HighIR:Double Clamping:Int32 LowClamp:Double HighClamp:Double ConfigData";
