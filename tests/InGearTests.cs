@@ -18,7 +18,7 @@ public class InGearTests
 		"PLC1.Line1.Recipe,VT_BSTR,ST9:0,,,20\n" +
 		"PLC1.Line1.Cell.Temps,VT_R4|VT_ARRAY,F8:0,,degC,5\n" +
 		"PLC1.Line1.Cell.Count,VT_I4,40001\n" +
-		"PLC2.Run,VT_Bool,00001.3\n" +
+		"PLC2.Run,VT_Bool,00001.3,,,,Ramp\n" +
 		"PLC2.Pump.Speeds,VT_UI2|VT_ARRAY,40010,,rpm,4\n" +
 		"PLC2.Pump.Label,VT_BSTR,40020,,,8\n" +
 		"PLC2.Spare,VT_I2,,Unused\n" +
@@ -93,6 +93,10 @@ public class InGearTests
 			Row(ds, "DataItems12", "Recipe")["ConfigData"]);
 		Assert.Equal(new object[] { "14", DBNull.Value }, new[] { Row(ds, "DataItems12", "Recipe")["SimpleDataType"], Row(ds, "DataItems12", "Recipe")["DataType"] });
 		Assert.Equal(new object[] { "true", "3" }, new[] { Row(ds, "DataItems12", "Motor")["Simulate"], Row(ds, "DataItems12", "Motor")["SimulationSignal"] });
+		// The editor keeps a simulated item only beside the signal it names, written once.
+		DataSet opened = new ImportExport.Program().Open(ds.Copy());
+		Assert.Equal("3 1 Ramp 3", string.Join("|", opened.Tables["SimulationSignals"].Rows.Cast<DataRow>().Select(r => r["ID"] + " " + r["ParentID"] + " " + r["Name"] + " " + r["Type"])));
+		Assert.Equal("3 3", Row(opened, "DataItems12", "Motor")["SimulationSignal"] + " " + Row(opened, "DataItems11", "Run")["SimulationSignal"]);
 		Assert.Equal("DisableWrites=0;AcceptAllUnsolicited=0;DeviceType=\"SLC 500 Family\";", Row(ds, "Devices1", "PLC1")["ConfigData"]);
 		Assert.Equal(new object[] { "2", "false", "1", "true" }, new[] { Row(ds, "Devices1", "PLC1")["DriverClass"], Row(ds, "Devices1", "PLC1")["Simulate"],
 			Row(ds, "Devices1", "PLC2")["DriverClass"], Row(ds, "Devices1", "PLC2")["Simulate"] });

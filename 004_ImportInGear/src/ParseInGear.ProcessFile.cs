@@ -18,8 +18,10 @@ namespace ImportInGear {
       string[] FolderColumns = { "ID", "ParentID", "Name", "Sequence", "ConfigData" };
       string[] DataItemColumns = { "ID", "ParentID", "Name", "Sequence", "SimpleDataType", "DataType", "Monitor", "Simulate",
         "SimulationSignal", "Manual", "UseConversion", "Conversion", "GenerateAlarms", "DigitalAlarmDefinition", "LimitAlarmDefinition", "ConfigData" };
+      string[] SimulationColumns = { "ID", "ParentID", "Name", "Sequence", "Type" };
       Tables.Add("DriverClasses", DriverClass);
       Tables.Add("Devices1", DeviceColumns);
+      Tables.Add("SimulationSignals", SimulationColumns);
       for (int i = 1; i <= 5; i++) {
         if (i <= 4) {
           Tables.Add("Folders1" + i, FolderColumns);
@@ -83,6 +85,9 @@ namespace ImportInGear {
       }
       FixDataItems(ref Folders, ref DataItem, ref Device, ref ConfData);
       FixSimulation(ref Sim);
+      if (Sim[0] != string.Empty && ds.Tables["SimulationSignals"].Select("ID = '" + Sim[0] + "'").Length == 0) {
+        AddRow(ds, "SimulationSignals", new string[] { Sim[0], "1", LineParsed[6], "0", Sim[0] });
+      }
       ParsedData[0] = Folders;
       ParsedData[1] = DataItem;
       ParsedData[2] = Sim;
