@@ -80,6 +80,7 @@ public class MatrikonTests
 
 		Assert.Equal("P1/Acc=T4:0.ACC P1/Area1/Bits=B3:0 P2/Area1/Input=I:0.0 P1/Area1/Line1/Tag1=N7:0 P1/a/b/c/def/Deep=N7:1", Items(ds));
 		Assert.Equal("{138A2433-0D07-4FE1-9224-49B8941D7BC9}", ds.Tables["DriverClasses"].Rows[0]["ConfigDll"]);
+		Assert.Equal("DHX", new ImportExport.Program().Open(ds.Copy()).Tables["DriverClasses"].Rows[0]["Name"]);
 		Assert.EndsWith("DeviceType=\"PLC-5 Family\";", ds.Tables["Devices1"].Rows[0]["ConfigData"].ToString());
 		Assert.EndsWith("DeviceType=\"SLC 500 Family\";", ds.Tables["Devices1"].Rows[1]["ConfigData"].ToString());
 		// The VT number gives way to the DHX driver's CanonicalDataType: each key once.
@@ -99,6 +100,7 @@ public class MatrikonTests
 		DataSet ds = Load("mbx", MbxFile);
 
 		Assert.Equal("P1/Tag=40005 P2/Tag=40002 P1/Area1/Flow=40003 P2/Area1/Text=40010", Items(ds));
+		Assert.Equal("MBX Driver Class", new ImportExport.Program().Open(ds.Copy()).Tables["DriverClasses"].Rows[0]["Name"]);
 		Assert.Equal("10", ds.Tables["DataItems12"].Rows[0]["SimpleDataType"]);
 		Assert.Equal("14", ds.Tables["DataItems12"].Rows[1]["SimpleDataType"]);
 		Assert.Contains("StrLength=8;", ds.Tables["DataItems12"].Rows[1]["ConfigData"].ToString());

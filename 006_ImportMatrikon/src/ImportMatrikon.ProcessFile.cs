@@ -16,7 +16,7 @@ namespace ImportMatrikon
 		private void ProcessFile(StreamReader sr, ref DataSet ds)
 		{
 			SortedList Tables = new SortedList();
-			string[,] DriverClass = {{"ID", "1"}, {"ParentID", "1"}, {"Name", "MBX Driver Class"}, {"Sequence", "0"},
+			string[,] DriverClass = {{"ID", "1"}, {"ParentID", "1"}, {"Sequence", "0"},
 				{"ConfigDll", "{21373F9E-AA59-4033-8FBD-D81CBC0E6813}"}, {"ServerCLSID", "{01F5ED7C-0BCB-11D4-A02A-00E0290C8B76}"}, {"ConfigData", ""}};
 			string[] DeviceColumns = {"ID", "ParentID", "Name", "Sequence", "Simulate", "DriverClass", "ConfigData"};
 			string[] FolderColumns = {"ID", "ParentID", "Name", "Sequence", "ConfigData"};
