@@ -18,6 +18,7 @@ namespace ImportExport
 	public class Program : ICybOPCLogValidationError, ISetStatusText, ICybOpcDataSetLookup
 	{
 		private const string Sources = @"software\renrarel\opc data sources\";
+		private const string Dhx = "{138A2433-0D07-4FE1-9224-49B8941D7BC9}";
 
 		// Short name, Name, browser, data access, saves too.
 		private static readonly string[,] Types =
@@ -89,7 +90,7 @@ namespace ImportExport
 			}
 			load.Close();
 			save.Close();
-			RegistryKey dhx = Registry.LocalMachine.CreateSubKey(@"software\classes\clsid\{138A2433-0D07-4FE1-9224-49B8941D7BC9}");
+			RegistryKey dhx = Registry.LocalMachine.CreateSubKey(@"software\classes\clsid\" + Dhx);
 			dhx.SetValue("Name", "DHX");
 			dhx.Close();
 			RegistryKey mbx = Registry.LocalMachine.CreateSubKey(@"software\classes\clsid\{21373F9E-AA59-4033-8FBD-D81CBC0E6813}");
@@ -120,7 +121,11 @@ namespace ImportExport
 				if (source == null)
 					return;
 				Open(source.DSAccess.Load(source.ConnectionString, form));
-				foreach (ICybOpcLoadable driver in drivers)
+				// The DHX driver has a say only where the configuration holds its driver class.
+				ArrayList parts = new ArrayList(drivers);
+				if (ds.Tables["DriverClasses"].Select("ConfigDll = '" + Dhx + "'").Length == 0)
+					parts.Remove(drivers[1]);
+				foreach (ICybOpcLoadable driver in parts)
 				{
 					foreach (DataTable table in ds.Tables)
 						if (table.Columns.Contains("ConfigData") && table.Columns.Contains("ParentID"))
@@ -136,7 +141,7 @@ namespace ImportExport
 				OpcDataAccess dest = browser.Browse(true, form, Path.GetFileName(source.ConnectionString));
 				if (dest == null)
 					return;
-				foreach (ICybOpcLoadable driver in drivers)
+				foreach (ICybOpcLoadable driver in parts)
 					driver.ValidateDataSet(ref ds, this, cancel, this);
 				int columns = 0;
 				foreach (ICybOpcLoadable driver in drivers)
