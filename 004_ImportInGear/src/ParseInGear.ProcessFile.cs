@@ -85,7 +85,9 @@ namespace ImportInGear {
       }
       FixDataItems(ref Folders, ref DataItem, ref Device, ref ConfData);
       FixSimulation(ref Sim);
-      if (Sim[0] != string.Empty && ds.Tables["SimulationSignals"].Select("ID = '" + Sim[0] + "'").Length == 0) {
+      SortedList Signal = new SortedList();
+      Signal.Add("ID", Sim[0]);
+      if (Sim[0] != string.Empty && !Exist(ds, "SimulationSignals", Signal)) {
         AddRow(ds, "SimulationSignals", new string[] { Sim[0], "1", LineParsed[6], "0", Sim[0] });
       }
       ParsedData[0] = Folders;
