@@ -74,6 +74,23 @@ public class BranoLioTests : ICybOPCLogValidationError, ISetStatusText
 	}
 
 	[Fact]
+	public void ValidateImportItemsReadsTheAddressAfterAnEmptyConfigDataItem()
+	{
+		DataSet ds = new DataSet();
+		DataTable drivers = Table(ds, "DriverClasses", "Name", "ConfigDll");
+		DataTable devices = Table(ds, "Devices1", "Name", "DriverClass", "ConfigData");
+		DataTable items = Table(ds, "DataItems11", "Name", "ConfigData");
+		ds.Relations.Add(drivers.Columns["ID"], devices.Columns["DriverClass"]);
+		ds.Relations.Add(devices.Columns["ID"], items.Columns["ParentID"]);
+		drivers.Rows.Add(1, 0, "DHX", "{138A2433-0D07-4FE1-9224-49B8941D7BC9}");
+		devices.Rows.Add(1, 0, "PLC", 1, "DeviceType=\"PLC-5 Family\";");
+		items.Rows.Add(1, 1, "Bad", ";DataAddress=N7:2000;");
+		ICybOpcLoadable driver = new BranoLio.DHXDriverClass();
+		driver.ValidateImportItems(ref ds, this, new ManualResetEvent(false), this, null);
+		Assert.Equal(new[] { "DataItems11_1_DataAddress: Invalid address: Data item 'Bad' has an invalid address." }, logs);
+	}
+
+	[Fact]
 	public void ValidateImportItemsRenumbersDuplicatePriorities()
 	{
 		DataSet ds = new DataSet();

@@ -368,7 +368,10 @@ namespace BranoLio
                 index = SingleConfigData.IndexOf("\t", 0);
 
                 if (index == 0)
+                {
                     SingleConfigData = SingleConfigData.Substring(1);
+                    continue;
+                }
 
                 if(index == -1)
                     arrSingleConfigData.Add(SingleConfigData);
