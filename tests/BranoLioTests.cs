@@ -74,6 +74,25 @@ public class BranoLioTests : ICybOPCLogValidationError, ISetStatusText
 	}
 
 	[Fact]
+	public void ValidateImportItemsFindsTheDriverBehindALaterParentRelation()
+	{
+		ImportExport.Program.Register(AppDomain.CurrentDomain.BaseDirectory);
+		DataSet ds = new DataSet();
+		DataTable ports = Table(ds, "Ports");
+		DataTable drivers = Table(ds, "DriverClasses", "Name", "ConfigDll");
+		DataTable connections = Table(ds, "NetworkConnections", "Name", "ConfigData");
+		connections.Columns.Add("Port", typeof(int));
+		ds.Relations.Add(ports.Columns["ID"], connections.Columns["Port"]);
+		ds.Relations.Add(drivers.Columns["ID"], connections.Columns["ParentID"]);
+		drivers.Rows.Add(1, 0, "DHX", "{138A2433-0D07-4FE1-9224-49B8941D7BC9}");
+		connections.Rows.Add(1, 1, "Net1", "DeviceNumber=1;");
+		connections.Rows.Add(2, 1, "Net2", "DeviceNumber=1;");
+		ICybOpcLoadable driver = new BranoLio.DHXDriverClass();
+		driver.ValidateImportItems(ref ds, this, new ManualResetEvent(false), this, null);
+		Assert.Equal(new[] { "NetworkConnections_2_DeviceNumber: Invalid Device Number: Network Connection 'DHX\\Net2' has an invalid Device Number." }, logs);
+	}
+
+	[Fact]
 	public void ValidateImportItemsReadsTheAddressAfterAnEmptyConfigDataItem()
 	{
 		DataSet ds = new DataSet();

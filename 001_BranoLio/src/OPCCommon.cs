@@ -148,7 +148,9 @@ namespace BranoLio
                 if (dreltn.ParentTable.TableName.Equals(tableName))
                         return dreltn.ParentTable;
 
-                return (FindParentTable(dreltn.ParentTable, tableName));
+                DataTable found = FindParentTable(dreltn.ParentTable, tableName);
+                if (found != null)
+                    return found;
             }
             return null;
         }
