@@ -162,7 +162,9 @@ namespace BranoLio
                 if (dreltn.ChildTable.TableName.Equals(tableName))
                     return dreltn.ChildTable;
 
-                return (FindChildTable(dreltn.ChildTable, tableName));
+                DataTable found = FindChildTable(dreltn.ChildTable, tableName);
+                if (found != null)
+                    return found;
             }
             return null;
         }
