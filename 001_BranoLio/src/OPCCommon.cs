@@ -196,6 +196,7 @@ namespace BranoLio
             string comp;
             foreach (DataRow dr in table.Rows)
             {
+                bool match = true;
                 foreach (string key in sl.Keys)
                 {
                     if (table.Columns.Contains(key))
@@ -206,7 +207,10 @@ namespace BranoLio
                         if (column.Equals(comp))
                             continue;
                         else
-                            return null;
+                        {
+                            match = false;
+                            break;
+                        }
 
                     }
                     else
@@ -214,7 +218,8 @@ namespace BranoLio
                         return null;
                     }
                 }
-                return dr;
+                if (match)
+                    return dr;
             }
             return null;	
         }
