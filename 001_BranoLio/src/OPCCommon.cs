@@ -303,6 +303,14 @@ namespace BranoLio
                     break;
                 }
             }
+            foreach (string item in ConfigDataArray2)
+            {
+                if (!ConfigDataArray1.Contains(item))
+                {
+                    Found = false;
+                    break;
+                }
+            }
 
             return Found;
         }
