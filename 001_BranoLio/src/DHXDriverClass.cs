@@ -3707,15 +3707,22 @@ namespace BranoLio
 									return(OPC_E_INVALIDITEMID);
 								}
 
-								switch (FileType)
+								try
 								{
-									case eLocationType.Output:
-									case eLocationType.Input:
-										tempint = Convert.ToInt32(szBuff.Substring(1, tempVal + 1), 8);
-										break;
-									default:
-										tempint = Convert.ToInt32(szBuff.Substring(1, tempVal + 1), 10);
-										break;
+									switch (FileType)
+									{
+										case eLocationType.Output:
+										case eLocationType.Input:
+											tempint = Convert.ToInt32(szBuff.Substring(1, tempVal + 1), 8);
+											break;
+										default:
+											tempint = Convert.ToInt32(szBuff.Substring(1, tempVal + 1), 10);
+											break;
+									}
+								}
+								catch
+								{
+									return(OPC_E_INVALIDITEMID);
 								}
 
 								if (tempint > 0xFFFF)
