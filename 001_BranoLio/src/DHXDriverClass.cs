@@ -805,7 +805,7 @@ namespace BranoLio
 						sortedList.Add(nodeAddress, dataRowList[theseConfigData.IndexOf(compareFrom)]);
 						nodeAddressList.Add(nodeAddress);
 					}
-					catch (FormatException)
+					catch (Exception e) when (e is FormatException || e is OverflowException)
 					{
 						SortedList addressList = new SortedList();
 						iLogError.LogValidationError((int) SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(),
