@@ -925,7 +925,7 @@ namespace BranoLio
 						Convert.ToInt32(devNumber.TrimEnd(new char[]{'\"'}).TrimStart(new char[]{'\"'}),10);
 						sortedList.Add(devNumber, dataRowList[theseConfigData.IndexOf(compareFrom)]);
 					}
-					catch (FormatException)
+					catch (Exception e) when (e is FormatException || e is OverflowException)
 					{
 						SortedList addressList = new SortedList();
 						iLogError.LogValidationError((int) SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(),
