@@ -1297,6 +1297,7 @@ namespace BranoLio
 							if (tempint > 131072)
 								return(OPC_E_INVALIDITEMID);
 
+							BitOffset = tempint;
 							DefaultDataType = eDataType._BOOL;
 							szBuff = szBuff.Substring(2 + temp);
 
@@ -1921,6 +1922,7 @@ namespace BranoLio
 									if (tempint > 319999)
 										return(OPC_E_INVALIDITEMID);
 
+									BitOffset = tempint;
 									DefaultDataType = eDataType._BOOL;
 									szBuff = szBuff.Substring(2 + tempVal);
 
@@ -2621,6 +2623,7 @@ namespace BranoLio
 							if (tempint > 0xFFFF)
 								return(OPC_E_INVALIDITEMID);
 
+							BitOffset = tempint;
 							DefaultDataType = eDataType._BOOL;
 							szBuff = szBuff.Substring(2 + tempVal);
 
@@ -3728,6 +3731,7 @@ namespace BranoLio
 								if (tempint > 0xFFFF)
 									return(OPC_E_INVALIDITEMID);
 
+								BitOffset = tempint;
 								DefaultDataType = eDataType._BOOL;
 								szBuff = szBuff.Substring(2 + tempVal);
 
