@@ -2084,6 +2084,8 @@ namespace BranoLio
 							FileElement += adj;
 						}
 					}
+					FileElementMax = FileElement;
+					SubElementOffsetMax = BitOffset;
 					switch (DefaultDataType)
 					{
 						case eDataType._BOOL:
