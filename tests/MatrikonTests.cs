@@ -110,6 +110,14 @@ public class MatrikonTests
 	}
 
 	[Fact]
+	public void AQuotedFieldWithCommasBeforeAShortQuotedFieldKeepsTheLine()
+	{
+		DataSet ds = Load("mbx", "Tank,\"COM1.Boiler 1, North, East, Unit 2, Line 3.40001\",\"2\",0,0,1000,0\n");
+
+		Assert.Equal("Boiler 1, North, East, Unit 2, Line 3/Tank=40001", Items(ds));
+	}
+
+	[Fact]
 	public void CancelInTheBrandDialogCancelsTheLoad()
 	{
 		ImportExport.Program.Register(AppDomain.CurrentDomain.BaseDirectory);

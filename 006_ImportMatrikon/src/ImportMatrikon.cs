@@ -83,7 +83,7 @@ namespace ImportMatrikon
 							line = line.Remove(j, m-j);
 							line = line.Insert(j, s);
 							ContainedCarriageReturn = true;
-							m = m + (19 * (temp.Length - 1));
+							m = m + (18 * (temp.Length - 1));	// each comma became the 19 characters of Temporary_Separator
 						}
 						else
 						{
