@@ -493,8 +493,10 @@ namespace ImportInGear {
 
       RegistryKey OurBaseKey = Registry.LocalMachine;
 
-      key = OurBaseKey.OpenSubKey(@"software\renrarel\opc data sources\types\ingear");
-      return key.GetSubKeyNames();
+      using (key = OurBaseKey.OpenSubKey(@"software\renrarel\opc data sources\types\ingear")) {
+        // No key: no brand to offer.
+        return key == null ? new string[0] : key.GetSubKeyNames();
+      }
     }
 
     private void UpdateProgress() {
