@@ -101,12 +101,13 @@ namespace ImportKEP
             Microsoft.Win32.RegistryKey k = null;
             Microsoft.Win32.RegistryKey HKLM = Microsoft.Win32.Registry.LocalMachine;
 
-            // OpenSubKey opens the key read-only and returns null when the subkey is absent, in
-            // which case the next line throws NullReferenceException.
-            k = HKLM.OpenSubKey("software\\renrarel\\opc data sources\\types\\kepware\\" + ThisModuleKey);
-            // GetValue returns null for a missing value name, so ToString also throws then; a
-            // present value of any registry type comes back as its string form.
-            return k.GetValue(ThisPropertyValue).ToString();
+            // OpenSubKey opens the key read-only and returns null when the subkey is absent; a
+            // missing key or value reads as empty, and a present value of any registry type comes
+            // back as its string form.
+            using (k = HKLM.OpenSubKey("software\\renrarel\\opc data sources\\types\\kepware\\" + ThisModuleKey))
+            {
+                return k == null ? String.Empty : k.GetValue(ThisPropertyValue, String.Empty).ToString();
+            }
         }
     }
 }
