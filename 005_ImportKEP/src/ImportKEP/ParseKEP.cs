@@ -92,7 +92,7 @@ namespace ImportKEP
                             line = line.Insert(IndexToMovingComma, TempString);
                             TempString = String.Empty;
                             CommaFound = true;
-                            IndexOfClosingQuote += 19*(TempArray.Length-1) ;  // The value in Temporary_Separator is 18 chars plus 1 for the comma is 19.	
+                            IndexOfClosingQuote += 18*(TempArray.Length-1) ;  // Temporary_Separator is 19 chars in place of the 1 comma, 18 more.	
                         }
                     }
                     else
