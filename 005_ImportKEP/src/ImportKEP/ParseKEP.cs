@@ -591,8 +591,11 @@ namespace ImportKEP
         {
             RegistryKey CybRegKey = null;
             CybRegKey = Registry.LocalMachine;
-            CybRegKey = CybRegKey.OpenSubKey("software\\renrarel\\opc data sources\\types\\kepware");
-            return CybRegKey.GetSubKeyNames();
+            using (CybRegKey = CybRegKey.OpenSubKey("software\\renrarel\\opc data sources\\types\\kepware"))
+            {
+                // No key: no brand to offer.
+                return CybRegKey == null ? new string[0] : CybRegKey.GetSubKeyNames();
+            }
         }
 
         // UpdateProgress invokes the Progress dialog box for the Load and Save methods.
