@@ -700,14 +700,16 @@ namespace ImportMatrikon
 				string[] InstalledDevices = InstalledProduct();
 				DataSet myds = new DataSet();  // Create a new dataset for the imported data
 				// Next we choose what device we want to match
-				frmDeviceBrand test = new frmDeviceBrand(InstalledDevices);
-				System.Windows.Forms.DialogResult cancelled = test.ShowDialog();
-				if (cancelled == System.Windows.Forms.DialogResult.Cancel)
+				using (frmDeviceBrand test = new frmDeviceBrand(InstalledDevices))
 				{
-					throw new Exception("Load was canceled");
+					System.Windows.Forms.DialogResult cancelled = test.ShowDialog();
+					if (cancelled == System.Windows.Forms.DialogResult.Cancel)
+					{
+						throw new Exception("Load was canceled");
+					}
+					string DeviceType = test.DeviceBrandSelected.ToString();
+					ThisModule = new ModuleProperties(DeviceType);
 				}
-				string DeviceType = test.DeviceBrandSelected.ToString();
-				ThisModule = new ModuleProperties(DeviceType);
 
 				MyProgressThread.Start();		// In clase somewhere we need to sense for cancel... and we do it here!
 				while (!ProgressFormIsActive)
