@@ -484,7 +484,7 @@ namespace MBXFilterForMatrikon
 								}
 								GoodType = true;
 							}
-							if ((Types[0] ^ Types[1] ^ Types[2] ^ Types[3] ^ Types[4] ^ Types[5] ^ Types[6] ^ Types[7]))
+							if (int1 == 1)		// exactly one type letter
 							{
 								GoodType = true;
 							}
