@@ -148,6 +148,7 @@ namespace MBXFilterForMatrikon
 					//
 					// Now get the parent device's name
 					//
+					deviceName = string.Empty;
 					foreach (DataRow DR in ModuleDataSet.Tables["Devices1"].Rows)
 					{
 						if (DR["ID"].ToString() == parentID.ToString())
