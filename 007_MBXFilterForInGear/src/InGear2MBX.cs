@@ -209,13 +209,13 @@ namespace MBXFilterForInGear
 					}
 
 					//Attach the device Name
+					DevicesName = string.Empty;
 					foreach(DataRow DeviceRow in ModuleDataSet.Tables["Devices1"].Rows)
 					{
 						//Find the device name
 						if(DeviceRow["ID"].ToString() == DataItemName.ToString())
 						{
-							// When no device ID matches, DevicesName keeps the value set for an
-							// earlier row.
+							// When no device ID matches, DevicesName stays empty.
 							DevicesName = DeviceRow["Name"].ToString();
 						}
 					}
