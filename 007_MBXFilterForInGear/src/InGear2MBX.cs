@@ -305,11 +305,11 @@ namespace MBXFilterForInGear
 			// The progress window was closed just before this. The dialog gets listOfDevices by
 			// ref, and Cancel throws the cancel message, which FixDS passes on to the caller.
 			result = DeviceForm.ShowDialog();
+			DeviceForm.Dispose();
 				
 			if(result == DialogResult.Cancel)
 				throw new System.Exception( "Load was canceled" );
 
-			DeviceForm.Dispose();
 
 
 			//reopen the progress
