@@ -313,6 +313,7 @@ namespace MBXFilterForInGear
 
 
 			//reopen the progress
+			cancelLoadSaveEvent.Close();
 			cancelLoadSaveEvent = new ManualResetEvent(false);
 			// A new cancel event, window and thread replace the closed ones and are started the
 			// same way as in FixDS.
