@@ -83,7 +83,7 @@ namespace ImportMatrikon
 							line = line.Remove(j, m-j);
 							line = line.Insert(j, s);
 							ContainedCarriageReturn = true;
-							m = m + (19 * (temp.Length - 1));
+							m = m + (18 * (temp.Length - 1));	// each comma became the 19 characters of Temporary_Separator
 						}
 						else
 						{
@@ -633,8 +633,11 @@ namespace ImportMatrikon
 		{
 			Microsoft.Win32.RegistryKey cybkey = null;
 			Microsoft.Win32.RegistryKey LMkey = Microsoft.Win32.Registry.LocalMachine;
-			cybkey = LMkey.OpenSubKey(@"software\renrarel\opc data sources\types\Matrikon");
-			return cybkey.GetSubKeyNames();
+			using (cybkey = LMkey.OpenSubKey(@"software\renrarel\opc data sources\types\Matrikon"))
+			{
+				// No key: no brand to offer.
+				return cybkey == null ? new string[0] : cybkey.GetSubKeyNames();
+			}
 		}
 
 		private object LoadFilter()
@@ -697,14 +700,16 @@ namespace ImportMatrikon
 				string[] InstalledDevices = InstalledProduct();
 				DataSet myds = new DataSet();  // Create a new dataset for the imported data
 				// Next we choose what device we want to match
-				frmDeviceBrand test = new frmDeviceBrand(InstalledDevices);
-				System.Windows.Forms.DialogResult cancelled = test.ShowDialog();
-				if (cancelled == System.Windows.Forms.DialogResult.Cancel)
+				using (frmDeviceBrand test = new frmDeviceBrand(InstalledDevices))
 				{
-					throw new Exception("Load was canceled");
+					System.Windows.Forms.DialogResult cancelled = test.ShowDialog();
+					if (cancelled == System.Windows.Forms.DialogResult.Cancel)
+					{
+						throw new Exception("Load was canceled");
+					}
+					string DeviceType = test.DeviceBrandSelected.ToString();
+					ThisModule = new ModuleProperties(DeviceType);
 				}
-				string DeviceType = test.DeviceBrandSelected.ToString();
-				ThisModule = new ModuleProperties(DeviceType);
 
 				MyProgressThread.Start();		// In clase somewhere we need to sense for cancel... and we do it here!
 				while (!ProgressFormIsActive)

@@ -209,13 +209,13 @@ namespace MBXFilterForInGear
 					}
 
 					//Attach the device Name
+					DevicesName = string.Empty;
 					foreach(DataRow DeviceRow in ModuleDataSet.Tables["Devices1"].Rows)
 					{
 						//Find the device name
 						if(DeviceRow["ID"].ToString() == DataItemName.ToString())
 						{
-							// When no device ID matches, DevicesName keeps the value set for an
-							// earlier row.
+							// When no device ID matches, DevicesName stays empty.
 							DevicesName = DeviceRow["Name"].ToString();
 						}
 					}
@@ -305,14 +305,15 @@ namespace MBXFilterForInGear
 			// The progress window was closed just before this. The dialog gets listOfDevices by
 			// ref, and Cancel throws the cancel message, which FixDS passes on to the caller.
 			result = DeviceForm.ShowDialog();
+			DeviceForm.Dispose();
 				
 			if(result == DialogResult.Cancel)
 				throw new System.Exception( "Load was canceled" );
 
-			DeviceForm.Dispose();
 
 
 			//reopen the progress
+			cancelLoadSaveEvent.Close();
 			cancelLoadSaveEvent = new ManualResetEvent(false);
 			// A new cancel event, window and thread replace the closed ones and are started the
 			// same way as in FixDS.

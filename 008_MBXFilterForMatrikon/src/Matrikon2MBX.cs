@@ -148,6 +148,7 @@ namespace MBXFilterForMatrikon
 					//
 					// Now get the parent device's name
 					//
+					deviceName = string.Empty;
 					foreach (DataRow DR in ModuleDataSet.Tables["Devices1"].Rows)
 					{
 						if (DR["ID"].ToString() == parentID.ToString())
@@ -484,7 +485,7 @@ namespace MBXFilterForMatrikon
 								}
 								GoodType = true;
 							}
-							if ((Types[0] ^ Types[1] ^ Types[2] ^ Types[3] ^ Types[4] ^ Types[5] ^ Types[6] ^ Types[7]))
+							if (int1 == 1)		// exactly one type letter
 							{
 								GoodType = true;
 							}

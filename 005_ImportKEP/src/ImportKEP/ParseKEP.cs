@@ -92,7 +92,7 @@ namespace ImportKEP
                             line = line.Insert(IndexToMovingComma, TempString);
                             TempString = String.Empty;
                             CommaFound = true;
-                            IndexOfClosingQuote += 19*(TempArray.Length-1) ;  // The value in Temporary_Separator is 18 chars plus 1 for the comma is 19.	
+                            IndexOfClosingQuote += 18*(TempArray.Length-1) ;  // Temporary_Separator is 19 chars in place of the 1 comma, 18 more.	
                         }
                     }
                     else
@@ -591,8 +591,11 @@ namespace ImportKEP
         {
             RegistryKey CybRegKey = null;
             CybRegKey = Registry.LocalMachine;
-            CybRegKey = CybRegKey.OpenSubKey("software\\renrarel\\opc data sources\\types\\kepware");
-            return CybRegKey.GetSubKeyNames();
+            using (CybRegKey = CybRegKey.OpenSubKey("software\\renrarel\\opc data sources\\types\\kepware"))
+            {
+                // No key: no brand to offer.
+                return CybRegKey == null ? new string[0] : CybRegKey.GetSubKeyNames();
+            }
         }
 
         // UpdateProgress invokes the Progress dialog box for the Load and Save methods.
