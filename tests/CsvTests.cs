@@ -94,13 +94,14 @@ public class CsvTests
 	{
 		DataSet ds = Load(Write(
 			"'$ 0.7\n" +
-			"'#DriverClass'\n'Item Location','Name','ConfigData'\n'\\\\Network Connections','" + Dhx + "','DisableWrites=0;'\n" +
+			"'#DriverClass'\n'Item Location','Name','ConfigData'\n'\\\\Network Connections','" + Dhx + "','DisableWrites=0;;EnableDirectAccess=1;'\n" +
 			"'#Device'\n'Item Location','Name','DriverAgent','ConfigData'\n'\\\\Address Space','PLC1','" + Dhx + "','DeviceType=\"PLC-5 Family\";'\n" +
 			"'#DataItem'\n'Item Location','Name','Simple Data Type','Conversion','ConfigData'\n'\\\\Address Space\\PLC1','Tag1','Signed 16-Bit','NoSuch','DataAddress=400001;'\n"));
 
 		Assert.Equal("1.0.0.0", ds.Tables["DataSetVersion"].Rows[0]["Version"]);
 		DataRow driver = ds.Tables["DriverClasses"].Rows[0];
-		Assert.Equal(Dhx, driver["ConfigDll"]);
+		// An empty entry in the config data is passed over.
+		Assert.Equal(new object[] { Dhx, "DisableWrites=0;;EnableDirectAccess=1;" }, new[] { driver["ConfigDll"], driver["ConfigData"] });
 		DataRow device = ds.Tables["Devices1"].Rows[0];
 		Assert.Equal(new object[] { "PLC1", driver["ID"], "DeviceType=\"PLC-5 Family\";" }, new[] { device["Name"], device["DriverClass"], device["ConfigData"] });
 		// The conversion the file does not hold is left out, and the fields after it keep their places.

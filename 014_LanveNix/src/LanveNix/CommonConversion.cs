@@ -123,6 +123,7 @@ namespace LanveNix
                 if (SemiColonOne == 0)
                 {
                     configData = configData.Substring(1);
+                    continue;
                 }
                 if (SemiColonOne == -1)
                 {
