@@ -113,6 +113,23 @@ public class CsvTests
 	}
 
 	[Fact]
+	public void LegacyV05FileLoadsEachRowWithItsOwnValues()
+	{
+		// Two devices with an unsolicited priority in one location.
+		Dialogs.Answer<TelbeRix.Protocol>(f => Dialogs.Controls(f).OfType<Button>().First().PerformClick());
+		DataSet ds = Load(Write(
+			"'$ 0.5\n" +
+			"'#NetworkConnection'\n'Item Location','Name'\n'\\\\Network Connections','NC1'\n" +
+			"'#NetworkNode'\n'Item Location','Name'\n'\\\\Network Connections\\NC1','Node1'\n'\\\\Network Connections\\NC1','Node2'\n" +
+			"'#Device'\n'Item Location','Name','Unsolicited Priority'\n'\\\\Address Space','PLC1','Yes'\n'\\\\Address Space','PLC2','Yes'\n" +
+			"'#DataItem'\n'Item Location','Name','Location Type','Starting Address','Bit Field','Bit Number','Bit Count','Device Data Type'\n" +
+			"'\\\\Address Space\\PLC1','Tag1','Holding Register (Word, R/W)',100,'Yes',3,2,'INT'\n'\\\\Address Space\\PLC1','Tag2',,,,,,'INT'\n" +
+			"'#UnsolicitedMessageFilter'\n'Item Location','Priority','Network Node','RoutingFilter'\n'\\\\Address Space\\PLC1',1,'NC1.Node2','7'\n"));
+
+		Assert.Equal(new[] { "PLC1", "PLC2" }, ds.Tables["Devices1"].Rows.Cast<DataRow>().Select(r => r["Name"]));
+	}
+
+	[Fact]
 	public void CancelWhileTheFileIsReadGivesLoadWasCanceled()
 	{
 		// The file is a pipe that ends only after the user has pressed Cancel on the progress: a slow file.

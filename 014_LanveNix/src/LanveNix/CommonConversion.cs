@@ -2506,7 +2506,7 @@ namespace LanveNix
                         {
                             if (!line[count].ToUpper().Equals("'NO'"))
                             {
-                                DeviceLocationToUnsPriority.Add(loc,line[count]);
+                                DeviceLocationToUnsPriority.Add(loc.TrimEnd('\'') + "\\" + name.TrimStart('\''),line[count]);
                             }
                         }
                         else if (col.ToUpper().Equals("'DATA FORMAT'"))
