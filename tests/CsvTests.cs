@@ -115,7 +115,7 @@ public class CsvTests
 	[Fact]
 	public void LegacyV05FileLoadsEachRowWithItsOwnValues()
 	{
-		// Two devices with an unsolicited priority in one location.
+		// Two devices with an unsolicited priority in one location and a filter on the second network node.
 		Dialogs.Answer<TelbeRix.Protocol>(f => Dialogs.Controls(f).OfType<Button>().First().PerformClick());
 		DataSet ds = Load(Write(
 			"'$ 0.5\n" +
@@ -127,6 +127,7 @@ public class CsvTests
 			"'#UnsolicitedMessageFilter'\n'Item Location','Priority','Network Node','RoutingFilter'\n'\\\\Address Space\\PLC1',1,'NC1.Node2','7'\n"));
 
 		Assert.Equal(new[] { "PLC1", "PLC2" }, ds.Tables["Devices1"].Rows.Cast<DataRow>().Select(r => r["Name"]));
+		Assert.Contains("UnsRoutingFilter=\"7\";", ds.Tables["NetworkNodes"].Select("Name = 'Node2'")[0]["ConfigData"].ToString());
 	}
 
 	[Fact]

@@ -2852,7 +2852,7 @@ namespace LanveNix
                     NodePath = NodePath.Replace(".","\\");
                     NodePath = NodePath.Replace("'","");
                     NodePath = tempLoc + NodePath;
-                    for (int i = 1; i < oldumf.Count; i++)
+                    for (int i = 1; i < NNode.Count; i++)
                     {
                         Node = NNode.GetLocation(i) + "\\" + NNode.GetName(i);
                         if (Node.Equals(NodePath))
