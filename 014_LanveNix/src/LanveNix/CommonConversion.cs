@@ -3054,6 +3054,7 @@ namespace LanveNix
                 limit = string.Empty;
                 digital = string.Empty;
                 Monitor = string.Empty;
+                LocType = StartAdd = Bfield = Bnumber = Bcount = vector = elements = string.Empty;
                 try
                 {
                     ok = true;
