@@ -115,7 +115,8 @@ public class CsvTests
 	[Fact]
 	public void LegacyV05FileLoadsEachRowWithItsOwnValues()
 	{
-		// Two devices with an unsolicited priority in one location, a filter on the second network node and a data item with no address after one with an address.
+		// Two devices with an unsolicited priority in one location, a filter on the second network node,
+		// a bit field of two bits, and a data item with no address after one with an address.
 		Dialogs.Answer<TelbeRix.Protocol>(f => Dialogs.Controls(f).OfType<Button>().First().PerformClick());
 		DataSet ds = Load(Write(
 			"'$ 0.5\n" +
@@ -128,6 +129,7 @@ public class CsvTests
 
 		Assert.Equal(new[] { "PLC1", "PLC2" }, ds.Tables["Devices1"].Rows.Cast<DataRow>().Select(r => r["Name"]));
 		Assert.Contains("UnsRoutingFilter=\"7\";", ds.Tables["NetworkNodes"].Select("Name = 'Node2'")[0]["ConfigData"].ToString());
+		Assert.Equal(new object[] { "0", "DataAddress=\"400100/3,2\";" }, new[] { ds.Tables["DataItems11"].Rows[0]["SimpleDataType"], ds.Tables["DataItems11"].Rows[0]["ConfigData"] });
 		Assert.Equal(new object[] { "4", "DataAddress=\"00000\";" }, new[] { ds.Tables["DataItems11"].Rows[1]["SimpleDataType"], ds.Tables["DataItems11"].Rows[1]["ConfigData"] });
 	}
 

@@ -3457,7 +3457,7 @@ namespace LanveNix
                         // Add Extra stuff to Config Data
                         config = config + "DataAddress=\"" + DataAddress + "\";";
                         config += "'";
-                        if (Bfield.ToUpper().Equals("TRUE"))
+                        if (Bfield.ToUpper().Equals("'YES'"))
                         {
                             int tCount = Convert.ToInt32(Bcount, 10);
                             if (tCount > 1)
