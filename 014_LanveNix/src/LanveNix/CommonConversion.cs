@@ -1001,7 +1001,7 @@ namespace LanveNix
                         }
                         catch (ArgumentException)
                         {
-                            newNode.RemoveAll();
+                            tnode.RemoveChild(newNode);
                         }
                     }
                 }
