@@ -3707,7 +3707,7 @@ namespace LanveNix
             newline = file.ReadLine();
             if (newline != null)
             {
-                newline.Trim();
+                newline = newline.Trim();
                 if (newline.StartsWith("'$"))
                 {
                     v5Format = true;
@@ -3718,7 +3718,7 @@ namespace LanveNix
                 // read until end of file.
                 while (newline != null)
                 {
-                    newline.Trim();
+                    newline = newline.Trim();
                     if ((newline.Length != 0) && (!newline.StartsWith(";")))
                     {
                         FixExcelProblems(ref newline);
@@ -3801,7 +3801,7 @@ namespace LanveNix
             {
                 while (newline != null)
                 {
-                    newline.Trim();
+                    newline = newline.Trim();
                     if ((newline.Length != 0) && (!newline.StartsWith(";")))
                     {
                         newline = newline.TrimEnd(',');
