@@ -94,13 +94,14 @@ public class CsvTests
 	{
 		DataSet ds = Load(Write(
 			"'$ 0.7\n" +
-			"'#DriverClass'\n'Item Location','Name','ConfigData'\n'\\\\Network Connections','" + Dhx + "','DisableWrites=0;'\n" +
+			"'#DriverClass'\n'Item Location','Name','ConfigData'\n'\\\\Network Connections','" + Dhx + "','DisableWrites=0;;EnableDirectAccess=1;'\n" +
 			"'#Device'\n'Item Location','Name','DriverAgent','ConfigData'\n'\\\\Address Space','PLC1','" + Dhx + "','DeviceType=\"PLC-5 Family\";'\n" +
 			"'#DataItem'\n'Item Location','Name','Simple Data Type','Conversion','ConfigData'\n'\\\\Address Space\\PLC1','Tag1','Signed 16-Bit','NoSuch','DataAddress=400001;'\n"));
 
 		Assert.Equal("1.0.0.0", ds.Tables["DataSetVersion"].Rows[0]["Version"]);
 		DataRow driver = ds.Tables["DriverClasses"].Rows[0];
-		Assert.Equal(Dhx, driver["ConfigDll"]);
+		// An empty entry in the config data is passed over.
+		Assert.Equal(new object[] { Dhx, "DisableWrites=0;;EnableDirectAccess=1;" }, new[] { driver["ConfigDll"], driver["ConfigData"] });
 		DataRow device = ds.Tables["Devices1"].Rows[0];
 		Assert.Equal(new object[] { "PLC1", driver["ID"], "DeviceType=\"PLC-5 Family\";" }, new[] { device["Name"], device["DriverClass"], device["ConfigData"] });
 		// The conversion the file does not hold is left out, and the fields after it keep their places.
@@ -109,6 +110,27 @@ public class CsvTests
 
 		// Saved as #Section CSV, the key keeps its value.
 		Assert.Contains("DataAddress=400001;", SaveAndLoad(ds, 10).Tables["DataItems11"].Rows[0]["ConfigData"].ToString());
+	}
+
+	[Fact]
+	public void LegacyV05FileLoadsEachRowWithItsOwnValues()
+	{
+		// Two devices with an unsolicited priority in one location, a filter on the second network node,
+		// a bit field of two bits, and a data item with no address after one with an address.
+		Dialogs.Answer<TelbeRix.Protocol>(f => Dialogs.Controls(f).OfType<Button>().First().PerformClick());
+		DataSet ds = Load(Write(
+			"'$ 0.5\n" +
+			"'#NetworkConnection'\n'Item Location','Name'\n'\\\\Network Connections','NC1'\n" +
+			"'#NetworkNode'\n'Item Location','Name'\n'\\\\Network Connections\\NC1','Node1'\n'\\\\Network Connections\\NC1','Node2'\n" +
+			"'#Device'\n'Item Location','Name','Unsolicited Priority'\n'\\\\Address Space','PLC1','Yes'\n'\\\\Address Space','PLC2','Yes'\n" +
+			"'#DataItem'\n'Item Location','Name','Location Type','Starting Address','Bit Field','Bit Number','Bit Count','Device Data Type'\n" +
+			"'\\\\Address Space\\PLC1','Tag1','Holding Register (Word, R/W)',100,'Yes',3,2,'INT'\n'\\\\Address Space\\PLC1','Tag2',,,,,,'INT'\n" +
+			"'#UnsolicitedMessageFilter'\n'Item Location','Priority','Network Node','RoutingFilter'\n'\\\\Address Space\\PLC1',1,'NC1.Node2','7'\n"));
+
+		Assert.Equal(new[] { "PLC1", "PLC2" }, ds.Tables["Devices1"].Rows.Cast<DataRow>().Select(r => r["Name"]));
+		Assert.Contains("UnsRoutingFilter=\"7\";", ds.Tables["NetworkNodes"].Select("Name = 'Node2'")[0]["ConfigData"].ToString());
+		Assert.Equal(new object[] { "0", "DataAddress=\"400100/3,2\";" }, new[] { ds.Tables["DataItems11"].Rows[0]["SimpleDataType"], ds.Tables["DataItems11"].Rows[0]["ConfigData"] });
+		Assert.Equal(new object[] { "4", "DataAddress=\"00000\";" }, new[] { ds.Tables["DataItems11"].Rows[1]["SimpleDataType"], ds.Tables["DataItems11"].Rows[1]["ConfigData"] });
 	}
 
 	[Fact]

@@ -123,6 +123,7 @@ namespace LanveNix
                 if (SemiColonOne == 0)
                 {
                     configData = configData.Substring(1);
+                    continue;
                 }
                 if (SemiColonOne == -1)
                 {
@@ -1000,7 +1001,7 @@ namespace LanveNix
                         }
                         catch (ArgumentException)
                         {
-                            newNode.RemoveAll();
+                            tnode.RemoveChild(newNode);
                         }
                     }
                 }
@@ -2505,7 +2506,7 @@ namespace LanveNix
                         {
                             if (!line[count].ToUpper().Equals("'NO'"))
                             {
-                                DeviceLocationToUnsPriority.Add(loc,line[count]);
+                                DeviceLocationToUnsPriority.Add(loc.TrimEnd('\'') + "\\" + name.TrimStart('\''),line[count]);
                             }
                         }
                         else if (col.ToUpper().Equals("'DATA FORMAT'"))
@@ -2851,7 +2852,7 @@ namespace LanveNix
                     NodePath = NodePath.Replace(".","\\");
                     NodePath = NodePath.Replace("'","");
                     NodePath = tempLoc + NodePath;
-                    for (int i = 1; i < oldumf.Count; i++)
+                    for (int i = 1; i < NNode.Count; i++)
                     {
                         Node = NNode.GetLocation(i) + "\\" + NNode.GetName(i);
                         if (Node.Equals(NodePath))
@@ -3053,6 +3054,7 @@ namespace LanveNix
                 limit = string.Empty;
                 digital = string.Empty;
                 Monitor = string.Empty;
+                LocType = StartAdd = Bfield = Bnumber = Bcount = vector = elements = string.Empty;
                 try
                 {
                     ok = true;
@@ -3455,7 +3457,7 @@ namespace LanveNix
                         // Add Extra stuff to Config Data
                         config = config + "DataAddress=\"" + DataAddress + "\";";
                         config += "'";
-                        if (Bfield.ToUpper().Equals("TRUE"))
+                        if (Bfield.ToUpper().Equals("'YES'"))
                         {
                             int tCount = Convert.ToInt32(Bcount, 10);
                             if (tCount > 1)
@@ -3705,7 +3707,7 @@ namespace LanveNix
             newline = file.ReadLine();
             if (newline != null)
             {
-                newline.Trim();
+                newline = newline.Trim();
                 if (newline.StartsWith("'$"))
                 {
                     v5Format = true;
@@ -3716,7 +3718,7 @@ namespace LanveNix
                 // read until end of file.
                 while (newline != null)
                 {
-                    newline.Trim();
+                    newline = newline.Trim();
                     if ((newline.Length != 0) && (!newline.StartsWith(";")))
                     {
                         FixExcelProblems(ref newline);
@@ -3799,7 +3801,7 @@ namespace LanveNix
             {
                 while (newline != null)
                 {
-                    newline.Trim();
+                    newline = newline.Trim();
                     if ((newline.Length != 0) && (!newline.StartsWith(";")))
                     {
                         newline = newline.TrimEnd(',');
