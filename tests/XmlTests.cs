@@ -41,14 +41,20 @@ public class XmlTests
 	{
 		int open = Application.OpenForms.OfType<FensaLor.Progress>().Count();
 		string path = Path.GetTempFileName();
-		for (int i = 0; i < 6; i++)
+		// Each form is closed on its own thread, as Windows Forms checks under a debugger.
+		Control.CheckForIllegalCrossThreadCalls = true;
+		try
 		{
-			ICybOpcDSAccess access = new GarlaTia.XmlDataAccess();
-			access.Save(path, new DataSet("CybOpc"), null, 0);
-			Thread.Sleep(300);
-			access.Load(path, null);
-			Thread.Sleep(300);
+			for (int i = 0; i < 6; i++)
+			{
+				ICybOpcDSAccess access = new GarlaTia.XmlDataAccess();
+				access.Save(path, new DataSet("CybOpc"), null, 0);
+				Thread.Sleep(300);
+				access.Load(path, null);
+				Thread.Sleep(300);
+			}
 		}
+		finally { Control.CheckForIllegalCrossThreadCalls = false; }
 		Assert.InRange(Application.OpenForms.OfType<FensaLor.Progress>().Count(), 0, open);
 	}
 

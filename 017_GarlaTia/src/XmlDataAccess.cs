@@ -74,8 +74,8 @@ namespace GarlaTia
 		    finally
 		    {
 				if (progress != null) 
-					//Close the Progress dialog
-					progress.Close();
+					//Close the Progress dialog on its own thread
+					progress.Invoke(new System.Windows.Forms.MethodInvoker(progress.Close));
 		    }
 
 		}
@@ -132,8 +132,8 @@ namespace GarlaTia
 			finally
 			{
 				if (progress != null) 
-					//Close the Progress dialog
-					progress.Close();
+					//Close the Progress dialog on its own thread
+					progress.Invoke(new System.Windows.Forms.MethodInvoker(progress.Close));
 			}
 		}
 #endregion Load
