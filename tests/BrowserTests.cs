@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
 using CybOpc;
 using Xunit;
 
@@ -24,5 +27,36 @@ public class BrowserTests
 		Assert.IsType<TorveNia.CsvDataAccess>(access.DSAccess);
 		Assert.Equal(path, access.ConnectionString);
 		File.Delete(path);
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void WithoutADefaultTypeTheTypeDialogOpensAndNextWritesNone(bool saving)
+	{
+		// The load or save key holds the types but no default value yet, so no type is selected;
+		// the user presses Next without choosing one.
+		ImportExport.Program.Register(AppDomain.CurrentDomain.BaseDirectory);
+		RegistryKey key = Registry.LocalMachine.OpenSubKey(@"software\renrarel\opc data sources\" + (saving ? "save" : "load"), true);
+		object was = key.GetValue("");
+		key.DeleteValue("");
+		try
+		{
+			Form dialog = saving ? (Form)new BribeLio.DataDestSelection { Saving = true } : new BribeLio.DataSourceSelection();
+			Exception error = null;
+			Dialogs.Answer(f => f == dialog && Dialogs.Controls(f).OfType<ComboBox>().First().Items.Count > 0, f =>
+			{
+				try { Dialogs.Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Next >").PerformClick(); }
+				catch (Exception e) { error = e; f.Close(); }
+			});
+			dialog.ShowDialog();
+			Assert.Null(error);
+			Assert.Null(key.GetValue(""));
+		}
+		finally
+		{
+			key.SetValue("", was);
+			key.Close();
+		}
 	}
 }

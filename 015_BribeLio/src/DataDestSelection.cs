@@ -247,8 +247,8 @@ namespace BribeLio
 			if(dataSrcKey != null)
 			{
 				// The unnamed value holds the short name of the default type.
-				defaultType = dataSrcKey.GetValue("").ToString();
-				string[] types = new string[dataSrcKey.ValueCount-1];
+				defaultType = dataSrcKey.GetValue("", "").ToString();
+				string[] types = new string[dataSrcKey.ValueCount];
 
 				if(dataSrcKey != null)
 				{

@@ -242,9 +242,9 @@ namespace BribeLio
 			
 			if(dataSrcKey != null)
 			{
-				defaultType = dataSrcKey.GetValue("").ToString();
-				// One slot fewer than the value count leaves out the unnamed default value.
-				string[] types = new string[dataSrcKey.ValueCount-1];
+				defaultType = dataSrcKey.GetValue("", "").ToString();
+				// One slot for each value, the unnamed default value too where it is set.
+				string[] types = new string[dataSrcKey.ValueCount];
 
 				if(dataSrcKey != null)
 				{
