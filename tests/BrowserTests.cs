@@ -35,7 +35,7 @@ public class BrowserTests
 	public void WithoutADefaultTypeTheTypeDialogOpensAndNextWritesNone(bool saving)
 	{
 		// The load or save key holds the types but no default value yet, so no type is selected;
-		// the user presses Next without choosing one.
+		// the user ticks "Use as default" and presses Next without choosing one.
 		ImportExport.Program.Register(AppDomain.CurrentDomain.BaseDirectory);
 		RegistryKey key = Registry.LocalMachine.OpenSubKey(@"software\renrarel\opc data sources\" + (saving ? "save" : "load"), true);
 		object was = key.GetValue("");
@@ -46,6 +46,7 @@ public class BrowserTests
 			Exception error = null;
 			Dialogs.Answer(f => f == dialog && Dialogs.Controls(f).OfType<ComboBox>().First().Items.Count > 0, f =>
 			{
+				Dialogs.Controls(f).OfType<CheckBox>().First().Checked = true;
 				try { Dialogs.Controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Next >").PerformClick(); }
 				catch (Exception e) { error = e; f.Close(); }
 			});

@@ -204,7 +204,7 @@ namespace BribeLio
 		private void Next_Click(object sender, System.EventArgs e)
 		{
 			cancelLoad = false;
-			if(DefaultCheckBox.Checked)
+			if(DefaultCheckBox.Checked && selectedType.Length != 0)
 			{
 				RegistryKey regKey = Registry.LocalMachine;
 				
