@@ -60,4 +60,19 @@ public class BrowserTests
 			key.Close();
 		}
 	}
+
+	[Fact]
+	public void ABrowserCancelledOnceBrowsesAgain()
+	{
+		ImportExport.Program.Register(AppDomain.CurrentDomain.BaseDirectory);
+		string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+		File.WriteAllText(path, "<CybOpc />");
+		BribeLio.IBribeLio browser = new BribeLio.DSBrowser();
+		Dialogs.Press<BribeLio.DataSourceSelection>("Cancel");
+		Assert.Null(browser.Browse(false, null, ""));
+		Dialogs.ChooseType("XML File");
+		Dialogs.ChooseFile(path);
+		Assert.Equal(path, browser.Browse(false, null, "").ConnectionString);
+		File.Delete(path);
+	}
 }

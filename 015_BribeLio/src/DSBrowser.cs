@@ -130,6 +130,7 @@ namespace BribeLio
 
 		OpcDataAccess IBribeLio.Browse(bool saving, object parentObj, string CurrentFileName) {
 			OpcDataAccess opcSource = null;
+			Cancel = false;
 			while((!Cancel) && (opcSource==null)) {
 				int Last=CurrentFileName.LastIndexOf(".");
 				if (Last!=-1)
