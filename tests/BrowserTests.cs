@@ -75,4 +75,21 @@ public class BrowserTests
 		Assert.Equal(path, browser.Browse(false, null, "").ConnectionString);
 		File.Delete(path);
 	}
+
+	[Fact]
+	public void TheAccessBrowserSavesIntoAFolderWithADotInItsName()
+	{
+		// A name without extension, saved with the All Files filter.
+		string dir = Path.Combine(Path.GetTempPath(), "plant.v2-" + Guid.NewGuid());
+		Directory.CreateDirectory(dir);
+		Dialogs.Answer(f => Dialogs.Controls(f).OfType<Button>().Any(b => b.Text == "Save"), f =>
+		{
+			ComboBox filter = Dialogs.Controls(f).OfType<ComboBox>().First(c => c.Items.Contains("All Files (*.*)"));
+			filter.SelectedItem = "All Files (*.*)";
+			Dialogs.Controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = Path.Combine(dir, "plant");
+			Dialogs.Controls(f).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+		});
+		OpcDataAccess access = ((ICybOpcDataBrowser)new CybOpcAccessDataBrowser.AccessDataBrowser()).Browse("TelbeRix", "1.0.0.0", true, dir, "", null);
+		Assert.Equal(dir, Path.GetDirectoryName(access.FriendlyConnectionString));
+	}
 }

@@ -58,7 +58,7 @@ namespace CybOpcAccessDataBrowser
 				if (connectionString.Length != 0)
 				{	
 					int pos = connectionString.LastIndexOf(".");
-					if (pos != -1)
+					if (pos > connectionString.LastIndexOfAny(new char[] { '\\', '/' }))
 					{	connectionString = connectionString.Substring(0, pos);
 						connectionString = connectionString + ".mdb";
 					}
