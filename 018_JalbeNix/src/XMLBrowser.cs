@@ -75,11 +75,11 @@ namespace  JalbeNix
 						connectionString = saveFileDialog1.FileName.ToString();
 					}
 				}
-				// Everything after the last dot in the path is replaced with .xml, for example
+				// Everything after the last dot in the file name is replaced with .xml, for example
 				// C:\data\plant.txt becomes C:\data\plant.xml.
 				int dotpos = connectionString.LastIndexOf(".");
 
-				if(dotpos != -1)
+				if(dotpos > connectionString.LastIndexOfAny(new char[] { '\\', '/' }))
 				{
 					connectionString = connectionString.Substring(0,dotpos);
 					connectionString = connectionString + ".xml";
