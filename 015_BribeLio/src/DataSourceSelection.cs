@@ -273,6 +273,7 @@ namespace BribeLio
 								slShortName.Add(types[index],str);
 								
 								index++;
+								typeKey.Close();
 							}
 						}
 					}
