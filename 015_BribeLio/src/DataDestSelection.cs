@@ -277,6 +277,7 @@ namespace BribeLio
 								slShortName.Add(types[index],str);
 								
 								index++;
+								typeKey.Close();
 							}
 						}
 					}
