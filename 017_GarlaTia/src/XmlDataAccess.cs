@@ -76,6 +76,8 @@ namespace GarlaTia
 				if (progress != null) 
 					//Close the Progress dialog on its own thread
 					progress.Invoke(new System.Windows.Forms.MethodInvoker(progress.Close));
+				if (cancelLoadSaveEvent != null)
+					cancelLoadSaveEvent.Close();
 		    }
 
 		}
@@ -134,6 +136,8 @@ namespace GarlaTia
 				if (progress != null) 
 					//Close the Progress dialog on its own thread
 					progress.Invoke(new System.Windows.Forms.MethodInvoker(progress.Close));
+				if (cancelLoadSaveEvent != null)
+					cancelLoadSaveEvent.Close();
 			}
 		}
 #endregion Load
