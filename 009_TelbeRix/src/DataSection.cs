@@ -145,7 +145,8 @@ namespace TelbeRix
 			int NameIndex = GetNameIndex();
 			if (items.Count > Index) {
 				string[] item = (string[])items[Index];
-				name = item[NameIndex];
+				if (item.Length > NameIndex)
+					name = item[NameIndex];
 			}
 			name = name.TrimEnd('\'');
 
