@@ -63,6 +63,7 @@ namespace TelbeRix
 				progress = new Progress(cancelLoadSaveEvent);
 				progress.SetStatusText("Saving:",friendlyPath);
 
+				ProgressStartedEvent.Reset();
 				Thread workerThread = new Thread(new ThreadStart(UpdateProgress));
 				workerThread.Start();            
 				ProgressStartedEvent.WaitOne();
@@ -414,6 +415,7 @@ namespace TelbeRix
 				progress = new Progress(cancelLoadSaveEvent);
 				progress.SetStatusText("Loading:",friendlyConnectionString);
 
+				ProgressStartedEvent.Reset();
 				Thread workerThread = new Thread(new ThreadStart(UpdateProgress));
 				workerThread.Start();            
     
