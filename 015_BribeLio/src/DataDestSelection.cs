@@ -204,7 +204,7 @@ namespace BribeLio
 		private void Next_Click(object sender, System.EventArgs e)
 		{
 			cancelLoad = false;
-			if(DefaultCheckBox.Checked)
+			if(DefaultCheckBox.Checked && selectedType.Length != 0)
 			{
 				RegistryKey regKey = Registry.LocalMachine;
 				
@@ -247,8 +247,8 @@ namespace BribeLio
 			if(dataSrcKey != null)
 			{
 				// The unnamed value holds the short name of the default type.
-				defaultType = dataSrcKey.GetValue("").ToString();
-				string[] types = new string[dataSrcKey.ValueCount-1];
+				defaultType = dataSrcKey.GetValue("", "").ToString();
+				string[] types = new string[dataSrcKey.ValueCount];
 
 				if(dataSrcKey != null)
 				{
@@ -277,6 +277,7 @@ namespace BribeLio
 								slShortName.Add(types[index],str);
 								
 								index++;
+								typeKey.Close();
 							}
 						}
 					}

@@ -202,7 +202,7 @@ namespace BribeLio
 		private void Next_Click(object sender, System.EventArgs e)
 		{
 			cancelLoad = false;
-			if(DefaultCheckBox.Checked)
+			if(DefaultCheckBox.Checked && selectedType.Length != 0)
 			{
 				RegistryKey regKey = Registry.LocalMachine;
 				RegistryKey dataDestKey;
@@ -242,9 +242,9 @@ namespace BribeLio
 			
 			if(dataSrcKey != null)
 			{
-				defaultType = dataSrcKey.GetValue("").ToString();
-				// One slot fewer than the value count leaves out the unnamed default value.
-				string[] types = new string[dataSrcKey.ValueCount-1];
+				defaultType = dataSrcKey.GetValue("", "").ToString();
+				// One slot for each value, the unnamed default value too where it is set.
+				string[] types = new string[dataSrcKey.ValueCount];
 
 				if(dataSrcKey != null)
 				{
@@ -273,6 +273,7 @@ namespace BribeLio
 								slShortName.Add(types[index],str);
 								
 								index++;
+								typeKey.Close();
 							}
 						}
 					}

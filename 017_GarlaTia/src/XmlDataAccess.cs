@@ -74,8 +74,10 @@ namespace GarlaTia
 		    finally
 		    {
 				if (progress != null) 
-					//Close the Progress dialog
-					progress.Close();
+					//Close the Progress dialog on its own thread
+					progress.Invoke(new System.Windows.Forms.MethodInvoker(progress.Close));
+				if (cancelLoadSaveEvent != null)
+					cancelLoadSaveEvent.Close();
 		    }
 
 		}
@@ -132,8 +134,10 @@ namespace GarlaTia
 			finally
 			{
 				if (progress != null) 
-					//Close the Progress dialog
-					progress.Close();
+					//Close the Progress dialog on its own thread
+					progress.Invoke(new System.Windows.Forms.MethodInvoker(progress.Close));
+				if (cancelLoadSaveEvent != null)
+					cancelLoadSaveEvent.Close();
 			}
 		}
 #endregion Load
