@@ -126,4 +126,14 @@ public class MatrikonTests
 		Assert.True(((ImportMatrikon.IFixMatrikonDataSet)new DHXFilterForMatrikon.Matrikon2DHX()).ParseAliasName("PLC@PLC-5/A1/48.B3:10", ref device, ref address));
 		Assert.Equal("PLC", device);
 	}
+
+	[Fact]
+	public void DhxParsesTheDeviceBeforeTheAtSignWhenTheAddressHasADot()
+	{
+		ImportMatrikon.IFixMatrikonDataSet filter = new DHXFilterForMatrikon.Matrikon2DHX();
+		string device = null, address = null;
+		// A slash in the device name before the at sign.
+		Assert.True(filter.ParseAliasName("PLC-5/A1@T4:0.ACC", ref device, ref address));
+		Assert.Equal("PLC-5/A1|T4:0.ACC", device + "|" + address);
+	}
 }

@@ -845,9 +845,8 @@ namespace DHXFilterForMatrikon
 				        fieldtoparse.LastIndexOf('.', fieldtoparse.IndexOf('@'))
 				         < fieldtoparse.LastIndexOf('/', fieldtoparse.IndexOf('@')))
 				{
-					devicename = fieldtoparse.Substring(fieldtoparse.IndexOf('@')
-					                                    ,fieldtoparse.LastIndexOf('.',fieldtoparse.IndexOf('@'))-fieldtoparse.IndexOf('@')) ;
-					dataitemaddress = fieldtoparse.Substring(fieldtoparse.LastIndexOf('.')) ; 
+					devicename = fieldtoparse.Substring(0, fieldtoparse.IndexOf('@')) ;
+					dataitemaddress = fieldtoparse.Substring(fieldtoparse.IndexOf('@') + 1) ; 
 				}
 					//Case where the device name contains no .
 				else if (fieldtoparse.LastIndexOf('.', fieldtoparse.IndexOf('@')) == -1)
