@@ -135,5 +135,8 @@ public class MatrikonTests
 		// A slash in the device name before the at sign.
 		Assert.True(filter.ParseAliasName("PLC-5/A1@T4:0.ACC", ref device, ref address));
 		Assert.Equal("PLC-5/A1|T4:0.ACC", device + "|" + address);
+		// A dot in the device name before the at sign.
+		Assert.True(filter.ParseAliasName("Line.PLC1@T4:0.ACC", ref device, ref address));
+		Assert.Equal("Line.PLC1|T4:0.ACC", device + "|" + address);
 	}
 }

@@ -856,13 +856,12 @@ namespace DHXFilterForMatrikon
 					dataitemaddress = fields[1].ToString() ;
 					ParsingSucceeded = true;
 				}
-					//Since this is not the previous cases, there must be a . in the string
-					//but not in the device name.
+					//Since this is not the previous cases, the device name holds a . after
+					//any / or :.
 				else
 				{
-					devicename = fieldtoparse.Substring(fieldtoparse.IndexOf('@')
-					                                    ,fieldtoparse.IndexOf('.',fieldtoparse.IndexOf('@')) - fieldtoparse.IndexOf('@')) ;
-					dataitemaddress = fieldtoparse.Substring(fieldtoparse.IndexOf('.')) ;
+					devicename = fieldtoparse.Substring(0, fieldtoparse.IndexOf('@')) ;
+					dataitemaddress = fieldtoparse.Substring(fieldtoparse.IndexOf('@') + 1) ;
 				}
 				//Hey, we made it
 				ParsingSucceeded = true;
