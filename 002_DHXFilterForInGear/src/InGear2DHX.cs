@@ -194,7 +194,7 @@ namespace DHXFilterForInGear
 						{
 							ConfigData	+= "UpdateFlags=1;CanonicalDataType=0;UnsUpdateLateInterval=0;SpanMessages=1;";
 						}
-						if (ConfigData.IndexOf("DisableWrites")<=0)
+						if (ConfigData.IndexOf("DisableWrites") == -1)
 						{
 							ConfigData	+= "DisableWrites=0;";
 						}
