@@ -222,10 +222,8 @@ namespace DHXFilterForMatrikon
 					{
 						// The DHX driver's own CanonicalDataType takes the place of the imported VT number.
 						MyConfigData = System.Text.RegularExpressions.Regex.Replace(MyConfigData, "CanonicalDataType=[^;]*;", "") + "UpdateFlags=1;CanonicalDataType=0;UnsUpdateLateInterval=0;SpanMessages=1;";
-						// IndexOf gives -1 when the key is missing. A match at position 0 is
-						// treated as missing too, which happens only when ConfigData starts with
-						// that key.
-						if(MyConfigData.IndexOf("DisableWrites") <= 0)
+						// IndexOf gives -1 when the key is missing.
+						if(MyConfigData.IndexOf("DisableWrites") == -1)
 						{
 							MyConfigData = MyConfigData + "DisableWrites=0;" ;
 						}
