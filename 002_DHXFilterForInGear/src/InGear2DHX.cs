@@ -260,13 +260,13 @@ namespace DHXFilterForInGear
 			progress.Close();
 			frmDeviceInfo MyForm		= new frmDeviceInfo(ref MyControllers);
 			DialogResult Result			= MyForm.ShowDialog();
+			MyForm.Dispose();
 			if (Result == DialogResult.Cancel)
 			{//Cancel import
 				throw new Exception("Load was canceled");
 			}
 			else
 			{// Reset progress to update on import of devices
-				MyForm.Dispose();
 				cancelLoadSaveEvent = new System.Threading.ManualResetEvent(false);
 				progress = new Progress(cancelLoadSaveEvent);
 				ProgressFormIsActive = false;
