@@ -297,6 +297,7 @@ namespace DHXFilterForMatrikon
 			progress.Close();  //be sure that the progress client form is closed
 			frmDeviceInfo devinfo = new frmDeviceInfo(ref MyArray);
 			DialogResult ResultDlg = devinfo.ShowDialog();
+			devinfo.Dispose();  //release form memory
 			// Cancelling the dialog raises the cancel message, which FixDS passes on to its
 			// caller.
 			if(ResultDlg == DialogResult.Cancel)
@@ -304,7 +305,6 @@ namespace DHXFilterForMatrikon
 				//exception will be captured by the catch block of FixDS()
 				throw new Exception("Load was canceled");
 			}
-			devinfo.Dispose();  //release form memory
 
 			// recreate new instances of cancelLoadSave and progress as be closed above
 			//Indeed it seems to don't work like this, Windows desktop goes into pink background, so following lines have been split in to two separated thread
