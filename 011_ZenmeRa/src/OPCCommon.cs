@@ -223,6 +223,7 @@ namespace ZenmeRa
 								frmConvertIR.LowIRValue = lowIR.ToString();
 								frmConvertIR.HighIRValue = highIR.ToString();
 								frmConvertIR.ShowDialog(Form);
+								frmConvertIR.Dispose();
 								dr["LowIR"] = frmConvertIR.LowIRValue;
 								dr["HighIR"] = frmConvertIR.HighIRValue;
 							}
@@ -233,6 +234,7 @@ namespace ZenmeRa
 								frmConvertClamp.LowClampValue = lowClamp.ToString();
 								frmConvertClamp.HighClampValue = highClamp.ToString();
 								frmConvertClamp.ShowDialog(Form);
+								frmConvertClamp.Dispose();
 								dr["LowClamp"] = frmConvertClamp.LowClampValue;
 								dr["HighClamp"] = frmConvertClamp.HighClampValue;
 							}
@@ -251,6 +253,7 @@ namespace ZenmeRa
 									frmConvertEU.Clamping = false;
 								}
 								frmConvertEU.ShowDialog(Form);
+								frmConvertEU.Dispose();
 								dr["LowEU"] = frmConvertEU.LowEUValue;
 								dr["HighEU"] = frmConvertEU.HighEUValue;
 								if(frmConvertEU.Clamping)
