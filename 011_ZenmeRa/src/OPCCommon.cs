@@ -399,10 +399,14 @@ namespace ZenmeRa
 				DataRow tempRow = dr;
 				path = dr["Name"].ToString();
 			
-				while(tempRow.Table.ParentRelations[0] != null)
+				while(tempRow.Table.ParentRelations.Count > 0)
 				{
 					DataRowCollection drc = tempRow.Table.ParentRelations[0].ParentTable.Rows;
 					tempRow = drc.Find(tempRow["ParentID"]);
+					if(tempRow == null)
+					{
+						break;
+					}
 					if(tempRow.Table.Columns.Contains("Name"))
 					{
 						temp = tempRow["Name"].ToString();
