@@ -292,7 +292,7 @@ namespace ZenmeRa
 				iStatusText.SetStatusText("Checking constraints...",String.Empty);
 				foreach(DataTable dt in ds.Tables)
 				{
-					CheckTableConstraints(dt, strippedDataSet, Event, iStatusText);
+					CheckTableConstraints(dt, strippedDataSet, iLogError, Event, iStatusText);
 
 					if (Event.WaitOne(0, false))
 					{
@@ -457,7 +457,7 @@ namespace ZenmeRa
 		#endregion
 
 		#region Private Methods
-		private void CheckTableConstraints(DataTable dt, OpcDataSet ds, System.Threading.ManualResetEvent Event, CybOpc.ISetStatusText iStatusText)
+		private void CheckTableConstraints(DataTable dt, OpcDataSet ds, ICybOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, CybOpc.ISetStatusText iStatusText)
 		{
 			string strNewName = string.Empty;
 			if(ds.Tables.Contains(dt.TableName))
@@ -517,8 +517,9 @@ namespace ZenmeRa
 							ds.Tables[dt.TableName].Rows.Add(NewRow);
 						}
 					}
-					catch(Exception)
+					catch(Exception exc)
 					{
+						iLogError.LogValidationError(1, DateTime.Now.ToFileTime(), "Renrarel Common Validation", "Import", 10001, "Violated Constraint", "An item was removed from " + dt.TableName + " because it violated a constraint (" + exc.Message + ").", new SortedList());
 					}
 				}
 			}
