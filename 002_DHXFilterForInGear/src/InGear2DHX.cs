@@ -194,7 +194,7 @@ namespace DHXFilterForInGear
 						{
 							ConfigData	+= "UpdateFlags=1;CanonicalDataType=0;UnsUpdateLateInterval=0;SpanMessages=1;";
 						}
-						if (ConfigData.IndexOf("DisableWrites")<=0)
+						if (ConfigData.IndexOf("DisableWrites") == -1)
 						{
 							ConfigData	+= "DisableWrites=0;";
 						}
@@ -260,13 +260,13 @@ namespace DHXFilterForInGear
 			progress.Close();
 			frmDeviceInfo MyForm		= new frmDeviceInfo(ref MyControllers);
 			DialogResult Result			= MyForm.ShowDialog();
+			MyForm.Dispose();
 			if (Result == DialogResult.Cancel)
 			{//Cancel import
 				throw new Exception("Load was canceled");
 			}
 			else
 			{// Reset progress to update on import of devices
-				MyForm.Dispose();
 				cancelLoadSaveEvent = new System.Threading.ManualResetEvent(false);
 				progress = new Progress(cancelLoadSaveEvent);
 				ProgressFormIsActive = false;

@@ -222,10 +222,8 @@ namespace DHXFilterForMatrikon
 					{
 						// The DHX driver's own CanonicalDataType takes the place of the imported VT number.
 						MyConfigData = System.Text.RegularExpressions.Regex.Replace(MyConfigData, "CanonicalDataType=[^;]*;", "") + "UpdateFlags=1;CanonicalDataType=0;UnsUpdateLateInterval=0;SpanMessages=1;";
-						// IndexOf gives -1 when the key is missing. A match at position 0 is
-						// treated as missing too, which happens only when ConfigData starts with
-						// that key.
-						if(MyConfigData.IndexOf("DisableWrites") <= 0)
+						// IndexOf gives -1 when the key is missing.
+						if(MyConfigData.IndexOf("DisableWrites") == -1)
 						{
 							MyConfigData = MyConfigData + "DisableWrites=0;" ;
 						}
@@ -299,6 +297,7 @@ namespace DHXFilterForMatrikon
 			progress.Close();  //be sure that the progress client form is closed
 			frmDeviceInfo devinfo = new frmDeviceInfo(ref MyArray);
 			DialogResult ResultDlg = devinfo.ShowDialog();
+			devinfo.Dispose();  //release form memory
 			// Cancelling the dialog raises the cancel message, which FixDS passes on to its
 			// caller.
 			if(ResultDlg == DialogResult.Cancel)
@@ -306,7 +305,6 @@ namespace DHXFilterForMatrikon
 				//exception will be captured by the catch block of FixDS()
 				throw new Exception("Load was canceled");
 			}
-			devinfo.Dispose();  //release form memory
 
 			// recreate new instances of cancelLoadSave and progress as be closed above
 			//Indeed it seems to don't work like this, Windows desktop goes into pink background, so following lines have been split in to two separated thread
@@ -845,9 +843,8 @@ namespace DHXFilterForMatrikon
 				        fieldtoparse.LastIndexOf('.', fieldtoparse.IndexOf('@'))
 				         < fieldtoparse.LastIndexOf('/', fieldtoparse.IndexOf('@')))
 				{
-					devicename = fieldtoparse.Substring(fieldtoparse.IndexOf('@')
-					                                    ,fieldtoparse.LastIndexOf('.',fieldtoparse.IndexOf('@'))-fieldtoparse.IndexOf('@')) ;
-					dataitemaddress = fieldtoparse.Substring(fieldtoparse.LastIndexOf('.')) ; 
+					devicename = fieldtoparse.Substring(0, fieldtoparse.IndexOf('@')) ;
+					dataitemaddress = fieldtoparse.Substring(fieldtoparse.IndexOf('@') + 1) ; 
 				}
 					//Case where the device name contains no .
 				else if (fieldtoparse.LastIndexOf('.', fieldtoparse.IndexOf('@')) == -1)
@@ -857,13 +854,12 @@ namespace DHXFilterForMatrikon
 					dataitemaddress = fields[1].ToString() ;
 					ParsingSucceeded = true;
 				}
-					//Since this is not the previous cases, there must be a . in the string
-					//but not in the device name.
+					//Since this is not the previous cases, the device name holds a . after
+					//any / or :.
 				else
 				{
-					devicename = fieldtoparse.Substring(fieldtoparse.IndexOf('@')
-					                                    ,fieldtoparse.IndexOf('.',fieldtoparse.IndexOf('@')) - fieldtoparse.IndexOf('@')) ;
-					dataitemaddress = fieldtoparse.Substring(fieldtoparse.IndexOf('.')) ;
+					devicename = fieldtoparse.Substring(0, fieldtoparse.IndexOf('@')) ;
+					dataitemaddress = fieldtoparse.Substring(fieldtoparse.IndexOf('@') + 1) ;
 				}
 				//Hey, we made it
 				ParsingSucceeded = true;

@@ -223,6 +223,7 @@ namespace ZenmeRa
 								frmConvertIR.LowIRValue = lowIR.ToString();
 								frmConvertIR.HighIRValue = highIR.ToString();
 								frmConvertIR.ShowDialog(Form);
+								frmConvertIR.Dispose();
 								dr["LowIR"] = frmConvertIR.LowIRValue;
 								dr["HighIR"] = frmConvertIR.HighIRValue;
 							}
@@ -233,6 +234,7 @@ namespace ZenmeRa
 								frmConvertClamp.LowClampValue = lowClamp.ToString();
 								frmConvertClamp.HighClampValue = highClamp.ToString();
 								frmConvertClamp.ShowDialog(Form);
+								frmConvertClamp.Dispose();
 								dr["LowClamp"] = frmConvertClamp.LowClampValue;
 								dr["HighClamp"] = frmConvertClamp.HighClampValue;
 							}
@@ -251,6 +253,7 @@ namespace ZenmeRa
 									frmConvertEU.Clamping = false;
 								}
 								frmConvertEU.ShowDialog(Form);
+								frmConvertEU.Dispose();
 								dr["LowEU"] = frmConvertEU.LowEUValue;
 								dr["HighEU"] = frmConvertEU.HighEUValue;
 								if(frmConvertEU.Clamping)
@@ -289,7 +292,7 @@ namespace ZenmeRa
 				iStatusText.SetStatusText("Checking constraints...",String.Empty);
 				foreach(DataTable dt in ds.Tables)
 				{
-					CheckTableConstraints(dt, strippedDataSet, Event, iStatusText);
+					CheckTableConstraints(dt, strippedDataSet, iLogError, Event, iStatusText);
 
 					if (Event.WaitOne(0, false))
 					{
@@ -396,10 +399,14 @@ namespace ZenmeRa
 				DataRow tempRow = dr;
 				path = dr["Name"].ToString();
 			
-				while(tempRow.Table.ParentRelations[0] != null)
+				while(tempRow.Table.ParentRelations.Count > 0)
 				{
 					DataRowCollection drc = tempRow.Table.ParentRelations[0].ParentTable.Rows;
 					tempRow = drc.Find(tempRow["ParentID"]);
+					if(tempRow == null)
+					{
+						break;
+					}
 					if(tempRow.Table.Columns.Contains("Name"))
 					{
 						temp = tempRow["Name"].ToString();
@@ -450,7 +457,7 @@ namespace ZenmeRa
 		#endregion
 
 		#region Private Methods
-		private void CheckTableConstraints(DataTable dt, OpcDataSet ds, System.Threading.ManualResetEvent Event, CybOpc.ISetStatusText iStatusText)
+		private void CheckTableConstraints(DataTable dt, OpcDataSet ds, ICybOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, CybOpc.ISetStatusText iStatusText)
 		{
 			string strNewName = string.Empty;
 			if(ds.Tables.Contains(dt.TableName))
@@ -510,8 +517,9 @@ namespace ZenmeRa
 							ds.Tables[dt.TableName].Rows.Add(NewRow);
 						}
 					}
-					catch(Exception)
+					catch(Exception exc)
 					{
+						iLogError.LogValidationError(1, DateTime.Now.ToFileTime(), "Renrarel Common Validation", "Import", 10001, "Violated Constraint", "An item was removed from " + dt.TableName + " because it violated a constraint (" + exc.Message + ").", new SortedList());
 					}
 				}
 			}
