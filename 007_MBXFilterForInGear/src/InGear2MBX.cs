@@ -239,9 +239,8 @@ namespace MBXFilterForInGear
 					{
 						//Add more properties to make up for the ones in InGear without part of the optimized configuration
 						MyConfigData = MyConfigData + "UpdateFlags=1;CanonicalDataType=0;UnsUpdateLateInterval=0;SpanMessages=1;";
-						// Appends DisableWrites=0; unless DisableWrites already occurs past the
-						// first character.
-						if(MyConfigData.IndexOf("DisableWrites") <= 0)
+						// Appends DisableWrites=0; unless DisableWrites already occurs.
+						if(MyConfigData.IndexOf("DisableWrites") == -1)
 						{
 							MyConfigData = MyConfigData + "DisableWrites=0;";
 						}

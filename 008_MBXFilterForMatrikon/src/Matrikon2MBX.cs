@@ -169,7 +169,7 @@ namespace MBXFilterForMatrikon
 						// The address was convertible and therefor saved
 						//
 						ConfigData += "UpdateFlags=1;UnsUpdateLateInterval=0;SpanMessages=1;";
-						if (ConfigData.IndexOf("DisableWrites")<=0) ConfigData += "DisableWrites=0;";
+						if (ConfigData.IndexOf("DisableWrites") == -1) ConfigData += "DisableWrites=0;";
 						tempDataRow["ConfigData"] = ConfigData.ToString();
 						tempDataRow["SimpleDataType"] = DataType.ToString();
 					}
