@@ -44,6 +44,7 @@ namespace TorveNia
 				cancelLoadSaveEvent = new ManualResetEvent(false);
 				progress = new Progress(cancelLoadSaveEvent);
 				progress.SetStatusText("Saving:",connectionString);                            
+				ProgressStartedEvent.Reset();
 				Thread t = new Thread(new ThreadStart(this.UpdateProgress));                    
 				t.Start();                
                 ProgressStartedEvent.WaitOne();
@@ -94,6 +95,7 @@ namespace TorveNia
 				cancelLoadSaveEvent = new ManualResetEvent(false);
 				progress = new Progress(cancelLoadSaveEvent);
 				progress.SetStatusText("Loading:",connectionString);                            
+				ProgressStartedEvent.Reset();
 				Thread t = new Thread(new ThreadStart(this.UpdateProgress));                    
 				t.Start();                
                 ProgressStartedEvent.WaitOne();
