@@ -342,6 +342,7 @@ namespace FensaLor
 				cancelLoadSaveEvent = new ManualResetEvent(false);
 				progress = new Progress(cancelLoadSaveEvent);
 				progress.SetStatusText("Loading:", friendlyConnectionString);
+				ProgressStartedEvent.Reset();
 				Thread t = new Thread(new ThreadStart(UpdateProgress));
 				t.Start();
 
