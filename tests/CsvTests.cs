@@ -128,4 +128,12 @@ public class CsvTests
 		writer.WaitForExit();
 		File.Delete(path);
 	}
+
+	[Fact]
+	public void ARowThatCanNotBeReadFailsTheLoad()
+	{
+		// A short quoted value; more values than the header has columns.
+		foreach (string row in new[] { "1,1,Tag1,0,\"\"", "1,1,Tag1,0,400001,5" })
+			Assert.ThrowsAny<Exception>(() => Load(Write("#DataItems11\nID,ParentID,Name,Sequence,DataAddress\n" + row + "\n")));
+	}
 }

@@ -353,7 +353,7 @@ namespace TorveNia
 					}
 					catch
 					{
-						continue;
+						throw;
 					}
 					if(cancelLoadSaveEvent.WaitOne(0,false))
                         throw new Exception("Load was canceled");
