@@ -134,7 +134,8 @@ namespace LanveNix
             if(items.Count > Index)
             {
                 string[] values = (string[])items[Index];
-                retVal = values[Location];
+                if(values.Length > Location)
+                    retVal = values[Location];
             }            
             return retVal.TrimEnd('\'').TrimStart('\'');
         }
