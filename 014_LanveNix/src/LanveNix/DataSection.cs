@@ -103,7 +103,8 @@ namespace LanveNix
             if(configIndex != -1 && items.Count > Index)
             {                
                 string[] values = (string[])items[Index];
-                values[configIndex] = "'" + ConfigData + "'";
+                if(values.Length > configIndex)
+                    values[configIndex] = "'" + ConfigData + "'";
             }
         }
 
