@@ -542,7 +542,10 @@ namespace TorveNia
                 string[] KeyValuePair;
                 EndSplit = MungedConfigData.IndexOf("\t",0);
                 if(EndSplit == 0)
+                {
                     MungedConfigData = MungedConfigData.Substring(1);
+                    continue;
+                }
                     
                 if(EndSplit ==-1)
                     KeyValuePair = MungedConfigData.Split(EqualSplit,2);
