@@ -56,11 +56,11 @@ namespace CybOpcCsvDataBrowser {
 						connectionString = saveFileDialog1.FileName.ToString();
 					}
 				}
-				// Forces a .csv extension by cutting at the last dot in the path, so
-				// "D:\logs\run.txt" becomes "D:\logs\run.csv". A path with no dot, or the empty
-				// string left by a cancel, gives -1 and is kept as it is.
+				// Forces a .csv extension by cutting at the last dot in the file name, so
+				// "D:\logs\run.txt" becomes "D:\logs\run.csv". A file name with no dot, or the empty
+				// string left by a cancel, is kept as it is.
 				int i = connectionString.LastIndexOf(".");
-				if (i != -1) {
+				if (i > connectionString.LastIndexOf(Path.DirectorySeparatorChar)) {
 					connectionString = connectionString.Substring(0,i);
 					connectionString = connectionString + ".csv";
 				}
