@@ -76,7 +76,7 @@ namespace FensaLor
 						break;
 					}
 
-					s.Trim();
+					s = s.TrimStart();
 
 					if(s.StartsWith("N")) 
 					{
