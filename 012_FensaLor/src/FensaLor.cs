@@ -66,7 +66,7 @@ namespace FensaLor
 			string DelimiterString = string.Empty, ConfigData = string.Empty;
 
 
-			while(s!=null)
+			while(s!=null && !cancelLoadSaveEvent.WaitOne(0,false))
 			{
 				try 
 				{
@@ -455,6 +455,8 @@ namespace FensaLor
 				AddNewMBXDeviceType(dt, 1, "ModCell", 99,99, 32, 32, 99, 32, 8);
 				AddNewMBXDeviceType(dt, 1, "Safe Settings", 64, 64, 4, 32, 64, 32, 9);
 				ProcessFile(file, ref ds);
+				if(cancelLoadSaveEvent.WaitOne(0,false))
+					throw new Exception("Load was canceled");
 
 				return ds;
 			}
