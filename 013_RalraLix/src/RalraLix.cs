@@ -60,6 +60,8 @@ namespace RalraLix
         /// <param name="CurrentFileName">Current name of for file.</param>
         public void BrowseForFiles(out string version, out string friendlyConnectionString, out string connectionString, string InitalDir, object parentobj, string CurrentFileName)
         {
+            if (openFileDialog1 != null)
+                openFileDialog1.Dispose();
             openFileDialog1 = new OpenFileDialog();
             friendlyConnectionString = string.Empty;
             connectionString = string.Empty;
