@@ -44,6 +44,7 @@ namespace TorveNia
 				cancelLoadSaveEvent = new ManualResetEvent(false);
 				progress = new Progress(cancelLoadSaveEvent);
 				progress.SetStatusText("Saving:",connectionString);                            
+				ProgressStartedEvent.Reset();
 				Thread t = new Thread(new ThreadStart(this.UpdateProgress));                    
 				t.Start();                
                 ProgressStartedEvent.WaitOne();
@@ -94,6 +95,7 @@ namespace TorveNia
 				cancelLoadSaveEvent = new ManualResetEvent(false);
 				progress = new Progress(cancelLoadSaveEvent);
 				progress.SetStatusText("Loading:",connectionString);                            
+				ProgressStartedEvent.Reset();
 				Thread t = new Thread(new ThreadStart(this.UpdateProgress));                    
 				t.Start();                
                 ProgressStartedEvent.WaitOne();
@@ -351,7 +353,7 @@ namespace TorveNia
 					}
 					catch
 					{
-						continue;
+						throw;
 					}
 					if(cancelLoadSaveEvent.WaitOne(0,false))
                         throw new Exception("Load was canceled");
@@ -540,7 +542,10 @@ namespace TorveNia
                 string[] KeyValuePair;
                 EndSplit = MungedConfigData.IndexOf("\t",0);
                 if(EndSplit == 0)
+                {
                     MungedConfigData = MungedConfigData.Substring(1);
+                    continue;
+                }
                     
                 if(EndSplit ==-1)
                     KeyValuePair = MungedConfigData.Split(EqualSplit,2);
