@@ -186,7 +186,7 @@ namespace TelbeRix
 			}
             finally
 			{
-				if(progress != null) progress.Close();
+				if(progress != null) progress.Invoke(new System.Windows.Forms.MethodInvoker(progress.Close));
 
 				if(myConnection != null) myConnection.Close();
 
@@ -524,7 +524,7 @@ namespace TelbeRix
 			}
 			finally
 			{
-				if(progress != null) progress.Close();
+				if(progress != null) progress.Invoke(new System.Windows.Forms.MethodInvoker(progress.Close));
 
 				if(myConnection != null) myConnection.Close();
 

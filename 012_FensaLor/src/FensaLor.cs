@@ -467,7 +467,7 @@ namespace FensaLor
 			finally
 			{
 				if(progress != null)
-					progress.Close();
+					progress.Invoke(new System.Windows.Forms.MethodInvoker(progress.Close));
 				if(file != null)
 					file.Close();
 			}

@@ -70,7 +70,7 @@ namespace TorveNia
 			finally
 			{
 				if(this.progress!=null)
-					this.progress.Close();
+					this.progress.Invoke(new System.Windows.Forms.MethodInvoker(this.progress.Close));
 				if(sw!=null)
 					sw.Close();
 				if(fs!=null)
@@ -242,7 +242,7 @@ namespace TorveNia
 			finally
 			{
 				if(this.progress!=null)
-					this.progress.Close();
+					this.progress.Invoke(new System.Windows.Forms.MethodInvoker(this.progress.Close));
 
 				if(s!=null)
 					s.Close();
