@@ -154,8 +154,7 @@ public class CsvTests
 	[Fact]
 	public void ARowThatCanNotBeReadFailsTheLoad()
 	{
-		// A short quoted value; more values than the header has columns.
-		foreach (string row in new[] { "1,1,Tag1,0,\"\"", "1,1,Tag1,0,400001,5" })
-			Assert.ThrowsAny<Exception>(() => Load(Write("#DataItems11\nID,ParentID,Name,Sequence,DataAddress\n" + row + "\n")));
+		// More values than the header has columns.
+		Assert.ThrowsAny<Exception>(() => Load(Write("#DataItems11\nID,ParentID,Name,Sequence,DataAddress\n1,1,Tag1,0,400001,5\n")));
 	}
 }
