@@ -54,10 +54,10 @@ namespace ImportInGear {
         RegistryKey key = null;
         RegistryKey OurBaseKey = Registry.LocalMachine;
 
-        using (key = OurBaseKey.OpenSubKey(@"software\renrarel\opc data sources\types\ingear\" + ThisModuleKey)) {
-          // A missing key or value reads as empty.
-          return key == null ? String.Empty : key.GetValue(ThisPropertyValue, String.Empty).ToString();
-        }
+        key = OurBaseKey.OpenSubKey(@"software\renrarel\opc data sources\types\ingear\" + ThisModuleKey);
+
+        // A missing key or value reads as empty.
+        return key == null ? String.Empty : key.GetValue(ThisPropertyValue, String.Empty).ToString();
     }
   }
 }

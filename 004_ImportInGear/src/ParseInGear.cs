@@ -493,10 +493,9 @@ namespace ImportInGear {
 
       RegistryKey OurBaseKey = Registry.LocalMachine;
 
-      using (key = OurBaseKey.OpenSubKey(@"software\renrarel\opc data sources\types\ingear")) {
-        // No key: no brand to offer.
-        return key == null ? new string[0] : key.GetSubKeyNames();
-      }
+      key = OurBaseKey.OpenSubKey(@"software\renrarel\opc data sources\types\ingear");
+      // No key: no brand to offer.
+      return key == null ? new string[0] : key.GetSubKeyNames();
     }
 
     private void UpdateProgress() {

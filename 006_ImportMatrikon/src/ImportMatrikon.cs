@@ -633,11 +633,9 @@ namespace ImportMatrikon
 		{
 			Microsoft.Win32.RegistryKey cybkey = null;
 			Microsoft.Win32.RegistryKey LMkey = Microsoft.Win32.Registry.LocalMachine;
-			using (cybkey = LMkey.OpenSubKey(@"software\renrarel\opc data sources\types\Matrikon"))
-			{
-				// No key: no brand to offer.
-				return cybkey == null ? new string[0] : cybkey.GetSubKeyNames();
-			}
+			cybkey = LMkey.OpenSubKey(@"software\renrarel\opc data sources\types\Matrikon");
+			// No key: no brand to offer.
+			return cybkey == null ? new string[0] : cybkey.GetSubKeyNames();
 		}
 
 		private object LoadFilter()

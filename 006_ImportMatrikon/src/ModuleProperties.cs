@@ -61,11 +61,9 @@ namespace ImportMatrikon
 		{
 			Microsoft.Win32.RegistryKey cybkey = null;
 			Microsoft.Win32.RegistryKey LMkey = Microsoft.Win32.Registry.LocalMachine;
-			using (cybkey = LMkey.OpenSubKey(@"software\renrarel\opc data sources\types\Matrikon\" + ThisModuleKey))
-			{
-				// A missing key or value reads as empty.
-				return cybkey == null ? string.Empty : cybkey.GetValue(ThisPropertyValue, string.Empty).ToString();
-			}
+			cybkey = LMkey.OpenSubKey(@"software\renrarel\opc data sources\types\Matrikon\" + ThisModuleKey);
+			// A missing key or value reads as empty.
+			return cybkey == null ? string.Empty : cybkey.GetValue(ThisPropertyValue, string.Empty).ToString();
 		}	
 	}
 }

@@ -277,7 +277,6 @@ namespace BribeLio
 								slShortName.Add(types[index],str);
 								
 								index++;
-								typeKey.Close();
 							}
 						}
 					}

@@ -273,7 +273,6 @@ namespace BribeLio
 								slShortName.Add(types[index],str);
 								
 								index++;
-								typeKey.Close();
 							}
 						}
 					}

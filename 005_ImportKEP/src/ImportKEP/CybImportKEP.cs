@@ -104,10 +104,8 @@ namespace ImportKEP
             // OpenSubKey opens the key read-only and returns null when the subkey is absent; a
             // missing key or value reads as empty, and a present value of any registry type comes
             // back as its string form.
-            using (k = HKLM.OpenSubKey("software\\renrarel\\opc data sources\\types\\kepware\\" + ThisModuleKey))
-            {
-                return k == null ? String.Empty : k.GetValue(ThisPropertyValue, String.Empty).ToString();
-            }
+            k = HKLM.OpenSubKey("software\\renrarel\\opc data sources\\types\\kepware\\" + ThisModuleKey);
+            return k == null ? String.Empty : k.GetValue(ThisPropertyValue, String.Empty).ToString();
         }
     }
 }

@@ -591,11 +591,9 @@ namespace ImportKEP
         {
             RegistryKey CybRegKey = null;
             CybRegKey = Registry.LocalMachine;
-            using (CybRegKey = CybRegKey.OpenSubKey("software\\renrarel\\opc data sources\\types\\kepware"))
-            {
-                // No key: no brand to offer.
-                return CybRegKey == null ? new string[0] : CybRegKey.GetSubKeyNames();
-            }
+            CybRegKey = CybRegKey.OpenSubKey("software\\renrarel\\opc data sources\\types\\kepware");
+            // No key: no brand to offer.
+            return CybRegKey == null ? new string[0] : CybRegKey.GetSubKeyNames();
         }
 
         // UpdateProgress invokes the Progress dialog box for the Load and Save methods.
