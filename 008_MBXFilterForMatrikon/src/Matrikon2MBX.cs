@@ -778,7 +778,9 @@ namespace MBXFilterForMatrikon
 				while (!ProgressFormIsActive) Thread.Sleep(100);
 				ModuleDataSet = MatrikonDataSet;
 				FixedDS();
-				progress.Close();
+				// Close the progress form on its own thread, and let that thread end before going on
+				progress.Invoke(new MethodInvoker(progress.Close));
+				progressThread.Join();
 				progress = null;
 			}
 			catch (System.Exception ex)
