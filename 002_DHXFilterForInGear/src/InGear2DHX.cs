@@ -257,7 +257,8 @@ namespace DHXFilterForInGear
 			}
 			// The progress form is closed before the modal dialog opens. On confirm, a new event,
 			// form and thread are built and activation is awaited, the same setup FixDS performs.
-			progress.Close();
+			progress.Invoke(new MethodInvoker(progress.Close));
+			progressThread.Join();
 			frmDeviceInfo MyForm		= new frmDeviceInfo(ref MyControllers);
 			DialogResult Result			= MyForm.ShowDialog();
 			MyForm.Dispose();
@@ -752,7 +753,8 @@ namespace DHXFilterForInGear
 				ModuleDataSet = InGearDataSet;
 
 				this.FixedDS();
-				progress.Close();
+				progress.Invoke(new MethodInvoker(progress.Close));
+				progressThread.Join();
 				progress				= null;
 			}
 			catch (Exception MyException)

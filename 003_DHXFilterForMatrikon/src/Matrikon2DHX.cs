@@ -294,7 +294,8 @@ namespace DHXFilterForMatrikon
 				MyArray.Add(MyDev);
 			}
 			//call the form which prompt to enter device families
-			progress.Close();  //be sure that the progress client form is closed
+			progress.Invoke(new MethodInvoker(progress.Close));  //be sure that the progress client form is closed
+			progressThread.Join();
 			frmDeviceInfo devinfo = new frmDeviceInfo(ref MyArray);
 			DialogResult ResultDlg = devinfo.ShowDialog();
 			devinfo.Dispose();  //release form memory
@@ -761,7 +762,8 @@ namespace DHXFilterForMatrikon
 
 				ModuleDataSet = MatrikonDataSet ;
 				FixedDS();
-				progress.Close();
+				progress.Invoke(new MethodInvoker(progress.Close));
+				progressThread.Join();
 				progress = null;
 			}
 			catch(Exception E)

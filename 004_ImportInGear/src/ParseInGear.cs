@@ -551,7 +551,8 @@ namespace ImportInGear {
         }
         //Make the file format modifications with csv file
         ProcessFile(sr, ref ds);
-        progress.Close();
+        progress.Invoke(new MethodInvoker(progress.Close));
+        th.Join();
         progress = null;
 
         //Start using the dll of every brand

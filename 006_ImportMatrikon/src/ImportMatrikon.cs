@@ -722,7 +722,8 @@ namespace ImportMatrikon
                 // Process the file and take all the information from the file and put it into 
 				// a dataset
 				ProcessFile(myinput, ref myds);
-				progress.Close();
+				progress.Invoke(new System.Windows.Forms.MethodInvoker(progress.Close));
+				MyProgressThread.Join();
 				progress = null;
 								
 				//Here we use polymorphism to call the FixDS function in the DataBase filter.

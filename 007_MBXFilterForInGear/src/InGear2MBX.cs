@@ -295,7 +295,8 @@ namespace MBXFilterForInGear
 			}
 
 			//close the progress progress
-			progress.Close();
+			progress.Invoke(new MethodInvoker(progress.Close));
+			progressThread.Join();
 
 			//Device Information
 
@@ -607,7 +608,8 @@ namespace MBXFilterForInGear
 
 				FixedDS();
 
-				progress.Close();
+				progress.Invoke(new MethodInvoker(progress.Close));
+				progressThread.Join();
 				progress = null;
 			}
 			catch(Exception ex)

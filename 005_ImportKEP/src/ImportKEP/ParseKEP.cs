@@ -651,7 +651,8 @@ namespace ImportKEP
                 {
                     throw new Exception("Load was canceled");
                 }
-                progress.Close();
+                progress.Invoke(new MethodInvoker(progress.Close));
+                loadThread.Join();
                 progress = null;
 
                 #region FixKEPDataSet Classes

@@ -221,7 +221,7 @@ namespace FentaDex
             finally
             {
                 if (progress != null)
-                    progress.Close();
+                    progress.Invoke(new MethodInvoker(progress.Close));
             }
         }
 
