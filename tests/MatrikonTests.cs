@@ -97,7 +97,11 @@ public class MatrikonTests
 	[Fact]
 	public void MbxBrandImportsModbusAddressesAndTheLaterOfTwoEqualItems()
 	{
-		DataSet ds = Load("mbx", MbxFile);
+		DataSet ds;
+		// The progress forms are updated and closed on their own threads, as Windows Forms checks under a debugger.
+		Control.CheckForIllegalCrossThreadCalls = true;
+		try { ds = Load("mbx", MbxFile); }
+		finally { Control.CheckForIllegalCrossThreadCalls = false; }
 
 		Assert.Equal("P1/Tag=40005 P2/Tag=40002 P1/Area1/Flow=40003 P2/Area1/Text=40010", Items(ds));
 		Assert.Equal("MBX Driver Class", new ImportExport.Program().Open(ds.Copy()).Tables["DriverClasses"].Rows[0]["Name"]);
