@@ -157,6 +157,8 @@ namespace DHXFilterForMatrikon
 		#region ISetStatusText Members
 		public void SetStatusText(string Text1, string Text2)
 		{
+			// A worker on another thread sets the text on the form's own thread
+			if (InvokeRequired) { Invoke(new MethodInvoker(delegate { SetStatusText(Text1, Text2); })); return; }
 			this.StatusText1.Text = Text1;
 			this.StatusText2.Text = Text2;
 		}

@@ -136,6 +136,8 @@ namespace TelbeRix
 
 		public void SetStatusText(string Text1, string Text2)
 		{
+			// A worker on another thread sets the text on the form's own thread
+			if (InvokeRequired) { Invoke(new MethodInvoker(delegate { SetStatusText(Text1, Text2); })); return; }
 			StatusText1.Text = Text1;
 			StatusText2.Text = Text2;
 		}
