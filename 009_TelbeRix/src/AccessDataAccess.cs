@@ -36,11 +36,11 @@ namespace TelbeRix
 		private string friendlyConnectionString;
 		private string connectionString;
 
-		private void CreateTheDatabase(string connectionString)
+		private void CreateTheDatabase(string fileName)
 		{
 			Assembly myAssembly = Assembly.GetExecutingAssembly();
 			Stream myStream = myAssembly.GetManifestResourceStream("TelbeRix.ZentalixOpcConfigurator.mdb");
-			FileStream fs = File.Create(connectionString);
+			FileStream fs = File.Create(fileName);
 			BinaryWriter fsw = new BinaryWriter(fs);
 			byte[] bytes = new byte[myStream.Length];
 			myStream.Read(bytes, 0, (int)myStream.Length);
@@ -235,9 +235,9 @@ namespace TelbeRix
 
 							strSQL += colNames;
 							
-							OleDbCommand test = new OleDbCommand(strSQL,db);
-							test.CommandText = strSQL;
-							test.ExecuteNonQuery();
+							OleDbCommand command = new OleDbCommand(strSQL,db);
+							command.CommandText = strSQL;
+							command.ExecuteNonQuery();
 						}
 					}
 					else if(c is ForeignKeyConstraint)
@@ -299,9 +299,9 @@ namespace TelbeRix
 						colNames = colNames.TrimEnd(null);
 						strSQL += colNames;
 						
-						OleDbCommand test = new OleDbCommand(strSQL,db);
-						test.CommandText = strSQL;
-						test.ExecuteNonQuery();
+						OleDbCommand command = new OleDbCommand(strSQL,db);
+						command.CommandText = strSQL;
+						command.ExecuteNonQuery();
 					}
 				}
 			}
@@ -386,9 +386,9 @@ namespace TelbeRix
 				strSQL = strSQL.TrimEnd(",".ToCharArray());
 				strSQL += ")";
 
-				OleDbCommand test = new OleDbCommand(strSQL,db);
-				test.CommandText = strSQL;
-				test.ExecuteNonQuery();
+				OleDbCommand command = new OleDbCommand(strSQL,db);
+				command.CommandText = strSQL;
+				command.ExecuteNonQuery();
 			}
 			catch(Exception e)
 			{
@@ -595,11 +595,11 @@ namespace TelbeRix
 		{
 			bool Found = false;
 			string ListItem = string.Empty;
-			SortedList k = new SortedList();
+			SortedList configItems = new SortedList();
 			DataSection Section = null;
 			string newConfigData = string.Empty;
 
-			System.Collections.SortedList dummy1 = new SortedList();
+			System.Collections.SortedList quotedItems = new SortedList();
 
 			foreach(string strName in Sections.Keys)
 			{
@@ -612,17 +612,17 @@ namespace TelbeRix
 						newConfigData = Section.GetConfigData(i);
 						if(newConfigData != string.Empty)
 						{
-							ParseV5ConfigData(newConfigData,ref k);
-							foreach(string SubListName in k.Keys)
+							ParseV5ConfigData(newConfigData,ref configItems);
+							foreach(string SubListName in configItems.Keys)
 							{
-								ListItem = (string)k[SubListName];
+								ListItem = (string)configItems[SubListName];
 								if(ListItem.StartsWith("\""))
 								{
 									ListItem = ListItem.Substring(1,ListItem.Length-2);
 									if(ListItem.IndexOf("\"") != -1)
 									{
 										ListItem = ListItem.Replace("\"","\"\"");
-										dummy1.Add(SubListName,"\"" + ListItem + "\"");
+										quotedItems.Add(SubListName,"\"" + ListItem + "\"");
 										Found = true;
 									}
 								}
@@ -630,19 +630,19 @@ namespace TelbeRix
 						}
 						if(Found)
 						{
-							foreach(string strName1 in dummy1.Keys)
+							foreach(string strName1 in quotedItems.Keys)
 							{
-								k[strName1] = dummy1[strName1];
+								configItems[strName1] = quotedItems[strName1];
 							}
 							newConfigData = string.Empty;
-							foreach(string SubListName in k.Keys)
+							foreach(string SubListName in configItems.Keys)
 							{
-								ListItem = (string)k[SubListName];
+								ListItem = (string)configItems[SubListName];
 								newConfigData = newConfigData + SubListName + "=" + ListItem + ";";
 							}
 							
 							Section.UpdateConfigData(i,newConfigData);
-							dummy1.Clear();
+							quotedItems.Clear();
 						}
 					}
 				}
@@ -861,9 +861,8 @@ namespace TelbeRix
 			//parse the base document from a string
 			string xmlDoc = "<NewDataSet></NewDataSet>";
 			StringReader reader = new StringReader(xmlDoc);
-			TextReader textReader = reader;
 
-			doc.Load(textReader);
+			doc.Load(reader);
 
 			DataSection CurrentItem;
 			string strID = "1";
@@ -1366,9 +1365,7 @@ namespace TelbeRix
 
 		private string[] ParseLine(string line)
 		{
-			string[] temp;
-			temp = line.Split("\t".ToCharArray());
-			return temp;
+			return line.Split("\t".ToCharArray());
 		}
 
 		public void UpgradeMBX(SortedList Sections, object parentObj)
@@ -1471,7 +1468,7 @@ namespace TelbeRix
 
 			string strDescription = string.Empty;
 			int j = 0;
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 
 			//get the location of the DeviceTypes
@@ -1494,7 +1491,7 @@ namespace TelbeRix
 
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					strConfigData = "'";
 
@@ -1572,18 +1569,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						//add the quote to the end
 						strConfigData += "'";
@@ -1619,7 +1616,7 @@ namespace TelbeRix
 			string strDescription = string.Empty;
 
 			int j = 0;
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 			Protocol ProtocolDlg;
 
@@ -1637,7 +1634,7 @@ namespace TelbeRix
 			{
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					strConfigData = "'";
 
@@ -1730,18 +1727,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						strConfigData = strConfigData + "DisableWrites=0;";
 						strConfigData = strConfigData + "EnableDirectAccess=1;";
@@ -1787,7 +1784,7 @@ namespace TelbeRix
 			string strDescription = string.Empty, strNodeAddress = string.Empty;
 			string strDeviceType;
 			int j = 0;
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 			int MaxMergeBits = 0;
 			int MaxMergeWords = 0;
@@ -1809,7 +1806,7 @@ namespace TelbeRix
 
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					strConfigData = "'";
 
@@ -1861,8 +1858,8 @@ namespace TelbeRix
 
 							case "DEVICETYPE":
 								strDeviceType = CurrentItems[j];
-								strDeviceType = strDeviceType = strDeviceType.TrimEnd('\'');
-								strDeviceType = strDeviceType = strDeviceType.TrimStart('\'');
+								strDeviceType = strDeviceType.TrimEnd('\'');
+								strDeviceType = strDeviceType.TrimStart('\'');
 								if(strDeviceType.Length != 0)
 								{
 									strConfigData = strConfigData + "DeviceType=" + strDeviceType + ";";
@@ -1957,18 +1954,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						if(MaxMergeWords * 2 > (MaxMergeBits / 8))
 						{
@@ -2016,7 +2013,7 @@ namespace TelbeRix
 			string strIrMin = string.Empty, strIrMax = string.Empty, strClampType = string.Empty;
 			string strClampMin = string.Empty, strClampMax = string.Empty;
 			int j = 0;
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 			CurrentItem = (DataSection)Sections["Conversions"];
 
@@ -2040,7 +2037,7 @@ namespace TelbeRix
 
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					strConfigData = "'";
 
@@ -2137,18 +2134,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 						
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						//add the quote to the end
 						strConfigData = strConfigData + "'";
@@ -2184,7 +2181,7 @@ namespace TelbeRix
 			string strMessageBody = string.Empty, strAlarmValue = string.Empty, strSeverity = string.Empty;
 			string strAckRequired = string.Empty, strRtnEnable = string.Empty, strRtnMessageBody = string.Empty;
 			int j = 0;
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 			CurrentItem = (DataSection)Sections["DigitalAlarmDefinitions"];
 
@@ -2205,7 +2202,7 @@ namespace TelbeRix
 
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					strConfigData = "'";
 
@@ -2312,18 +2309,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 						
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						//add the quote to the end
 						strConfigData = strConfigData + "'";
@@ -2364,7 +2361,7 @@ namespace TelbeRix
 			string strRtnEnable = string.Empty, strRtnMessageBody = string.Empty;
 
 			int j = 0;
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 			CurrentItem = (DataSection)Sections["LimitAlarmDefinitions"];
 
@@ -2397,7 +2394,7 @@ namespace TelbeRix
 
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					strConfigData = "'";
 
@@ -2511,8 +2508,8 @@ namespace TelbeRix
 
 							case "HIHIMESSAGEBODY":
 								strHiHiMessageBody = CurrentItems[j];
-								strHiHiMessageBody = strHiHiMessageBody = strHiHiMessageBody.TrimEnd('\'');
-								strHiHiMessageBody = strHiHiMessageBody = strHiHiMessageBody.TrimStart('\'');
+								strHiHiMessageBody = strHiHiMessageBody.TrimEnd('\'');
+								strHiHiMessageBody = strHiHiMessageBody.TrimStart('\'');
 								if(strHiHiMessageBody.Length != 0)
 								{
 									strHiHiMessageBody = strHiHiMessageBody.Replace("\"","\"\"");
@@ -2522,8 +2519,8 @@ namespace TelbeRix
 
 							case "HIMESSAGEBODY":
 								strHiMessageBody = CurrentItems[j];
-								strHiMessageBody = strHiMessageBody = strHiMessageBody.TrimEnd('\'');
-								strHiMessageBody = strHiMessageBody = strHiMessageBody.TrimStart('\'');
+								strHiMessageBody = strHiMessageBody.TrimEnd('\'');
+								strHiMessageBody = strHiMessageBody.TrimStart('\'');
 								if(strHiMessageBody.Length != 0)
 								{
 									strHiMessageBody = strHiMessageBody.Replace("\"","\"\"");
@@ -2533,8 +2530,8 @@ namespace TelbeRix
 
 							case "LOLOMESSAGEBODY":
 								strLoLoMessageBody = CurrentItems[j];
-								strLoLoMessageBody = strLoLoMessageBody = strLoLoMessageBody.TrimEnd('\'');
-								strLoLoMessageBody = strLoLoMessageBody = strLoLoMessageBody.TrimStart('\'');
+								strLoLoMessageBody = strLoLoMessageBody.TrimEnd('\'');
+								strLoLoMessageBody = strLoLoMessageBody.TrimStart('\'');
 								if(strLoLoMessageBody.Length != 0)
 								{
 									strLoLoMessageBody = strLoLoMessageBody.Replace("\"","\"\"");
@@ -2544,8 +2541,8 @@ namespace TelbeRix
 
 							case "LOMESSAGEBODY":
 								strLoMessageBody = CurrentItems[j];
-								strLoMessageBody = strLoMessageBody = strLoMessageBody.TrimEnd('\'');
-								strLoMessageBody = strLoMessageBody = strLoMessageBody.TrimStart('\'');
+								strLoMessageBody = strLoMessageBody.TrimEnd('\'');
+								strLoMessageBody = strLoMessageBody.TrimStart('\'');
 								if(strLoMessageBody.Length != 0)
 								{
 									strLoMessageBody = strLoMessageBody.Replace("\"","\"\"");
@@ -2618,8 +2615,8 @@ namespace TelbeRix
 
 							case "RETURNTONORMALMESSAGEBODY":
 								strRtnMessageBody = CurrentItems[j];
-								strRtnMessageBody = strRtnMessageBody = strRtnMessageBody.TrimEnd('\'');
-								strRtnMessageBody = strRtnMessageBody = strRtnMessageBody.TrimStart('\'');
+								strRtnMessageBody = strRtnMessageBody.TrimEnd('\'');
+								strRtnMessageBody = strRtnMessageBody.TrimStart('\'');
 								if(CurrentItems[j].Length != 0)
 								{
 									strRtnMessageBody = strRtnMessageBody.Replace("\"","\"\"");
@@ -2628,18 +2625,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 						
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						//add the quote to the end
 						strConfigData = strConfigData + "'";
@@ -2678,7 +2675,7 @@ namespace TelbeRix
 			string strDescription = string.Empty, strType = string.Empty, strAmplitude = string.Empty, strNumSteps = string.Empty;
 			string strPeriod = string.Empty, strPhase = string.Empty, strOffset = string.Empty, strRatio = string.Empty;
 			int j = 0;
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 			CurrentItem = (DataSection)Sections["SimulationSignals"];
 
@@ -2700,7 +2697,7 @@ namespace TelbeRix
 
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					strConfigData = "'";
 
@@ -2791,18 +2788,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 						
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						//add the quote to the end
 						strConfigData = strConfigData + "'";
@@ -2837,7 +2834,7 @@ namespace TelbeRix
 
 			string strDescription = string.Empty, strSimulate = string.Empty;
 			int j = 0;
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 			CurrentItem = (DataSection)Sections[TableName];
 
@@ -2854,7 +2851,7 @@ namespace TelbeRix
 
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					j = 0;
 					
@@ -2914,18 +2911,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						//add the quote to the end
 						strConfigData = strConfigData + "'";
@@ -2960,7 +2957,7 @@ namespace TelbeRix
 			string strDescription = string.Empty, strSimulate = string.Empty;
 			int j = 0;
 
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 			CurrentItem = (DataSection)Sections[TableName];
 
@@ -2977,7 +2974,7 @@ namespace TelbeRix
 
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					j = 0;
 					
@@ -3044,18 +3041,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						strConfigData = strConfigData + "INT16BitOrder=0;INT32BitOrder=0;INT64BitOrder=0;FLOAT32BitOrder=0;FLOAT64BitOrder=0;BCD16BitOrder=0;BCD32BitOrder=-2147483640;STRINGBitOrder=-2147483644;WSTRINGBitOrder=0;AcceptAllUnsolicited=0;";
 
@@ -3090,7 +3087,7 @@ namespace TelbeRix
 
 			string strDescription = string.Empty, strSimulate = string.Empty;
 			int j = 0;
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 			CurrentItem = (DataSection)Sections[TableName];
 
@@ -3107,7 +3104,7 @@ namespace TelbeRix
 
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					j = 0;
 					
@@ -3167,18 +3164,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						//add the quote to the end
 						strConfigData = strConfigData + "'";
@@ -3206,7 +3203,7 @@ namespace TelbeRix
 			string[] CurrentItems;
 			string strID = string.Empty;
 			string strParentID = string.Empty;
-			string strName = "'";
+			string strDescription = "'";
 			string strPriorityIn = string.Empty;
 			string strEnable = string.Empty;
 			string strNetworkNode = string.Empty;
@@ -3224,7 +3221,7 @@ namespace TelbeRix
 			SortedList sNetworkNode = new SortedList();
 
 			int j = 0;
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 
 			CurrentItem = (DataSection)Sections[TableName];
@@ -3244,7 +3241,7 @@ namespace TelbeRix
 				strSrcNodeAddr = string.Empty;
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					strConfigData = "'";
 
@@ -3266,13 +3263,13 @@ namespace TelbeRix
 								break;
 
 							case "DESCRIPTION":
-								strName = CurrentItems[j];
-								strName = strName.TrimEnd('\'');
-								strName = strName.TrimStart('\'');
-								if(strName.Length != 0)
+								strDescription = CurrentItems[j];
+								strDescription = strDescription.TrimEnd('\'');
+								strDescription = strDescription.TrimStart('\'');
+								if(strDescription.Length != 0)
 								{
-									strName = strName.Replace("\"","\"\"");
-									strConfigData = strConfigData + "Description=\"" + strName + "\";";
+									strDescription = strDescription.Replace("\"","\"\"");
+									strConfigData = strConfigData + "Description=\"" + strDescription + "\";";
 								}
 								break;
 
@@ -3303,8 +3300,8 @@ namespace TelbeRix
 
 							case "SLAVEPATHFILTER":
 								strSlavePathFilter = CurrentItems[j];
-								strSlavePathFilter = strSlavePathFilter = strSlavePathFilter.TrimEnd('\'');
-								strSlavePathFilter = strSlavePathFilter = strSlavePathFilter.TrimStart('\'');
+								strSlavePathFilter = strSlavePathFilter.TrimEnd('\'');
+								strSlavePathFilter = strSlavePathFilter.TrimStart('\'');
 								if(strSlavePathFilter.Length != 0)
 								{
 									strConfigData = strConfigData + "DsFilter=\"" + strSlavePathFilter + "\";";
@@ -3326,18 +3323,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						GetTheGroupName(TableName,strParentID,ref CurrentGroupNumber,Sections);
 
@@ -3392,11 +3389,11 @@ namespace TelbeRix
 				DataSection NetworkNodes;
 
 				NetworkNodes = (DataSection)Sections["NetworkNodes"];
-				int strConfigDataColNum = 0;
+				int configDataColNum = 0;
 				foreach(string strType in NetworkNodes.Columns)
 				{
 					if(strType.Equals("ConfigData")) break;
-					strConfigDataColNum++;
+					configDataColNum++;
 				}
 
 				//go through all the available network nodes and update the table
@@ -3421,7 +3418,7 @@ namespace TelbeRix
 							NetworkNodes.RemoveElement(i);
 
 							//get the config data
-							oldConfigData = newRow[strConfigDataColNum - 1];
+							oldConfigData = newRow[configDataColNum - 1];
 							oldConfigData = oldConfigData.TrimEnd('\'');
 
 							//update the config data columns
@@ -3434,7 +3431,7 @@ namespace TelbeRix
 							oldConfigData = oldConfigData + "'";
 							
 							//update the data set 
-							newRow[strConfigDataColNum - 1] = oldConfigData;
+							newRow[configDataColNum - 1] = oldConfigData;
 							NetworkNodes.AddElement(newRow);
 						}
 					}
@@ -3449,7 +3446,7 @@ namespace TelbeRix
 			string[] CurrentItems;
 			string strID = string.Empty;
 			string strParentID = string.Empty;
-			string strName = "'";
+			string strDescription = "'";
 			string strPriority = string.Empty;
 			string strEnable = string.Empty;
 			string strNetworkNode = string.Empty;
@@ -3457,7 +3454,7 @@ namespace TelbeRix
 			string strConfigData = "'";
 
 			int j = 0;
-			bool Exception = true;
+			bool allColumnsKnown = true;
 
 			CurrentItem = (DataSection)Sections[TableName];
 
@@ -3475,7 +3472,7 @@ namespace TelbeRix
 				
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					strConfigData = "'";
 
@@ -3497,13 +3494,13 @@ namespace TelbeRix
 								break;
 
 							case "DESCRIPTION":
-								strName = CurrentItems[j];
-								strName = strName.TrimEnd('\'');
-								strName = strName.TrimStart('\'');
-								if(strName.Length != 0)
+								strDescription = CurrentItems[j];
+								strDescription = strDescription.TrimEnd('\'');
+								strDescription = strDescription.TrimStart('\'');
+								if(strDescription.Length != 0)
 								{
-									strName = strName.Replace("\"","\"\"");
-									strConfigData = strConfigData + "Description=\"" + strName + "\";";
+									strDescription = strDescription.Replace("\"","\"\"");
+									strConfigData = strConfigData + "Description=\"" + strDescription + "\";";
 								}
 								break;
 
@@ -3533,18 +3530,18 @@ namespace TelbeRix
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 
 						//increment to the next column
 						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						//add the quote to the end
 						strConfigData = strConfigData + "'";
@@ -3567,7 +3564,7 @@ namespace TelbeRix
 
 		private void ProcessDataItem(SortedList Sections, string TableName)
 		{
-			DataSection DataName = null; 
+			DataSection DataItems = null; 
 			DataSection CurrentItem;
 			string[] CurrentItems;
 			string strID = string.Empty;
@@ -3601,15 +3598,15 @@ namespace TelbeRix
 			string strMessagePrefix = string.Empty, StrLength=string.Empty;
 			string strMonitor = string.Empty;
 
-			int u = 0;
-			bool Exception = true;
+			int j = 0;
+			bool allColumnsKnown = true;
 
 			CurrentItem = (DataSection)Sections[TableName];
 
 			if(CurrentItem.Count > 1) 
 			{
-				DataName = new DataSection(TableName);
-				DataName.AddElement(ParseLine("'ID'\t'ParentID'\t'Name'\t'Simple Data Type'\t'Data Type'\t'Simulate'\t'Simulation Signal'\t'Manual'\t'Use Conversion'\t'Conversion'\t'Generate Alarms'\t'Limit Alarm Def.'\t'Digital Alarm Def.'\t'ConfigData'\t'Monitor'"));
+				DataItems = new DataSection(TableName);
+				DataItems.AddElement(ParseLine("'ID'\t'ParentID'\t'Name'\t'Simple Data Type'\t'Data Type'\t'Simulate'\t'Simulation Signal'\t'Manual'\t'Use Conversion'\t'Conversion'\t'Generate Alarms'\t'Limit Alarm Def.'\t'Digital Alarm Def.'\t'ConfigData'\t'Monitor'"));
 			}
 
 			for(int i=1; i<CurrentItem.Count;i++)
@@ -3633,11 +3630,11 @@ namespace TelbeRix
 
 				try
 				{
-					Exception = true;
+					allColumnsKnown = true;
 						
 					strConfigData = "'";
 
-					u = 0;
+					j = 0;
 					
 					CurrentItems = CurrentItem.GetItem(i);
 						
@@ -3647,32 +3644,32 @@ namespace TelbeRix
 						switch(strType.ToUpper())
 						{
 							case "ID":                              
-								strID = CurrentItems[u];
+								strID = CurrentItems[j];
 								break;
 
 							case "PARENTID":                               
-								strParentID = CurrentItems[u];
+								strParentID = CurrentItems[j];
 								break;
 
 							case "NAME":
-								strName = CurrentItems[u];
+								strName = CurrentItems[j];
 								break;
 
 							case "SEQUENCE":
-								u++;
+								j++;
 								continue;
 
 							case "SIMULATE":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									strSimulate = CurrentItems[u];
+									strSimulate = CurrentItems[j];
 								}
 								break;
 
 							case "SIMULATIONSIGNAL":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									strSimulationSignal = CurrentItems[u];
+									strSimulationSignal = CurrentItems[j];
 								}
 								else
 								{
@@ -3682,44 +3679,44 @@ namespace TelbeRix
 
 
 							case "REGISTERTYPE":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									registerType = CurrentItems[u];
+									registerType = CurrentItems[j];
 								}
 								break;
 
 							case "STARTINGADDRESS":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									startAddress = CurrentItems[u];
+									startAddress = CurrentItems[j];
 								}
 								break;
 
 							case "BITFIELD":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									bitField = CurrentItems[u];
+									bitField = CurrentItems[j];
 								}
 								break;
 
 							case "BITNUMBER":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									bitNumber = CurrentItems[u];
+									bitNumber = CurrentItems[j];
 								}
 								break;
 
 							case "BITCOUNT":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									bitCount = CurrentItems[u];
+									bitCount = CurrentItems[j];
 								}
 								break;
 
 							case "DEVICEDATATYPE":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									switch(CurrentItems[u].ToUpper())
+									switch(CurrentItems[j].ToUpper())
 									{
 										case "1":
 											strSimpleDataType = "BOOLEAN";
@@ -3757,9 +3754,9 @@ namespace TelbeRix
 								break;
 
 							case "DATALENGTH":
-								StrLength = CurrentItems[u];
-								StrLength = StrLength = StrLength.TrimEnd('\'');
-								StrLength = StrLength = StrLength.TrimStart('\'');
+								StrLength = CurrentItems[j];
+								StrLength = StrLength.TrimEnd('\'');
+								StrLength = StrLength.TrimStart('\'');
 								if(StrLength.Length != 0)
 								{
 									strConfigData = strConfigData + "StrLength=" + StrLength + ";";
@@ -3767,34 +3764,34 @@ namespace TelbeRix
 								break;
 
 							case "VECTOR":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									vector = CurrentItems[u];
+									vector = CurrentItems[j];
 								}
 								break;
 
 							case "VECTORLOWERBOUND":
-								u++;
+								j++;
 								continue;
 
 							case "VECTORNUMELEMENTS":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									strVectorNumOfElements = CurrentItems[u];
+									strVectorNumOfElements = CurrentItems[j];
 								}
 								break;
 
 							case "MANUAL":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									strManual = CurrentItems[u];
+									strManual = CurrentItems[j];
 								}
 								break;
 
 							case "MANUALVALUE":
-								strManualValue = CurrentItems[u];
-								strManualValue = strManualValue = strManualValue.TrimEnd('\'');
-								strManualValue = strManualValue = strManualValue.TrimStart('\'');
+								strManualValue = CurrentItems[j];
+								strManualValue = strManualValue.TrimEnd('\'');
+								strManualValue = strManualValue.TrimStart('\'');
 								if(strManualValue.Length != 0)
 								{
 									strManualValue = strManualValue.Replace("\"","\"\"");
@@ -3803,24 +3800,24 @@ namespace TelbeRix
 								break;
 
 							case "USECONVERSION":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									strUseConversion = CurrentItems[u];
+									strUseConversion = CurrentItems[j];
 								}
 								break;
 
 
 							case "CONVERSION":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									strConversion = CurrentItems[u];
+									strConversion = CurrentItems[j];
 								}
 								break;
 
 							case "MESSAGEPREFIX":
-								strMessagePrefix = CurrentItems[u];
-								strMessagePrefix = strMessagePrefix = strMessagePrefix.TrimEnd('\'');
-								strMessagePrefix = strMessagePrefix = strMessagePrefix.TrimStart('\'');
+								strMessagePrefix = CurrentItems[j];
+								strMessagePrefix = strMessagePrefix.TrimEnd('\'');
+								strMessagePrefix = strMessagePrefix.TrimStart('\'');
 								if(strMessagePrefix.Length != 0)
 								{
 									strMessagePrefix = strMessagePrefix.Replace("\"","\"\"");
@@ -3829,30 +3826,30 @@ namespace TelbeRix
 								break;
 
 							case "GENERATEALARMS":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									strGenerateAlarms = CurrentItems[u];
+									strGenerateAlarms = CurrentItems[j];
 								}
 								break;
 
 							case "LIMITALARMDEFINITION":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									strLimitAlarmDef = CurrentItems[u];											
+									strLimitAlarmDef = CurrentItems[j];											
 								}
 								break;
 
 							case "DIGITALALARMDEFINITION":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									strDigitalAlarmDef = CurrentItems[u];											
+									strDigitalAlarmDef = CurrentItems[j];											
 								}
 								break;
 
 							case "EUUNITS":
-								strEuUnits = CurrentItems[u];
-								strEuUnits = strEuUnits = strEuUnits.TrimEnd('\'');
-								strEuUnits = strEuUnits = strEuUnits.TrimStart('\'');
+								strEuUnits = CurrentItems[j];
+								strEuUnits = strEuUnits.TrimEnd('\'');
+								strEuUnits = strEuUnits.TrimStart('\'');
 								if(strEuUnits.Length != 0)
 								{
 									strEuUnits = strEuUnits.Replace("\"","\"\"");
@@ -3861,9 +3858,9 @@ namespace TelbeRix
 								break;
 
 							case "DESCRIPTION":
-								strDescription = CurrentItems[u];
-								strDescription = strDescription = strDescription.TrimEnd('\'');
-								strDescription = strDescription = strDescription.TrimStart('\'');
+								strDescription = CurrentItems[j];
+								strDescription = strDescription.TrimEnd('\'');
+								strDescription = strDescription.TrimStart('\'');
 								if(strDescription.Length != 0)
 								{
 									strDescription = strDescription.Replace("\"","\"\"");
@@ -3872,9 +3869,9 @@ namespace TelbeRix
 								break;
 
 							case "CLOSELABEL":
-								strCloseLabel = CurrentItems[u];
-								strCloseLabel = strCloseLabel = strCloseLabel.TrimEnd('\'');
-								strCloseLabel = strCloseLabel = strCloseLabel.TrimStart('\'');
+								strCloseLabel = CurrentItems[j];
+								strCloseLabel = strCloseLabel.TrimEnd('\'');
+								strCloseLabel = strCloseLabel.TrimStart('\'');
 								if(strCloseLabel.Length != 0)
 								{
 									strCloseLabel = strCloseLabel.Replace("\"","\"\"");
@@ -3883,9 +3880,9 @@ namespace TelbeRix
 								break;
 
 							case "OPENLABEL":
-								strOpenLabel = CurrentItems[u];
-								strOpenLabel = strOpenLabel = strOpenLabel.TrimEnd('\'');
-								strOpenLabel = strOpenLabel = strOpenLabel.TrimStart('\'');
+								strOpenLabel = CurrentItems[j];
+								strOpenLabel = strOpenLabel.TrimEnd('\'');
+								strOpenLabel = strOpenLabel.TrimStart('\'');
 								if(strOpenLabel.Length != 0)
 								{
 									strOpenLabel = strOpenLabel.Replace("\"","\"\"");
@@ -3894,9 +3891,9 @@ namespace TelbeRix
 								break;
 
 							case "FGCOLOR":
-								strFgColor = CurrentItems[u];
-								strFgColor = strFgColor = strFgColor.TrimEnd('\'');
-								strFgColor = strFgColor = strFgColor.TrimStart('\'');
+								strFgColor = CurrentItems[j];
+								strFgColor = strFgColor.TrimEnd('\'');
+								strFgColor = strFgColor.TrimStart('\'');
 								if(strFgColor.Length != 0)
 								{
 									strConfigData = strConfigData + "FgColor=" + strFgColor + ";";
@@ -3904,9 +3901,9 @@ namespace TelbeRix
 								break;
 
 							case "BKCOLOR":
-								strBkColor = CurrentItems[u];
-								strBkColor = strBkColor = strBkColor.TrimEnd('\'');
-								strBkColor = strBkColor = strBkColor.TrimStart('\'');
+								strBkColor = CurrentItems[j];
+								strBkColor = strBkColor.TrimEnd('\'');
+								strBkColor = strBkColor.TrimStart('\'');
 								if(strBkColor.Length != 0)
 								{
 									strConfigData = strConfigData + "BkColor=" + strBkColor + ";";
@@ -3914,12 +3911,12 @@ namespace TelbeRix
 								break;
 
 							case "BLINK":
-								strBlinkString = CurrentItems[u];
-								strBlinkString = strBlinkString = strBlinkString.TrimEnd('\'');
-								strBlinkString = strBlinkString = strBlinkString.TrimStart('\'');
+								strBlinkString = CurrentItems[j];
+								strBlinkString = strBlinkString.TrimEnd('\'');
+								strBlinkString = strBlinkString.TrimStart('\'');
 								if(strBlinkString.Length != 0)
 								{
-									if(CurrentItems[u].ToUpper().Equals("FALSE"))
+									if(CurrentItems[j].ToUpper().Equals("FALSE"))
 									{
 										strConfigData = strConfigData + "Blink=0;";
 									}
@@ -3931,9 +3928,9 @@ namespace TelbeRix
 								break;
 
 							case "BMPFILE":
-								strBMPFile = CurrentItems[u];
-								strBMPFile = strBMPFile = strBMPFile.TrimEnd('\'');
-								strBMPFile = strBMPFile = strBMPFile.TrimStart('\'');
+								strBMPFile = CurrentItems[j];
+								strBMPFile = strBMPFile.TrimEnd('\'');
+								strBMPFile = strBMPFile.TrimStart('\'');
 								if(strBMPFile.Length != 0)
 								{
 									strBMPFile = strBMPFile.Replace("\"","\"\"");
@@ -3942,9 +3939,9 @@ namespace TelbeRix
 								break;
 
 							case "SOUNDFILE":
-								strSoundFile = CurrentItems[u];
-								strSoundFile = strSoundFile = strSoundFile.TrimEnd('\'');
-								strSoundFile = strSoundFile = strSoundFile.TrimStart('\'');
+								strSoundFile = CurrentItems[j];
+								strSoundFile = strSoundFile.TrimEnd('\'');
+								strSoundFile = strSoundFile.TrimStart('\'');
 								if(strSoundFile.Length != 0)
 								{
 									strSoundFile = strSoundFile.Replace("\"","\"\"");
@@ -3953,9 +3950,9 @@ namespace TelbeRix
 								break;
 
 							case "HTMLFILE":
-								strHTMLFile = CurrentItems[u];
-								strHTMLFile = strHTMLFile = strHTMLFile.TrimEnd('\'');
-								strHTMLFile = strHTMLFile = strHTMLFile.TrimStart('\'');
+								strHTMLFile = CurrentItems[j];
+								strHTMLFile = strHTMLFile.TrimEnd('\'');
+								strHTMLFile = strHTMLFile.TrimStart('\'');
 								if(strHTMLFile.Length != 0)
 								{
 									strHTMLFile = strHTMLFile.Replace("\"","\"\"");
@@ -3964,9 +3961,9 @@ namespace TelbeRix
 								break;
 
 							case "DEFDISPLAY":
-								strDefDisplay = CurrentItems[u];
-								strDefDisplay = strDefDisplay = strDefDisplay.TrimEnd('\'');
-								strDefDisplay = strDefDisplay = strDefDisplay.TrimStart('\'');
+								strDefDisplay = CurrentItems[j];
+								strDefDisplay = strDefDisplay.TrimEnd('\'');
+								strDefDisplay = strDefDisplay.TrimStart('\'');
 								if(strDefDisplay.Length != 0)
 								{
 									strDefDisplay = strDefDisplay.Replace("\"","\"\"");
@@ -3975,9 +3972,9 @@ namespace TelbeRix
 								break;
 
 							case "AVIFILE":
-								strAviFile = CurrentItems[u];
-								strAviFile = strAviFile = strAviFile.TrimEnd('\'');
-								strAviFile = strAviFile = strAviFile.TrimStart('\'');
+								strAviFile = CurrentItems[j];
+								strAviFile = strAviFile.TrimEnd('\'');
+								strAviFile = strAviFile.TrimStart('\'');
 								if(strAviFile.Length != 0)
 								{
 									strAviFile = strAviFile.Replace("\"","\"\"");
@@ -3986,17 +3983,17 @@ namespace TelbeRix
 								break;
 
 							case "UPDATEFLAGS":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									strUpdateFlags = CurrentItems[u];
+									strUpdateFlags = CurrentItems[j];
 									strConfigData = strConfigData + "UpdateFlags=" + strUpdateFlags + ";";
 								}
 								break;
 
 							case "UNSUPDATELATEINTERVAL":  
-								strUnsUpdateLateInterval = CurrentItems[u];
-								strUnsUpdateLateInterval = strUnsUpdateLateInterval = strUnsUpdateLateInterval.TrimEnd('\'');
-								strUnsUpdateLateInterval = strUnsUpdateLateInterval = strUnsUpdateLateInterval.TrimStart('\'');
+								strUnsUpdateLateInterval = CurrentItems[j];
+								strUnsUpdateLateInterval = strUnsUpdateLateInterval.TrimEnd('\'');
+								strUnsUpdateLateInterval = strUnsUpdateLateInterval.TrimStart('\'');
 								if(strUnsUpdateLateInterval.Length != 0)
 								{
 									strConfigData = strConfigData + "UnsUpdateLateInterval=" + strUnsUpdateLateInterval + ";";
@@ -4004,12 +4001,12 @@ namespace TelbeRix
 								break;
 
 							case "DISABLEWRITES":  
-								strUnsUpdateLateInterval = CurrentItems[u];
-								strUnsUpdateLateInterval = strUnsUpdateLateInterval = strUnsUpdateLateInterval.TrimEnd('\'');
-								strUnsUpdateLateInterval = strUnsUpdateLateInterval = strUnsUpdateLateInterval.TrimStart('\'');
+								strUnsUpdateLateInterval = CurrentItems[j];
+								strUnsUpdateLateInterval = strUnsUpdateLateInterval.TrimEnd('\'');
+								strUnsUpdateLateInterval = strUnsUpdateLateInterval.TrimStart('\'');
 								if(strUnsUpdateLateInterval.Length != 0)
 								{
-									if(CurrentItems[u].ToUpper().Equals("FALSE"))
+									if(CurrentItems[j].ToUpper().Equals("FALSE"))
 									{
 										strConfigData = strConfigData + "DisableWrites=0;";
 									}
@@ -4021,25 +4018,25 @@ namespace TelbeRix
 								break;
 
 							case "MONITOR":
-								if(CurrentItems[u].Length != 0)
+								if(CurrentItems[j].Length != 0)
 								{
-									strMonitor = CurrentItems[u];
+									strMonitor = CurrentItems[j];
 								}
 								break;
 
 							default:
-								Exception = false;
+								allColumnsKnown = false;
 								break;
 						}
 
 						//stop at an unknown column
-						if(!Exception) break;
+						if(!allColumnsKnown) break;
 
 						//increment to the next column
-						u++;
+						j++;
 					}
 						
-					if(Exception)
+					if(allColumnsKnown)
 					{
 						//generate the MBX data address string
 						string strMBXDataAddress = string.Empty;
@@ -4064,7 +4061,7 @@ namespace TelbeRix
 							}
 						}
 
-						DataName.AddElement(ParseLine(strID + "\t" + strParentID + "\t" + strName + "\t"
+						DataItems.AddElement(ParseLine(strID + "\t" + strParentID + "\t" + strName + "\t"
                                                       + strSimpleDataType + "\t"	+ strDataType	 + "\t"	+ strSimulate + "\t"	
 													  +	strSimulationSignal + "\t"	+ strManual		+ "\t"	+ strUseConversion + "\t"
 													  +	strConversion + "\t" + strGenerateAlarms + "\t"	+ strLimitAlarmDef + "\t" + strDigitalAlarmDef 
@@ -4076,11 +4073,11 @@ namespace TelbeRix
 				}
 			}
 
-			if(DataName != null)
+			if(DataItems != null)
 			{
 				//add the table to the sections list
 				Sections.Remove(TableName);
-				Sections.Add(TableName,DataName);
+				Sections.Add(TableName,DataItems);
 			}
 		}
 

@@ -95,7 +95,7 @@ namespace TelbeRix
 		}
 
 		public string GetConfigData(int Index) {
-			string name = string.Empty;
+			string configData = string.Empty;
 
 			int ConfigIndex = GetConfigDataIndex();
 			if (ConfigIndex == -1)
@@ -104,14 +104,14 @@ namespace TelbeRix
 			if (items.Count > Index) {
 				string[] item = (string[])items[Index];
 				if (item.Length > ConfigIndex)
-					name = item[ConfigIndex];
+					configData = item[ConfigIndex];
 				else
 					return string.Empty;
 			}
-			// A row index past Count leaves name empty, so the result is an empty string.
-			name = name.TrimEnd('\'');
+			// A row index past Count leaves configData empty, so the result is an empty string.
+			configData = configData.TrimEnd('\'');
 
-			return name.TrimStart('\'');
+			return configData.TrimStart('\'');
 		}
 
 
@@ -194,26 +194,26 @@ namespace TelbeRix
 		{
 			int i=0;
 			// Turns the column names into a header-style row.
-			string[] items = new string[dc.Count];
+			string[] header = new string[dc.Count];
 			foreach (System.Data.DataColumn item in dc)
 			{
-				items[i] = item.ColumnName;
+				header[i] = item.ColumnName;
 				i++;
 			}
-			this.items.Add(items);
+			this.items.Add(header);
 		}
 
-    public void AddElement(object[] obj) {
+    public void AddElement(object[] values) {
 			int i = 0;
-			string[] items = new string[obj.Length];
-			foreach(object item in obj)
+			string[] row = new string[values.Length];
+			foreach(object item in values)
 			{
 				// Each value is stored through ToString, so numbers and dates keep their default
 				// text form.
-				items[i] = item.ToString();
+				row[i] = item.ToString();
 				i++;
 			}
-			this.items.Add(items);
+			this.items.Add(row);
 		}
 	}
 }

@@ -23,8 +23,8 @@ namespace TelbeRix
 		private System.Windows.Forms.Timer timer1;
 		private System.ComponentModel.IContainer components;
 
-		private System.DateTime	dateTime;
-		private System.TimeSpan ts;
+		private System.DateTime	startTime;
+		private System.TimeSpan elapsed;
 
 		public Progress(System.Threading.ManualResetEvent Event)
 		{
@@ -49,7 +49,7 @@ namespace TelbeRix
 		public void Begin()
 		{
 			timer1.Start();
-			dateTime = DateTime.Now;
+			startTime = DateTime.Now;
 		}
 
 		protected override void Dispose( bool disposing )
@@ -146,9 +146,9 @@ namespace TelbeRix
 		{
 			// Only the Hours component is shown, so whole days are dropped; 3725 seconds shows as
 			// 01:02:05.
-			ts = DateTime.Now - dateTime;
+			elapsed = DateTime.Now - startTime;
 
-			ElapsedTime.Text = "Elapsed Time: " + ts.Hours.ToString().PadLeft(2, '0') + ":" + ts.Minutes.ToString().PadLeft(2, '0') + ":" + ts.Seconds.ToString().PadLeft(2, '0');
+			ElapsedTime.Text = "Elapsed Time: " + elapsed.Hours.ToString().PadLeft(2, '0') + ":" + elapsed.Minutes.ToString().PadLeft(2, '0') + ":" + elapsed.Seconds.ToString().PadLeft(2, '0');
 		}
 
 		private void CancelLoadSaveButton_Click(object sender, System.EventArgs e)
