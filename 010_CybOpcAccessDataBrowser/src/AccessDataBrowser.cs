@@ -46,8 +46,7 @@ namespace CybOpcAccessDataBrowser
 							Object	retObj		= assemblyObj.CreateInstance(moduleObj.ToString());
 
 							if (retObj is CybOpc.ICybOpcDSAccess)
-							{	CybOpc.OpcDataAccess opcObj		= new CybOpc.OpcDataAccess((CybOpc.ICybOpcDSAccess)retObj,connectionString,friendlyConnectionString);
-								return opcObj;
+							{	return new CybOpc.OpcDataAccess((CybOpc.ICybOpcDSAccess)retObj,connectionString,friendlyConnectionString);
 							}
 						}
 					}
