@@ -148,9 +148,9 @@ namespace ZenmeRa
             }
         }
 
-        // The rest of the three generated fragments (DataItems54, DigitalAlarmDefinitions and
-        // DataSetVersion in OpcDataSet.3.cs, .4.cs and .3.Designer.cs), with the handler fields
-        // their event methods name.
+        // The rest of DataItems54, DigitalAlarmDefinitions and DataSetVersion (the generated parts
+        // are in OpcDataSet.DataItems53And54.cs, .AlarmDefinitions.cs and
+        // .RowChangeHandlersAndDataSetVersion.cs), with the handler fields their event methods name.
         public partial class DataItems54DataTable : DataTable, IEnumerable
         {
             private DataItems54RowChangeEventHandler bc;
