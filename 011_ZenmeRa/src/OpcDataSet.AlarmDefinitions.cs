@@ -79,36 +79,36 @@ namespace ZenmeRa
             protected override void OnRowChanged(DataRowChangeEventArgs e)
             {
                 base.OnRowChanged(e);
-                if (this.lu != null)
+                if (this.rowChangedHandler != null)
                 {
-                    this.lu(this, new DigitalAlarmDefinitionsRowChangeEvent((DigitalAlarmDefinitionsRow) e.Row, e.Action));
+                    this.rowChangedHandler(this, new DigitalAlarmDefinitionsRowChangeEvent((DigitalAlarmDefinitionsRow) e.Row, e.Action));
                 }
             }
 
             protected override void OnRowChanging(DataRowChangeEventArgs e)
             {
                 base.OnRowChanging(e);
-                if (this.lv != null)
+                if (this.rowChangingHandler != null)
                 {
-                    this.lv(this, new DigitalAlarmDefinitionsRowChangeEvent((DigitalAlarmDefinitionsRow) e.Row, e.Action));
+                    this.rowChangingHandler(this, new DigitalAlarmDefinitionsRowChangeEvent((DigitalAlarmDefinitionsRow) e.Row, e.Action));
                 }
             }
 
             protected override void OnRowDeleted(DataRowChangeEventArgs e)
             {
                 base.OnRowDeleted(e);
-                if (this.lw != null)
+                if (this.rowDeletedHandler != null)
                 {
-                    this.lw(this, new DigitalAlarmDefinitionsRowChangeEvent((DigitalAlarmDefinitionsRow) e.Row, e.Action));
+                    this.rowDeletedHandler(this, new DigitalAlarmDefinitionsRowChangeEvent((DigitalAlarmDefinitionsRow) e.Row, e.Action));
                 }
             }
 
             protected override void OnRowDeleting(DataRowChangeEventArgs e)
             {
                 base.OnRowDeleting(e);
-                if (this.lx != null)
+                if (this.rowDeletingHandler != null)
                 {
-                    this.lx(this, new DigitalAlarmDefinitionsRowChangeEvent((DigitalAlarmDefinitionsRow) e.Row, e.Action));
+                    this.rowDeletingHandler(this, new DigitalAlarmDefinitionsRowChangeEvent((DigitalAlarmDefinitionsRow) e.Row, e.Action));
                 }
             }
 

@@ -855,18 +855,18 @@ namespace ZenmeRa
             protected override void OnRowDeleted(DataRowChangeEventArgs e)
             {
                 base.OnRowDeleted(e);
-                if ((this.bc != null))
+                if ((this.rowDeletedHandler != null))
                 {
-                    this.bc(this, new DataItems54RowChangeEvent(((DataItems54Row)(e.Row)), e.Action));
+                    this.rowDeletedHandler(this, new DataItems54RowChangeEvent(((DataItems54Row)(e.Row)), e.Action));
                 }
             }
 
             protected override void OnRowDeleting(DataRowChangeEventArgs e)
             {
                 base.OnRowDeleting(e);
-                if ((this.bd != null))
+                if ((this.rowDeletingHandler != null))
                 {
-                    this.bd(this, new DataItems54RowChangeEvent(((DataItems54Row)(e.Row)), e.Action));
+                    this.rowDeletingHandler(this, new DataItems54RowChangeEvent(((DataItems54Row)(e.Row)), e.Action));
                 }
             }
 

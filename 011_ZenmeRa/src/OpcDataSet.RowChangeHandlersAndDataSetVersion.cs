@@ -254,29 +254,29 @@ namespace ZenmeRa {
 
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.ms != null)) {
-                    this.ms(this, new DataSetVersionRowChangeEvent(((DataSetVersionRow)(e.Row)), e.Action));
+                if ((this.rowChangedHandler != null)) {
+                    this.rowChangedHandler(this, new DataSetVersionRowChangeEvent(((DataSetVersionRow)(e.Row)), e.Action));
                 }
             }
 
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.mt != null)) {
-                    this.mt(this, new DataSetVersionRowChangeEvent(((DataSetVersionRow)(e.Row)), e.Action));
+                if ((this.rowChangingHandler != null)) {
+                    this.rowChangingHandler(this, new DataSetVersionRowChangeEvent(((DataSetVersionRow)(e.Row)), e.Action));
                 }
             }
 
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.mu != null)) {
-                    this.mu(this, new DataSetVersionRowChangeEvent(((DataSetVersionRow)(e.Row)), e.Action));
+                if ((this.rowDeletedHandler != null)) {
+                    this.rowDeletedHandler(this, new DataSetVersionRowChangeEvent(((DataSetVersionRow)(e.Row)), e.Action));
                 }
             }
 
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.mv != null)) {
-                    this.mv(this, new DataSetVersionRowChangeEvent(((DataSetVersionRow)(e.Row)), e.Action));
+                if ((this.rowDeletingHandler != null)) {
+                    this.rowDeletingHandler(this, new DataSetVersionRowChangeEvent(((DataSetVersionRow)(e.Row)), e.Action));
                 }
             }
 

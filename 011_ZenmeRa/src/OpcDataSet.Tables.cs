@@ -153,8 +153,8 @@ namespace ZenmeRa
         // .RowChangeHandlersAndDataSetVersion.cs), with the handler fields their event methods name.
         public partial class DataItems54DataTable : DataTable, IEnumerable
         {
-            private DataItems54RowChangeEventHandler bc;
-            private DataItems54RowChangeEventHandler bd;
+            private DataItems54RowChangeEventHandler rowDeletedHandler;
+            private DataItems54RowChangeEventHandler rowDeletingHandler;
 
             internal DataItems54DataTable() : base("DataItems54")
             {
@@ -223,10 +223,10 @@ namespace ZenmeRa
             private DataColumn columnSeverity;
             private DataColumn columnAckRequired;
             private DataColumn columnConfigData;
-            private DigitalAlarmDefinitionsRowChangeEventHandler lu;
-            private DigitalAlarmDefinitionsRowChangeEventHandler lv;
-            private DigitalAlarmDefinitionsRowChangeEventHandler lw;
-            private DigitalAlarmDefinitionsRowChangeEventHandler lx;
+            private DigitalAlarmDefinitionsRowChangeEventHandler rowChangedHandler;
+            private DigitalAlarmDefinitionsRowChangeEventHandler rowChangingHandler;
+            private DigitalAlarmDefinitionsRowChangeEventHandler rowDeletedHandler;
+            private DigitalAlarmDefinitionsRowChangeEventHandler rowDeletingHandler;
 
             internal DigitalAlarmDefinitionsDataTable() : base("DigitalAlarmDefinitions")
             {
@@ -283,10 +283,10 @@ namespace ZenmeRa
             private DataColumn columnID;
             private DataColumn columnParentID;
             private DataColumn columnVersion;
-            private DataSetVersionRowChangeEventHandler ms;
-            private DataSetVersionRowChangeEventHandler mt;
-            private DataSetVersionRowChangeEventHandler mu;
-            private DataSetVersionRowChangeEventHandler mv;
+            private DataSetVersionRowChangeEventHandler rowChangedHandler;
+            private DataSetVersionRowChangeEventHandler rowChangingHandler;
+            private DataSetVersionRowChangeEventHandler rowDeletedHandler;
+            private DataSetVersionRowChangeEventHandler rowDeletingHandler;
 
             internal DataSetVersionDataTable() : base("DataSetVersion")
             {
