@@ -12,7 +12,6 @@ namespace ZenmeRa {
     using System.Xml.Serialization;
     using System.Data;
     using System.Xml.Schema;
-    using System.Xml.Serialization;
     using System.Xml.Serialization.Advanced;
 
     
