@@ -74,7 +74,7 @@ namespace ZenmeRa
 							{
 								SortedList Parameters = new SortedList();
 								Parameters.Add("Path",childRow.Table.TableName + "_" + childRow["ID"].ToString());
-								iLogError.LogValidationError(3, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
+								iLogError.LogValidationError((int)SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
 								if (Event.WaitOne(0, false))
 								{
 									throw new Exception("Save was canceled");
@@ -110,7 +110,7 @@ namespace ZenmeRa
 								BuildPath(ref path, newRow);
 								SortedList Parameters = new SortedList();
 								Parameters.Add("Path",path);
-								iLogError.LogValidationError(3, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
+								iLogError.LogValidationError((int)SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
 								if (Event.WaitOne(0, false))
 								{
 									throw new Exception("Save was canceled");
@@ -145,7 +145,7 @@ namespace ZenmeRa
 								BuildPath(ref path, newRow);
 								SortedList Parameters = new SortedList();
 								Parameters.Add("Path",path);
-								iLogError.LogValidationError(3, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
+								iLogError.LogValidationError((int)SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
 								if (Event.WaitOne(0, false))
 								{
 									throw new Exception("Save was canceled");
@@ -180,7 +180,7 @@ namespace ZenmeRa
 								BuildPath(ref path, newRow);
 								SortedList Parameters = new SortedList();
 								Parameters.Add("Path",path);
-								iLogError.LogValidationError(3, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
+								iLogError.LogValidationError((int)SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
 								if (Event.WaitOne(0, false))
 								{
 									throw new Exception("Save was canceled");
