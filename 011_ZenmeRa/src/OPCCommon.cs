@@ -36,9 +36,7 @@ namespace ZenmeRa
 
 		protected bool ValidateItem(string Item, string Value, SortedList Parameters)
 		{
-			bool isValid = true;
-			
-			return isValid;
+			return true;
 		}
 
 		protected void ValidateImportItems(ref DataSet ds, ICybOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, CybOpc.ISetStatusText iStatusText, Form Form)
@@ -332,7 +330,7 @@ namespace ZenmeRa
 								}
 								if(dr.HasErrors)
 								{
-									string strError = dr.RowError.ToString();
+									string strError = dr.RowError;
 									string strErrorStatus = string.Empty;
 									if(!dt.Columns.Contains("Name"))
 									{
@@ -451,8 +449,7 @@ namespace ZenmeRa
 
 		protected string ProcessConfigData(string TableName, string ConfigData, int ParentID, CybOpc.ICybOpcDataSetLookup iLookUp)
 		{
-			string configData = ConfigData;
-			return configData;
+			return ConfigData;
 		}
 		#endregion
 
@@ -525,9 +522,7 @@ namespace ZenmeRa
 			}
 			else
 			{
-				DataTable newTable = new DataTable();
-				newTable = dt.Copy();
-				ds.Tables.Add(newTable);
+				ds.Tables.Add(dt.Copy());
 			}
 		}
 		#endregion
