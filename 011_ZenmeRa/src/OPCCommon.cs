@@ -374,9 +374,9 @@ namespace ZenmeRa
 					strippedDataSet.Tables.Add(dtVer);
 				}
 				strippedDataSet.Tables["DataSetVersion"].Clear();
-				DataRow dr1 = strippedDataSet.Tables["DataSetversion"].NewRow();
-				dr1["Version"] = "1.0.0.0";
-				strippedDataSet.Tables["DataSetversion"].Rows.Add(dr1);
+				DataRow versionRow = strippedDataSet.Tables["DataSetversion"].NewRow();
+				versionRow["Version"] = "1.0.0.0";
+				strippedDataSet.Tables["DataSetversion"].Rows.Add(versionRow);
 				strippedDataSet.AcceptChanges();
 				iStatusText.SetStatusText("Merging datasets...",String.Empty);
 				ds.Clear();
@@ -459,7 +459,7 @@ namespace ZenmeRa
 			string strNewName = string.Empty;
 			if(ds.Tables.Contains(dt.TableName))
 			{
-				foreach(DataRow RowDT1 in dt.Rows)
+				foreach(DataRow sourceRow in dt.Rows)
 				{
 					if (Event.WaitOne(0, false))
 					{
@@ -471,8 +471,8 @@ namespace ZenmeRa
 						strNewName = string.Empty;
 						if(dt.Columns.Contains("Name"))
 						{
-							iStatusText.SetStatusText("Validating item: " + RowDT1["Name"],String.Empty);
-							strNewName = RowDT1["Name"].ToString();
+							iStatusText.SetStatusText("Validating item: " + sourceRow["Name"],String.Empty);
+							strNewName = sourceRow["Name"].ToString();
 							strNewName = strNewName.TrimEnd(new char[] {'"'});
 							strNewName = strNewName.TrimStart(new char[] {'"'});
 							strNewName = strNewName.TrimEnd(new char[] {'\\'});
@@ -492,7 +492,7 @@ namespace ZenmeRa
 							DataRow NewRow = ds.Tables[dt.TableName].NewRow();
 							foreach(DataColumn dc in dt.Columns)
 							{
-								if(NewRow.Table.Columns.Contains(dc.ColumnName) && RowDT1[dc.ColumnName].ToString().Length!=0)
+								if(NewRow.Table.Columns.Contains(dc.ColumnName) && sourceRow[dc.ColumnName].ToString().Length!=0)
 								{
 									if(dc.ColumnName.Equals("Name"))
 									{
@@ -502,12 +502,12 @@ namespace ZenmeRa
 										}
 										else
 										{
-											NewRow[dc.ColumnName] = RowDT1[dc.ColumnName];
+											NewRow[dc.ColumnName] = sourceRow[dc.ColumnName];
 										}
 									}
 									else
 									{
-										NewRow[dc.ColumnName] = RowDT1[dc.ColumnName];
+										NewRow[dc.ColumnName] = sourceRow[dc.ColumnName];
 									}
 								}
 							}
