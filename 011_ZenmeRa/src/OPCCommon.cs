@@ -36,9 +36,7 @@ namespace ZenmeRa
 
 		protected bool ValidateItem(string Item, string Value, SortedList Parameters)
 		{
-			bool isValid = true;
-			
-			return isValid;
+			return true;
 		}
 
 		protected void ValidateImportItems(ref DataSet ds, ICybOPCLogValidationError iLogError, System.Threading.ManualResetEvent Event, CybOpc.ISetStatusText iStatusText, Form Form)
@@ -74,7 +72,7 @@ namespace ZenmeRa
 							{
 								SortedList Parameters = new SortedList();
 								Parameters.Add("Path",childRow.Table.TableName + "_" + childRow["ID"].ToString());
-								iLogError.LogValidationError(3, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
+								iLogError.LogValidationError((int)SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
 								if (Event.WaitOne(0, false))
 								{
 									throw new Exception("Save was canceled");
@@ -110,7 +108,7 @@ namespace ZenmeRa
 								BuildPath(ref path, newRow);
 								SortedList Parameters = new SortedList();
 								Parameters.Add("Path",path);
-								iLogError.LogValidationError(3, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
+								iLogError.LogValidationError((int)SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
 								if (Event.WaitOne(0, false))
 								{
 									throw new Exception("Save was canceled");
@@ -145,7 +143,7 @@ namespace ZenmeRa
 								BuildPath(ref path, newRow);
 								SortedList Parameters = new SortedList();
 								Parameters.Add("Path",path);
-								iLogError.LogValidationError(3, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
+								iLogError.LogValidationError((int)SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
 								if (Event.WaitOne(0, false))
 								{
 									throw new Exception("Save was canceled");
@@ -180,7 +178,7 @@ namespace ZenmeRa
 								BuildPath(ref path, newRow);
 								SortedList Parameters = new SortedList();
 								Parameters.Add("Path",path);
-								iLogError.LogValidationError(3, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
+								iLogError.LogValidationError((int)SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(), "Common OPC Validation", childRow.Table.TableName + "_" + childRow["ID"].ToString() + "_Name", 300001, "Duplicate Name", "Device '" + childRow["Name"] + "' has the same name as another item at this level.",Parameters);
 								if (Event.WaitOne(0, false))
 								{
 									throw new Exception("Save was canceled");
@@ -332,7 +330,7 @@ namespace ZenmeRa
 								}
 								if(dr.HasErrors)
 								{
-									string strError = dr.RowError.ToString();
+									string strError = dr.RowError;
 									string strErrorStatus = string.Empty;
 									if(!dt.Columns.Contains("Name"))
 									{
@@ -376,9 +374,9 @@ namespace ZenmeRa
 					strippedDataSet.Tables.Add(dtVer);
 				}
 				strippedDataSet.Tables["DataSetVersion"].Clear();
-				DataRow dr1 = strippedDataSet.Tables["DataSetversion"].NewRow();
-				dr1["Version"] = "1.0.0.0";
-				strippedDataSet.Tables["DataSetversion"].Rows.Add(dr1);
+				DataRow versionRow = strippedDataSet.Tables["DataSetversion"].NewRow();
+				versionRow["Version"] = "1.0.0.0";
+				strippedDataSet.Tables["DataSetversion"].Rows.Add(versionRow);
 				strippedDataSet.AcceptChanges();
 				iStatusText.SetStatusText("Merging datasets...",String.Empty);
 				ds.Clear();
@@ -451,8 +449,7 @@ namespace ZenmeRa
 
 		protected string ProcessConfigData(string TableName, string ConfigData, int ParentID, CybOpc.ICybOpcDataSetLookup iLookUp)
 		{
-			string configData = ConfigData;
-			return configData;
+			return ConfigData;
 		}
 		#endregion
 
@@ -462,7 +459,7 @@ namespace ZenmeRa
 			string strNewName = string.Empty;
 			if(ds.Tables.Contains(dt.TableName))
 			{
-				foreach(DataRow RowDT1 in dt.Rows)
+				foreach(DataRow sourceRow in dt.Rows)
 				{
 					if (Event.WaitOne(0, false))
 					{
@@ -474,8 +471,8 @@ namespace ZenmeRa
 						strNewName = string.Empty;
 						if(dt.Columns.Contains("Name"))
 						{
-							iStatusText.SetStatusText("Validating item: " + RowDT1["Name"],String.Empty);
-							strNewName = RowDT1["Name"].ToString();
+							iStatusText.SetStatusText("Validating item: " + sourceRow["Name"],String.Empty);
+							strNewName = sourceRow["Name"].ToString();
 							strNewName = strNewName.TrimEnd(new char[] {'"'});
 							strNewName = strNewName.TrimStart(new char[] {'"'});
 							strNewName = strNewName.TrimEnd(new char[] {'\\'});
@@ -495,7 +492,7 @@ namespace ZenmeRa
 							DataRow NewRow = ds.Tables[dt.TableName].NewRow();
 							foreach(DataColumn dc in dt.Columns)
 							{
-								if(NewRow.Table.Columns.Contains(dc.ColumnName) && RowDT1[dc.ColumnName].ToString().Length!=0)
+								if(NewRow.Table.Columns.Contains(dc.ColumnName) && sourceRow[dc.ColumnName].ToString().Length!=0)
 								{
 									if(dc.ColumnName.Equals("Name"))
 									{
@@ -505,12 +502,12 @@ namespace ZenmeRa
 										}
 										else
 										{
-											NewRow[dc.ColumnName] = RowDT1[dc.ColumnName];
+											NewRow[dc.ColumnName] = sourceRow[dc.ColumnName];
 										}
 									}
 									else
 									{
-										NewRow[dc.ColumnName] = RowDT1[dc.ColumnName];
+										NewRow[dc.ColumnName] = sourceRow[dc.ColumnName];
 									}
 								}
 							}
@@ -525,9 +522,7 @@ namespace ZenmeRa
 			}
 			else
 			{
-				DataTable newTable = new DataTable();
-				newTable = dt.Copy();
-				ds.Tables.Add(newTable);
+				ds.Tables.Add(dt.Copy());
 			}
 		}
 		#endregion
