@@ -45,18 +45,16 @@ namespace FentaDex
             this.InitializeComponent();
             this.cancelingLoadSave = false;
             this.OkToExit = false;
-            DateTime startDateTime = DateTime.Now;
-            dateTime = startDateTime;
+            dateTime = DateTime.Now;
             this.cancelEvent = Event;
-            TimeSpan startTimeSpan = new System.TimeSpan(0,0,0);
-            ts = startTimeSpan;
+            ts = new System.TimeSpan(0,0,0);
             
         }
 
-        public void SetStatusText(string string1, string string2)
+        public void SetStatusText(string Text1, string Text2)
         {
-            this.StatusText1.Text = string1;
-            this.StatusText2.Text = string2;
+            this.StatusText1.Text = Text1;
+            this.StatusText2.Text = Text2;
         }
         /// <summary>
         /// Marshals the bool as one byte when it crosses interop.
@@ -70,8 +68,7 @@ namespace FentaDex
             // A Windows Forms timer ticks only through the message loop, so no tick can run before
             // the start time below is set.
             this.timer1.Start();
-            DateTime startDateTime = System.DateTime.Now;
-            this.dateTime = startDateTime;
+            this.dateTime = System.DateTime.Now;
         }
 
         private void timer1_Tick(object sender, System.EventArgs e)
@@ -213,7 +210,7 @@ namespace FentaDex
                 }
                 if (cancelLoadSaveEvent.WaitOne(0, false))
                     throw new Exception("Load was canceled");
-                DataSet ds = new UnmanagedClass().Read(connectionString);
+                DataSet ds = new TabTagFileReader().Read(connectionString);
                 if (cancelLoadSaveEvent.WaitOne(0, false))
                     throw new Exception("Load was canceled");
                 return ds;

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace FentaDex
 {
-	internal partial class UnmanagedClass
+	internal partial class TabTagFileReader
 	{
 		private DataSet ds;
 		private int index;
