@@ -54,14 +54,14 @@ namespace CybOpcIconicsDataBrowser
         {
           if(saveFileDialog1.ShowDialog(((IWin32Window)parentobj))==DialogResult.OK) 
           {
-            connectionString=saveFileDialog1.FileName.ToString(); 
+            connectionString=saveFileDialog1.FileName; 
           }
         }
         else
         {
           if(saveFileDialog1.ShowDialog() == DialogResult.OK) 
           {
-            connectionString=saveFileDialog1.FileName.ToString(); 
+            connectionString=saveFileDialog1.FileName; 
           }
         }
       }
@@ -96,14 +96,14 @@ namespace CybOpcIconicsDataBrowser
         {
           if(openFileDialog1.ShowDialog(((IWin32Window)parentobj))==DialogResult.OK) 
           {
-            connectionString=openFileDialog1.FileName.ToString(); 
+            connectionString=openFileDialog1.FileName; 
           }
         }
         else
         {
           if(openFileDialog1.ShowDialog() == DialogResult.OK) 
           {
-            connectionString=openFileDialog1.FileName.ToString(); 
+            connectionString=openFileDialog1.FileName; 
           }
         }
       }

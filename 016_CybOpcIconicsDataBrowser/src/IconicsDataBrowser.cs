@@ -26,19 +26,19 @@ namespace CybOpcIconicsDataBrowser
     {
       try
       {
-        IconicsBrowser ib=new IconicsBrowser();
+        IconicsBrowser browser=new IconicsBrowser();
         string version;
         string conn;
         if(saving)
         {
-          ib.SaveFile(out conn,InitalDir,parentObj, CurrentFileName);
+          browser.SaveFile(out conn,InitalDir,parentObj, CurrentFileName);
           // Export always loads the caller's latest version; only the import path gets a version
           // from the browser.
           version=latestDataAccessAssemblyVersion;
         }
         else
         {
-          ib.BrowseForFiles(out version, out conn,InitalDir,parentObj, CurrentFileName);
+          browser.BrowseForFiles(out version, out conn,InitalDir,parentObj, CurrentFileName);
         }
         // An empty path means the dialog was cancelled, so no assembly is loaded and null is
         // returned.
@@ -49,19 +49,18 @@ namespace CybOpcIconicsDataBrowser
           {
             throw new System.IO.FileNotFoundException("The assembly '"+dataAccessAssemblyName+"' was not found. Files that are loaded by this assembly can not be loaded",dataAccessAssemblyName+",version="+version);
           }
-          Type[] avalaibleTypes = assembly.GetTypes();
-          foreach(Type t in avalaibleTypes)
+          foreach(Type t in assembly.GetTypes())
           {
-            object o;
+            object instance;
             // The match is by interface name, and the cast check below makes sure the instance
             // really implements the interface this code uses.
             if(t.GetInterface("ICybOpcDSAccess")!=null)
             {
-              o=assembly.CreateInstance(t.ToString());
-              if(o is ICybOpcDSAccess)
+              instance=assembly.CreateInstance(t.ToString());
+              if(instance is ICybOpcDSAccess)
               {
                 // The first match wins, and the file path is passed as both connection arguments.
-                return new OpcDataAccess((ICybOpcDSAccess)o,conn,conn);
+                return new OpcDataAccess((ICybOpcDSAccess)instance,conn,conn);
               }
             }
           }
