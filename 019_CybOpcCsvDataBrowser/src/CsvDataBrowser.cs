@@ -49,11 +49,11 @@ namespace CybOpcCsvDataBrowser {
 				// object, including null, shows an unowned dialog.
 				if (parentobj is System.Windows.Forms.IWin32Window) {
 					if (saveFileDialog1.ShowDialog((System.Windows.Forms.IWin32Window)parentobj) == System.Windows.Forms.DialogResult.OK) {
-						connectionString = saveFileDialog1.FileName.ToString();
+						connectionString = saveFileDialog1.FileName;
 					}
 				} else {
 					if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-						connectionString = saveFileDialog1.FileName.ToString();
+						connectionString = saveFileDialog1.FileName;
 					}
 				}
 				// Forces a .csv extension by cutting at the last dot in the file name, so
@@ -88,11 +88,11 @@ namespace CybOpcCsvDataBrowser {
 				// extension forced.
 				if (parentobj is System.Windows.Forms.IWin32Window) {
 					if (openFileDialog1.ShowDialog((System.Windows.Forms.IWin32Window)parentobj) == System.Windows.Forms.DialogResult.OK) {
-						connectionString = openFileDialog1.FileName.ToString();
+						connectionString = openFileDialog1.FileName;
 					}
 				} else {
 					if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-						connectionString = openFileDialog1.FileName.ToString();
+						connectionString = openFileDialog1.FileName;
 					}
 				}
 			} catch (Exception exc) {
@@ -158,10 +158,8 @@ namespace CybOpcCsvDataBrowser {
 		protected CybOpc.OpcDataAccess Browse(string dataAccessAssemblyName,string latestDataAccessAssemblyVersion, bool saving, string InitalDir, string CurrentFileName, object parentObj) {
 			CsvBrowser fileBrowseForm;
 			string version,connectionString;
-			Assembly a;
-			Type[] types;
-			object o;
-			CybOpc.OpcDataAccess ret;
+			Assembly assembly;
+			object instance;
 			try {
 				fileBrowseForm = new CsvBrowser();
 				// Export uses the latest assembly version the caller supplied. Import takes the
@@ -177,21 +175,19 @@ namespace CybOpcCsvDataBrowser {
 				if (connectionString.Length != 0) {
 					// Binds by partial name. A null result means no matching assembly, which is
 					// reported as FileNotFoundException carrying the requested name and version.
-					a = Assembly.LoadWithPartialName(dataAccessAssemblyName + (version.Length > 0 ? ",version=" + version : ""));
+					assembly = Assembly.LoadWithPartialName(dataAccessAssemblyName + (version.Length > 0 ? ",version=" + version : ""));
 					
-					if (a == null) {
+					if (assembly == null) {
 						throw new FileNotFoundException("The assembly '" + dataAccessAssemblyName + "' was not found. Files that are loaded by this assembly can not be loaded",dataAccessAssemblyName + ",version=" +version);
 					}
-					types = a.GetTypes();
 					// Takes the first type that implements an interface named ICybOpcDSAccess and
 					// whose instance casts to CybOpc.ICybOpcDSAccess. The chosen path is passed as
 					// both strings to OpcDataAccess.
-					foreach (Type t in types) {
+					foreach (Type t in assembly.GetTypes()) {
 						if (t.GetInterface("ICybOpcDSAccess") != null) {
-							o = a.CreateInstance( t.ToString());
-							if (o is CybOpc.ICybOpcDSAccess) {
-								ret = new CybOpc.OpcDataAccess((CybOpc.ICybOpcDSAccess)o,connectionString,connectionString);
-								return ret;
+							instance = assembly.CreateInstance( t.ToString());
+							if (instance is CybOpc.ICybOpcDSAccess) {
+								return new CybOpc.OpcDataAccess((CybOpc.ICybOpcDSAccess)instance,connectionString,connectionString);
 							}
 						}
 					}
