@@ -178,91 +178,91 @@ namespace LanveNix
             string[] ColumnNames;
             string Loc, Name, Tag, PID,Vals;
             string Field;
-            XmlNode tnode;
+            XmlNode parentNode;
             XmlNode newNode;
-            XmlNode parent;
+            XmlNode element;
             string[] ValidTypes = new string[2];
-            Hashtable SectionNameToXMLString = new Hashtable();
+            Hashtable DataTypeNameToIndex = new Hashtable();
             
-            SectionNameToXMLString["DEFAULT"] = 0;
-            SectionNameToXMLString["UNSIGNED 32-BIT"] = 1;
-            SectionNameToXMLString["SIGNED 64-BIT"] = 2;
-            SectionNameToXMLString["UNSIGNED 64-BIT"] = 3;
-            SectionNameToXMLString["IEEE 32-BIT"] = 4;
-            SectionNameToXMLString["IEEE 64-BIT"] = 5;
-            SectionNameToXMLString["BCD 0-9999"] = 6;
-            SectionNameToXMLString["BCD 0-99999999"] = 7;
-            SectionNameToXMLString["STRING 8-BIT ASCII"] = 8;
-            SectionNameToXMLString["BOOLEAN"] = 9;
-            SectionNameToXMLString["SIGNED 8-BIT"] = 10;
-            SectionNameToXMLString["UNSIGNED 8-BIT"] = 11;
-            SectionNameToXMLString["SIGNED 16-BIT"] = 12;
-            SectionNameToXMLString["UNSIGNED 16-BIT"] = 13;
-            SectionNameToXMLString["SIGNED 32-BIT"] = 14;
+            DataTypeNameToIndex["DEFAULT"] = 0;
+            DataTypeNameToIndex["UNSIGNED 32-BIT"] = 1;
+            DataTypeNameToIndex["SIGNED 64-BIT"] = 2;
+            DataTypeNameToIndex["UNSIGNED 64-BIT"] = 3;
+            DataTypeNameToIndex["IEEE 32-BIT"] = 4;
+            DataTypeNameToIndex["IEEE 64-BIT"] = 5;
+            DataTypeNameToIndex["BCD 0-9999"] = 6;
+            DataTypeNameToIndex["BCD 0-99999999"] = 7;
+            DataTypeNameToIndex["STRING 8-BIT ASCII"] = 8;
+            DataTypeNameToIndex["BOOLEAN"] = 9;
+            DataTypeNameToIndex["SIGNED 8-BIT"] = 10;
+            DataTypeNameToIndex["UNSIGNED 8-BIT"] = 11;
+            DataTypeNameToIndex["SIGNED 16-BIT"] = 12;
+            DataTypeNameToIndex["UNSIGNED 16-BIT"] = 13;
+            DataTypeNameToIndex["SIGNED 32-BIT"] = 14;
 
-            Hashtable folderMap1 = new Hashtable(33);
+            Hashtable dataItemParentMap = new Hashtable(33);
 
-            folderMap1.Add("Devices1",0);
-            folderMap1.Add("Folders11",1);
-            folderMap1.Add("Folders12",2);
-            folderMap1.Add("Folders13",3);
-            folderMap1.Add("Folders14",4);
+            dataItemParentMap.Add("Devices1",0);
+            dataItemParentMap.Add("Folders11",1);
+            dataItemParentMap.Add("Folders12",2);
+            dataItemParentMap.Add("Folders13",3);
+            dataItemParentMap.Add("Folders14",4);
 
-            folderMap1.Add("Devices2",5);
-            folderMap1.Add("Folders21",6);
-            folderMap1.Add("Folders22",7);
-            folderMap1.Add("Folders23",8);
-            folderMap1.Add("Folders24",9);
+            dataItemParentMap.Add("Devices2",5);
+            dataItemParentMap.Add("Folders21",6);
+            dataItemParentMap.Add("Folders22",7);
+            dataItemParentMap.Add("Folders23",8);
+            dataItemParentMap.Add("Folders24",9);
 
-            folderMap1.Add("Devices3",10);
-            folderMap1.Add("Folders31",11);
-            folderMap1.Add("Folders32",12);
-            folderMap1.Add("Folders33",13);
-            folderMap1.Add("Folders34",14);
+            dataItemParentMap.Add("Devices3",10);
+            dataItemParentMap.Add("Folders31",11);
+            dataItemParentMap.Add("Folders32",12);
+            dataItemParentMap.Add("Folders33",13);
+            dataItemParentMap.Add("Folders34",14);
 
-            folderMap1.Add("Devices4",15);
-            folderMap1.Add("Folders41",16);
-            folderMap1.Add("Folders42",17);
-            folderMap1.Add("Folders43",18);
-            folderMap1.Add("Folders44",19);
+            dataItemParentMap.Add("Devices4",15);
+            dataItemParentMap.Add("Folders41",16);
+            dataItemParentMap.Add("Folders42",17);
+            dataItemParentMap.Add("Folders43",18);
+            dataItemParentMap.Add("Folders44",19);
 
-            folderMap1.Add("Devices5",20);
-            folderMap1.Add("Folders51",21);
-            folderMap1.Add("Folders52",22);
-            folderMap1.Add("Folders53",23);
-            folderMap1.Add("Folders54",24);
+            dataItemParentMap.Add("Devices5",20);
+            dataItemParentMap.Add("Folders51",21);
+            dataItemParentMap.Add("Folders52",22);
+            dataItemParentMap.Add("Folders53",23);
+            dataItemParentMap.Add("Folders54",24);
 
-            Hashtable folderMap2 = new Hashtable(33);
+            Hashtable folderParentMap = new Hashtable(33);
 
-            folderMap2.Add("Devices1",0);
-            folderMap2.Add("Folders11",1);
-            folderMap2.Add("Folders12",2);
-            folderMap2.Add("Folders13",3);
-            folderMap2.Add("Folders14",4);
+            folderParentMap.Add("Devices1",0);
+            folderParentMap.Add("Folders11",1);
+            folderParentMap.Add("Folders12",2);
+            folderParentMap.Add("Folders13",3);
+            folderParentMap.Add("Folders14",4);
 
-            folderMap2.Add("Devices2",5);
-            folderMap2.Add("Folders21",6);
-            folderMap2.Add("Folders22",7);
-            folderMap2.Add("Folders23",8);
-            folderMap2.Add("Folders24",9);
+            folderParentMap.Add("Devices2",5);
+            folderParentMap.Add("Folders21",6);
+            folderParentMap.Add("Folders22",7);
+            folderParentMap.Add("Folders23",8);
+            folderParentMap.Add("Folders24",9);
 
-            folderMap2.Add("Devices3",10);
-            folderMap2.Add("Folders31",11);
-            folderMap2.Add("Folders32",12);
-            folderMap2.Add("Folders33",13);
-            folderMap2.Add("Folders34",14);
+            folderParentMap.Add("Devices3",10);
+            folderParentMap.Add("Folders31",11);
+            folderParentMap.Add("Folders32",12);
+            folderParentMap.Add("Folders33",13);
+            folderParentMap.Add("Folders34",14);
 
-            folderMap2.Add("Devices4",15);
-            folderMap2.Add("Folders41",16);
-            folderMap2.Add("Folders42",17);
-            folderMap2.Add("Folders43",18);
-            folderMap2.Add("Folders44",19);
+            folderParentMap.Add("Devices4",15);
+            folderParentMap.Add("Folders41",16);
+            folderParentMap.Add("Folders42",17);
+            folderParentMap.Add("Folders43",18);
+            folderParentMap.Add("Folders44",19);
 
-            folderMap2.Add("Devices5",20);
-            folderMap2.Add("Folders51",21);
-            folderMap2.Add("Folders52",22);
-            folderMap2.Add("Folders53",23);
-            folderMap2.Add("Folders54",24);
+            folderParentMap.Add("Devices5",20);
+            folderParentMap.Add("Folders51",21);
+            folderParentMap.Add("Folders52",22);
+            folderParentMap.Add("Folders53",23);
+            folderParentMap.Add("Folders54",24);
 
             Hashtable SwitchHashtable = new Hashtable(30);
             SwitchHashtable.Add("DataItem",0);
@@ -280,10 +280,10 @@ namespace LanveNix
             SwitchHashtable.Add("SimulationSignal",12);
             SwitchHashtable.Add("Conversion",13);
 
-            DataSection h = (DataSection)Sections[Section];
-            if (h != null)
+            DataSection dataSection = (DataSection)Sections[Section];
+            if (dataSection != null)
             {
-                for (int i = 1; i < h.Count; i++)
+                for (int i = 1; i < dataSection.Count; i++)
                 {
                     if (!SwitchHashtable.ContainsKey(Section))
                     {
@@ -297,12 +297,12 @@ namespace LanveNix
                             ValidTypes[0] = "Devices";
                             ValidTypes[1] = "Folders";
 
-                            Vals = GetParentType(h.GetLocation(i), ValidTypes);
-                            if (!folderMap1.ContainsKey(Vals))
+                            Vals = GetParentType(dataSection.GetLocation(i), ValidTypes);
+                            if (!dataItemParentMap.ContainsKey(Vals))
                             {
                                 continue;
                             }
-                            switch((int)(folderMap1[Vals]))
+                            switch((int)(dataItemParentMap[Vals]))
                             {
                                 case 0:  Tag = "DataItems11"; break;
                                 case 1:  Tag = "DataItems12"; break;
@@ -332,8 +332,8 @@ namespace LanveNix
                                 default: continue;
                             }
 
-                            tnode = GetParentNode(h.GetLocation(i), ValidTypes);
-                            PID = GetParentID(tnode);
+                            parentNode = GetParentNode(dataSection.GetLocation(i), ValidTypes);
+                            PID = GetParentID(parentNode);
                             break;
                         }
                         case 1: //Folder
@@ -342,13 +342,13 @@ namespace LanveNix
                             ValidTypes[0] = "Devices";
                             ValidTypes[1] = "Folders";
 
-                            Vals = GetParentType(h.GetLocation(i), ValidTypes);
-                            if (!folderMap2.ContainsKey(Vals))
+                            Vals = GetParentType(dataSection.GetLocation(i), ValidTypes);
+                            if (!folderParentMap.ContainsKey(Vals))
                             {
                                 continue;
                             }
 
-                            switch((int)(folderMap2[Vals]))
+                            switch((int)(folderParentMap[Vals]))
                             {
                                 case 0:  Tag = "Folders11"; break;
                                 case 1:  Tag = "Folders12"; break;
@@ -378,8 +378,8 @@ namespace LanveNix
                                 default: continue;
                             }
 
-                            tnode = GetParentNode(h.GetLocation(i), ValidTypes);
-                            PID = GetParentID(tnode);
+                            parentNode = GetParentNode(dataSection.GetLocation(i), ValidTypes);
+                            PID = GetParentID(parentNode);
                             break;
                         }
 
@@ -388,7 +388,7 @@ namespace LanveNix
                             ValidTypes[0] = "AddressSpace";
                             ValidTypes[1] = "DeviceFolders";
                         
-                            Vals = GetParentType(h.GetLocation(i), ValidTypes);
+                            Vals = GetParentType(dataSection.GetLocation(i), ValidTypes);
 
                             switch(Vals)
                             {
@@ -400,8 +400,8 @@ namespace LanveNix
                                 default: continue;
                             }
 
-                            tnode = GetParentNode(h.GetLocation(i), ValidTypes);
-                            PID = GetParentID(tnode);
+                            parentNode = GetParentNode(dataSection.GetLocation(i), ValidTypes);
+                            PID = GetParentID(parentNode);
                             break;
                         }
 
@@ -410,7 +410,7 @@ namespace LanveNix
                             ValidTypes[0] = "AddressSpace";
                             ValidTypes[1] = "DeviceFolders";
                         
-                            Vals = GetParentType(h.GetLocation(i), ValidTypes);
+                            Vals = GetParentType(dataSection.GetLocation(i), ValidTypes);
 
                             switch(Vals)
                             {
@@ -421,8 +421,8 @@ namespace LanveNix
                                 default: continue;
                             }
 
-                            tnode = GetParentNode(h.GetLocation(i), ValidTypes);
-                            PID = GetParentID(tnode);
+                            parentNode = GetParentNode(dataSection.GetLocation(i), ValidTypes);
+                            PID = GetParentID(parentNode);
                             break;
                         }
 
@@ -433,8 +433,8 @@ namespace LanveNix
 
                             Tag = "DriverClasses";
 
-                            tnode = GetParentNode(h.GetLocation(i), ValidTypes);
-                            PID = GetParentID(tnode);
+                            parentNode = GetParentNode(dataSection.GetLocation(i), ValidTypes);
+                            PID = GetParentID(parentNode);
                             break;
                         }
 
@@ -443,7 +443,7 @@ namespace LanveNix
                             ValidTypes[0] = "Devices";
                             ValidTypes[1] = string.Empty;
                         
-                            Vals = GetParentType(h.GetLocation(i), ValidTypes);
+                            Vals = GetParentType(dataSection.GetLocation(i), ValidTypes);
 
                             switch(Vals)
                             {
@@ -455,8 +455,8 @@ namespace LanveNix
                                 default: continue;
                             }
 
-                            tnode = GetParentNode(h.GetLocation(i), ValidTypes);
-                            PID = GetParentID(tnode);
+                            parentNode = GetParentNode(dataSection.GetLocation(i), ValidTypes);
+                            PID = GetParentID(parentNode);
                             break;
                         }
 
@@ -465,7 +465,7 @@ namespace LanveNix
                             ValidTypes[0] = "UnsMsgFilterGroup";
                             ValidTypes[1] = string.Empty;
 
-                            Vals = GetParentType(h.GetLocation(i), ValidTypes);
+                            Vals = GetParentType(dataSection.GetLocation(i), ValidTypes);
 
                             switch(Vals)
                             {
@@ -477,8 +477,8 @@ namespace LanveNix
                                 default: continue;
                             }
 
-                            tnode = GetParentNode(h.GetLocation(i), ValidTypes);
-                            PID = GetParentID(tnode);
+                            parentNode = GetParentNode(dataSection.GetLocation(i), ValidTypes);
+                            PID = GetParentID(parentNode);
                             break;
                         }
 
@@ -487,7 +487,7 @@ namespace LanveNix
                             ValidTypes[0] = "Devices";
                             ValidTypes[1] = string.Empty;
 
-                            Vals = GetParentType(h.GetLocation(i), ValidTypes);
+                            Vals = GetParentType(dataSection.GetLocation(i), ValidTypes);
 
                             switch(Vals)
                             {
@@ -499,8 +499,8 @@ namespace LanveNix
                                 default: continue;
                             }
 
-                            tnode = GetParentNode(h.GetLocation(i), ValidTypes);
-                            PID = GetParentID(tnode);
+                            parentNode = GetParentNode(dataSection.GetLocation(i), ValidTypes);
+                            PID = GetParentID(parentNode);
                             break;
                         }
                         case 8: //Network Connection
@@ -510,8 +510,8 @@ namespace LanveNix
 
                             Tag = "NetworkConnections";
                         
-                            tnode = GetParentNode(h.GetLocation(i), ValidTypes);
-                            PID = GetParentID(tnode);
+                            parentNode = GetParentNode(dataSection.GetLocation(i), ValidTypes);
+                            PID = GetParentID(parentNode);
                             break;
                         }
 
@@ -522,8 +522,8 @@ namespace LanveNix
 
                             Tag = "NetworkNodes";
                         
-                            tnode = GetParentNode(h.GetLocation(i), ValidTypes);
-                            PID = GetParentID(tnode);
+                            parentNode = GetParentNode(dataSection.GetLocation(i), ValidTypes);
+                            PID = GetParentID(parentNode);
                             break;
                         }
 
@@ -535,7 +535,7 @@ namespace LanveNix
 
                             PID = GetParentID(doc.DocumentElement["AlarmDefinitionsRoot"]);
 
-                            tnode = doc.DocumentElement["AlarmDefinitionsRoot"];
+                            parentNode = doc.DocumentElement["AlarmDefinitionsRoot"];
                             break;
                         }
                         case 11: //Limit Alarm Definition
@@ -546,7 +546,7 @@ namespace LanveNix
 
                             PID = GetParentID(doc.DocumentElement["AlarmDefinitionsRoot"]);
 
-                            tnode = doc.DocumentElement["AlarmDefinitionsRoot"];
+                            parentNode = doc.DocumentElement["AlarmDefinitionsRoot"];
                             break;
                         }
                         case 12: //Simulation Signal
@@ -557,7 +557,7 @@ namespace LanveNix
 
                             PID = GetParentID(doc.DocumentElement["SimulationSignalsRoot"]);
 
-                            tnode = doc.DocumentElement["SimulationSignalsRoot"];
+                            parentNode = doc.DocumentElement["SimulationSignalsRoot"];
                             break;
                         }
 
@@ -569,17 +569,17 @@ namespace LanveNix
 
                             PID = GetParentID(doc.DocumentElement["ConversionsRoot"]);
 
-                            tnode = doc.DocumentElement["ConversionsRoot"];
+                            parentNode = doc.DocumentElement["ConversionsRoot"];
                             break;
                         }
                         default:
                             continue;
                     }
-                    if (tnode != null)
+                    if (parentNode != null)
                     {
                         // Create Element
-                        parent = doc.CreateNode("element", Tag, string.Empty);
-                        newNode = tnode.AppendChild(parent);
+                        element = doc.CreateNode("element", Tag, string.Empty);
+                        newNode = parentNode.AppendChild(element);
 
                         CreateNode(newNode, doc, "ID",i.ToString());
                         CreateNode(newNode, doc, "ParentID", PID.ToString());
@@ -588,9 +588,9 @@ namespace LanveNix
                         Loc = string.Empty;
                         Name = string.Empty;
                         int count = 0;
-                        string[] Line = h.GetItem(i);
+                        string[] Line = dataSection.GetItem(i);
                         Vals = string.Empty;
-                        ColumnNames = h.Columns;
+                        ColumnNames = dataSection.Columns;
                     
                         foreach (string Col in ColumnNames)
                         {
@@ -867,8 +867,8 @@ namespace LanveNix
                                         && Field.ToUpper().Equals("SIMPLEDATATYPE"))
                                     {
                                         // handle input required
-                                        switch(SectionNameToXMLString.ContainsKey(Vals.ToUpper())
-                                            ? (int)(SectionNameToXMLString[Vals.ToUpper()]) : -1)
+                                        switch(DataTypeNameToIndex.ContainsKey(Vals.ToUpper())
+                                            ? (int)(DataTypeNameToIndex[Vals.ToUpper()]) : -1)
                                         {
                                             case 0:
                                                 Vals = "0";
@@ -1001,7 +1001,7 @@ namespace LanveNix
                         }
                         catch (ArgumentException)
                         {
-                            tnode.RemoveChild(newNode);
+                            parentNode.RemoveChild(newNode);
                         }
                     }
                 }
@@ -2013,7 +2013,7 @@ namespace LanveNix
                         {
                             string HiHiText = line[count];
                             HiHiText = HiHiText.TrimEnd('\'');
-                            HiHiText = HiHiText = HiHiText.TrimStart('\'');
+                            HiHiText = HiHiText.TrimStart('\'');
                             if (HiHiText.Length != 0)
                             {
                                 HiHiText = HiHiText.Replace("\"", "\"\"");
@@ -2024,7 +2024,7 @@ namespace LanveNix
                         {
                             string HiText = line[count];
                             HiText = HiText.TrimEnd('\'');
-                            HiText = HiText = HiText.TrimStart('\'');
+                            HiText = HiText.TrimStart('\'');
                             if (HiText.Length != 0)
                             {
                                 HiText = HiText.Replace("\"", "\"\"");
@@ -2035,7 +2035,7 @@ namespace LanveNix
                         {
                             string LoLoText = line[count];
                             LoLoText = LoLoText.TrimEnd('\'');
-                            LoLoText = LoLoText = LoLoText.TrimStart('\'');
+                            LoLoText = LoLoText.TrimStart('\'');
                             if (LoLoText.Length != 0)
                             {
                                 LoLoText = LoLoText.Replace("\"", "\"\"");
@@ -2046,7 +2046,7 @@ namespace LanveNix
                         {
                             string LoText = line[count];
                             LoText = LoText.TrimEnd('\'');
-                            LoText = LoText = LoText.TrimStart('\'');
+                            LoText = LoText.TrimStart('\'');
                             if (LoText.Length != 0)
                             {
                                 LoText = LoText.Replace("\"", "\"\"");
@@ -2120,7 +2120,7 @@ namespace LanveNix
                         {
                             string RTNText = line[count];
                             RTNText = RTNText.TrimEnd('\'');
-                            RTNText = RTNText = RTNText.TrimStart('\'');
+                            RTNText = RTNText.TrimStart('\'');
                             if (line[count].Length != 0)
                             {
                                 RTNText = RTNText.Replace("\"", "\"\"");
@@ -2662,8 +2662,8 @@ namespace LanveNix
             string[] line;
 
             string loc = string.Empty;
-            string itemLocation = "'";
-            string config = string.Empty;
+            string config = "'";
+            string rowPriority = string.Empty;
             string Enable = string.Empty;
             string NetworkNode = string.Empty;
             string UnsRoutFilt = string.Empty;
@@ -2672,7 +2672,7 @@ namespace LanveNix
             string GroupLoc = string.Empty;
 
             SortedList Priority = new SortedList();
-            SortedList ConfigData = new SortedList();
+            SortedList RoutingFilter = new SortedList();
             SortedList NodeAddrFilter = new SortedList();
             SortedList NodeName = new SortedList();
 
@@ -2694,7 +2694,7 @@ namespace LanveNix
             }
             for (int i = 1; i < oldumf.Count; i++)
             {
-                config = string.Empty;
+                rowPriority = string.Empty;
                 Enable = string.Empty;
                 NetworkNode = string.Empty;
                 UnsRoutFilt = string.Empty;
@@ -2702,7 +2702,7 @@ namespace LanveNix
                 try
                 {
                     ok = true;
-                    itemLocation = "'";
+                    config = "'";
                     count = 0;
                     line = oldumf.GetItem(i);
 
@@ -2720,14 +2720,14 @@ namespace LanveNix
                             if (description.Length != 0)
                             {
                                 description = description.Replace("\"", "\"\"");
-                                itemLocation = itemLocation + "Description=\"" + description + "\";";
+                                config = config + "Description=\"" + description + "\";";
                             }
                         }
                         else if (col.ToUpper().Equals("'PRIORITY'"))
                         {
                             if (line[count].Length != 0)
                             {
-                                config = line[count];
+                                rowPriority = line[count];
                             }
                         }
                         else if (col.ToUpper().Equals("'ENABLE'"))
@@ -2747,11 +2747,11 @@ namespace LanveNix
                         else if (col.ToUpper().Equals("'SLAVEPATHFILTER'"))
                         {
                             string path = line[count];
-                            path = path = path.TrimEnd('\'');
-                            path = path = path.TrimStart('\'');
+                            path = path.TrimEnd('\'');
+                            path = path.TrimStart('\'');
                             if (path.Length != 0)
                             {
-                                itemLocation = itemLocation + "DsFilter=\"" + path + "\";";
+                                config = config + "DsFilter=\"" + path + "\";";
                             }
                         }
                         else if (col.ToUpper().Equals("'ROUTINGFILTER'"))
@@ -2785,8 +2785,8 @@ namespace LanveNix
                         loc = loc.TrimEnd('\'') + "\\" + GroupLoc + "'";
                         if (!Priority.ContainsKey(loc))
                         {
-                            Priority.Add(loc,config);
-                            ConfigData.Add(loc,UnsRoutFilt);
+                            Priority.Add(loc,rowPriority);
+                            RoutingFilter.Add(loc,UnsRoutFilt);
                             NodeAddrFilter.Add(loc,UnsNodeAddFilt);
                             NodeName.Add(loc,NetworkNode);
                         }
@@ -2794,12 +2794,12 @@ namespace LanveNix
                         {
                             // if this priority is higher than currently stored value, overwrite
                             string PriorityVal =(string)(Priority[loc]);
-                            if (Convert.ToInt32(PriorityVal) < Convert.ToInt32(config))
+                            if (Convert.ToInt32(PriorityVal) < Convert.ToInt32(rowPriority))
                             {
                                 Priority.Remove(loc);
-                                Priority.Add(loc,config);
-                                ConfigData.Remove(loc);
-                                ConfigData.Add(loc,UnsRoutFilt);
+                                Priority.Add(loc,rowPriority);
+                                RoutingFilter.Remove(loc);
+                                RoutingFilter.Add(loc,UnsRoutFilt);
                                 NodeAddrFilter.Remove(loc);
                                 NodeAddrFilter.Add(loc,UnsNodeAddFilt);
                                 NodeName.Remove(loc);
@@ -2807,17 +2807,17 @@ namespace LanveNix
                             }
                         }
 
-                      itemLocation += "'";
+                      config += "'";
                       // add line with proper delimiter
                       if (delimiter.Equals(","))
                       {
-                          NewUMF.AddElement(this.ParseLine(loc + "," + config + "," + Enable + ",'',"
-                                             + NetworkNode + "," + itemLocation));
+                          NewUMF.AddElement(this.ParseLine(loc + "," + rowPriority + "," + Enable + ",'',"
+                                             + NetworkNode + "," + config));
                       }
                       else
                       {
-                          NewUMF.AddElement(this.ParseLine(loc + "\t" + config + "\t" + Enable + "\t''\t"
-                                             + NetworkNode + "\t" + itemLocation));
+                          NewUMF.AddElement(this.ParseLine(loc + "\t" + rowPriority + "\t" + Enable + "\t''\t"
+                                             + NetworkNode + "\t" + config));
                       }
                 }
                 }
@@ -2864,7 +2864,7 @@ namespace LanveNix
                             if (Sol.IndexOf("UnsRoutingFilter") == -1)
                             {
                                 Sol = Sol + "UnsRoutingFilter=\""
-                                      + ConfigData[key].ToString()
+                                      + RoutingFilter[key].ToString()
                                       + "\";";
                             }
                             if (Sol.IndexOf("UnsSrcNodeAddrFilter") == -1)
@@ -2895,7 +2895,7 @@ namespace LanveNix
             string[] line;
 
             string loc = string.Empty;
-            string itemLocation = "'";
+            string config = "'";
             string Priority = string.Empty;
             string Enable = string.Empty;
             string NetworkNode = string.Empty;
@@ -2923,7 +2923,7 @@ namespace LanveNix
                 try
                 {
                     ok = true;
-                    itemLocation = "'";
+                    config = "'";
                     count = 0;
                     line = oldAP.GetItem(i);
 
@@ -2941,7 +2941,7 @@ namespace LanveNix
                             if (description.Length != 0)
                             {
                                 description = description.Replace("\"", "\"\"");
-                                itemLocation = itemLocation + "Description=\"" + description + "\";";
+                                config = config + "Description=\"" + description + "\";";
                             }
                         }
                         else if (col.ToUpper().Equals("'PRIORITY'"))
@@ -2974,17 +2974,17 @@ namespace LanveNix
                     }
                     if (ok)
                     {
-                        itemLocation += "'";
+                        config += "'";
                         // add line with proper delimiter
                         if (delimiter.Equals(","))
                         {
                             NewAP.AddElement(this.ParseLine(loc + "," + Priority + "," + Enable + "," + NetworkNode + "," +
-                               itemLocation));
+                               config));
                         }
                         else
                         {
                             NewAP.AddElement(this.ParseLine(loc + "\t" + Priority + "\t" + Enable + "\t" + NetworkNode + "\t" +
-                               itemLocation));
+                               config));
                         }
                     }
                 }
@@ -3158,7 +3158,7 @@ namespace LanveNix
                         {
                             string tempLen = line[count];
                             tempLen = tempLen.TrimEnd('\'');
-                            tempLen = tempLen = tempLen.TrimStart('\'');
+                            tempLen = tempLen.TrimStart('\'');
                             if (tempLen.Length != 0)
                             {
                                 config = config + "StrLength=" + tempLen + ";";
@@ -3245,8 +3245,8 @@ namespace LanveNix
                         else if (col.ToUpper().Equals("'EU UNITS'"))
                         {
                             string Unit = line[count];
-                            Unit = Unit = Unit.TrimEnd('\'');
-                            Unit = Unit = Unit.TrimStart('\'');
+                            Unit = Unit.TrimEnd('\'');
+                            Unit = Unit.TrimStart('\'');
                             if (Unit.Length != 0)
                             {
                                 Unit = Unit.Replace("\"", "\"\"");
@@ -3257,7 +3257,7 @@ namespace LanveNix
                         {
                             string description = line[count];
                             description = description.TrimEnd('\'');
-                            description = description = description.TrimStart('\'');
+                            description = description.TrimStart('\'');
                             if (description.Length != 0)
                             {
                                 description = description.Replace("\"", "\"\"");
@@ -3268,7 +3268,7 @@ namespace LanveNix
                         {
                             string tempClose = line[count];
                             tempClose = tempClose.TrimEnd('\'');
-                            tempClose = tempClose = tempClose.TrimStart('\'');
+                            tempClose = tempClose.TrimStart('\'');
                             if (tempClose.Length != 0)
                             {
                                 config = config + "CloseLabel=\"" + tempClose + "\";";
@@ -3278,7 +3278,7 @@ namespace LanveNix
                         {
                             string tempOpen = line[count];
                             tempOpen = tempOpen.TrimEnd('\'');
-                            tempOpen = tempOpen = tempOpen.TrimStart('\'');
+                            tempOpen = tempOpen.TrimStart('\'');
                             if (tempOpen.Length != 0)
                             {
                                 tempOpen = tempOpen.Replace("\"", "\"\"");
@@ -3288,8 +3288,8 @@ namespace LanveNix
                         else if (col.ToUpper().Equals("'FOREGROUND COLOR'"))
                         {
                             string Fore = line[count];
-                            Fore = Fore = Fore.TrimEnd('\'');
-                            Fore = Fore = Fore.TrimStart('\'');
+                            Fore = Fore.TrimEnd('\'');
+                            Fore = Fore.TrimStart('\'');
                             if (Fore.Length != 0)
                             {
                                 config = config + "FgColor=" + Fore + ";";
@@ -3298,8 +3298,8 @@ namespace LanveNix
                         else if (col.ToUpper().Equals("'BACKGROUND COLOR'"))
                         {
                             string back = line[count];
-                            back = back = back.TrimEnd('\'');
-                            back = back = back.TrimStart('\'');
+                            back = back.TrimEnd('\'');
+                            back = back.TrimStart('\'');
                             if (back.Length != 0)
                             {
                                 config = config + "BkColor=" + back + ";";
@@ -3308,8 +3308,8 @@ namespace LanveNix
                         else if (col.ToUpper().Equals("'BLINK'"))
                         {
                             string tempBlink = line[count];
-                            tempBlink = tempBlink = tempBlink.TrimEnd('\'');
-                            tempBlink = tempBlink = tempBlink.TrimStart('\'');
+                            tempBlink = tempBlink.TrimEnd('\'');
+                            tempBlink = tempBlink.TrimStart('\'');
                             if (tempBlink.Length != 0)
                             {
                                 if (line[count].ToUpper().Equals("'NO'"))
@@ -3325,8 +3325,8 @@ namespace LanveNix
                         else if (col.ToUpper().Equals("'BMP FILE'"))
                         {
                             string bitmap = line[count];
-                            bitmap = bitmap = bitmap.TrimEnd('\'');
-                            bitmap = bitmap = bitmap.TrimStart('\'');
+                            bitmap = bitmap.TrimEnd('\'');
+                            bitmap = bitmap.TrimStart('\'');
                             if (bitmap.Length != 0)
                             {
                                 bitmap = bitmap.Replace("\"", "\"\"");
@@ -3336,8 +3336,8 @@ namespace LanveNix
                         else if (col.ToUpper().Equals("'SOUND FILE'"))
                         {
                             string soundf = line[count];
-                            soundf = soundf = soundf.TrimEnd('\'');
-                            soundf = soundf = soundf.TrimStart('\'');
+                            soundf = soundf.TrimEnd('\'');
+                            soundf = soundf.TrimStart('\'');
                             if (soundf.Length != 0)
                             {
                                 soundf = soundf.Replace("\"", "\"\"");
@@ -3347,8 +3347,8 @@ namespace LanveNix
                         else if (col.ToUpper().Equals("'HTML FILE'"))
                         {
                             string htmlf = line[count];
-                            htmlf = htmlf = htmlf.TrimEnd('\'');
-                            htmlf = htmlf = htmlf.TrimStart('\'');
+                            htmlf = htmlf.TrimEnd('\'');
+                            htmlf = htmlf.TrimStart('\'');
                             if (htmlf.Length != 0)
                             {
                                 htmlf = htmlf.Replace("\"", "\"\"");
@@ -3358,8 +3358,8 @@ namespace LanveNix
                         else if (col.ToUpper().Equals("'AVI FILE'"))
                         {
                             string Aviff = line[count];
-                            Aviff = Aviff = Aviff.TrimEnd('\'');
-                            Aviff = Aviff = Aviff.TrimStart('\'');
+                            Aviff = Aviff.TrimEnd('\'');
+                            Aviff = Aviff.TrimStart('\'');
                             if (Aviff.Length != 0)
                             {
                                 Aviff = Aviff.Replace("\"", "\"\"");
@@ -3371,9 +3371,8 @@ namespace LanveNix
                             if (line[count].Length != 0)
                             {
                                 string temp = line[count];
-                                temp = line[count];
-                                temp = temp = temp.TrimEnd('\'');
-                                temp = temp = temp.TrimStart('\'');
+                                temp = temp.TrimEnd('\'');
+                                temp = temp.TrimStart('\'');
                                 if (temp.Length != 0)
                                 {
                                     if (temp.Equals("Solicited"))
@@ -3410,8 +3409,8 @@ namespace LanveNix
                         else if (col.ToUpper().Equals("'UNSOLICITED UPDATE LATE INTERVAL'"))
                         {
                             string UnsLate = line[count];
-                            UnsLate = UnsLate = UnsLate.TrimEnd('\'');
-                            UnsLate = UnsLate = UnsLate.TrimStart('\'');
+                            UnsLate = UnsLate.TrimEnd('\'');
+                            UnsLate = UnsLate.TrimStart('\'');
                             if (UnsLate.Length != 0)
                             {
                                 config = config + "UnsUpdateLateInterval=" + UnsLate + ";";
@@ -3421,7 +3420,7 @@ namespace LanveNix
                         {
                             string ManVV = line[count];
                             ManVV = ManVV.TrimEnd('\'');
-                            ManVV = ManVV = ManVV.TrimStart('\'');
+                            ManVV = ManVV.TrimStart('\'');
                             if (ManVV.Length != 0)
                             {
                                 if (line[count].ToUpper().Equals("'NO'"))

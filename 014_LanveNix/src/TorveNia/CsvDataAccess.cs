@@ -282,16 +282,14 @@ namespace TorveNia
 				ds.Tables.Add(tableName);
 				//Add the columns again. This should be slow, but its just one time;
 				ExtraCols.Clear();
-				DataSection ds1 = (DataSection)Sections[key];
+				DataSection section = (DataSection)Sections[key];
 				//Get the first row of data which contains all of the columns
-				string[] cols = ds1.GetItem(0);
+				string[] cols = section.GetItem(0);
 
 				int i = 0;
 				//Add all of the columns in the first line
-				foreach(string s in cols)
+				foreach(string columnName in cols)
 				{
-					string columnName = s;
-
 					//Check the schema to see if there is one
 					if(schema.Tables.Contains(key))
 					{
@@ -316,7 +314,7 @@ namespace TorveNia
 
 				//Add the rows
 				//Append any unknown columns into the config section
-				for(int j=1;j<ds1.Count;j++)
+				for(int j=1;j<section.Count;j++)
 				{
 					try
 					{
@@ -324,7 +322,7 @@ namespace TorveNia
 						//Add the messed up part, if any
 						DataRow r = ds.Tables[tableName].NewRow();
 						int c = 0;
-						string[] Vals = ds1.GetItem(j);
+						string[] Vals = section.GetItem(j);
 						foreach(string s in Vals)
 						{
 							string columnValue = s;
@@ -363,7 +361,6 @@ namespace TorveNia
 
 		private void SaveDataSet(DataSet ds, StreamWriter text, Progress progress, ManualResetEvent cancelLoadSaveEvent, int MaxConfigDataColumns)
 		{
-			int MaxConfigDataCols = MaxConfigDataColumns;            
 			string firstRow, sLine;
             string columnString = string.Empty;
 			SortedList pairs = new SortedList();
@@ -383,7 +380,7 @@ namespace TorveNia
 
                     //Make sure that is is empty;
                     //Add max columns -1 in on the end to handle csv;s end of line data entry weirdness
-                    for(int i=0;i<(MaxConfigDataCols+dt.Columns.Count);i++)
+                    for(int i=0;i<(MaxConfigDataColumns+dt.Columns.Count);i++)
                     {
                         newtable.Columns.Add(i.ToString(),System.Type.GetType("System.String"));
                         newtable.Columns[i.ToString()].DefaultValue = "\"\"";
@@ -437,8 +434,7 @@ namespace TorveNia
                     firstRow = string.Empty;
                     for(int i=0;i<position;i++)
                     {
-                        DataColumn dc = newtable.Columns[i];
-                        firstRow = firstRow + dc.ColumnName + ",";
+                        firstRow = firstRow + newtable.Columns[i].ColumnName + ",";
                         if(cancelLoadSaveEvent.WaitOne(0,false))
                             throw new Exception("Save was canceled");    
                     }
@@ -453,9 +449,7 @@ namespace TorveNia
                         //Fill up
                         for(int i=0;i<position;i++)
                         {
-                            object o = dr.ItemArray[i];
-
-                            columnString = o.ToString();
+                            columnString = dr.ItemArray[i].ToString();
                             //Quote special characted columns
                             if(columnString.StartsWith("\""))
                                 columnString = "\"\"" + columnString + "\"\"";
