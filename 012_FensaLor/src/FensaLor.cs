@@ -55,7 +55,7 @@ namespace FensaLor
 
 		private void ProcessFile(StreamReader file, ref DataSet ds)
 		{
-			string ItemId = string.Empty, DataType = string.Empty, BitOffset = string.Empty, UnitID = string.Empty;
+			string ItemId = string.Empty, DataType = string.Empty, Address = string.Empty, Comment = string.Empty;
 			string[] dataItemArray;
 			
 			//Read variable declarations into dataset
@@ -91,10 +91,10 @@ namespace FensaLor
 						{
 							ItemId = dataItemArray[1];
 							DataType = dataItemArray[2];
-							BitOffset = dataItemArray[3];
-							UnitID = dataItemArray[5];
+							Address = dataItemArray[3];
+							Comment = dataItemArray[5];
 
-							if(ItemId.Length!= 0 && DataType.Length != 0 && BitOffset.Length != 0) 
+							if(ItemId.Length!= 0 && DataType.Length != 0 && Address.Length != 0) 
 							{
 								switch(DataType.ToUpper()) 
 								{
@@ -174,31 +174,31 @@ namespace FensaLor
 
 		private void AddTables( ref DataSet ds,SortedList Tables)
 		{
-			string[,] s;
-			string[] s1;
+			string[,] columnValues;
+			string[] columnNames;
 			foreach(string tableName in Tables.Keys)
 			{
 				ds.Tables.Add(tableName);
 				if(Tables[tableName].GetType().IsAssignableFrom(typeof(String[])))
 				{
-					s1 = (string[]) Tables[tableName];
-					for(int i=0;i < s1.Length;i++)
+					columnNames = (string[]) Tables[tableName];
+					for(int i=0;i < columnNames.Length;i++)
 					{
-						ds.Tables[tableName].Columns.Add(s1[i]);
+						ds.Tables[tableName].Columns.Add(columnNames[i]);
 					}
 				}
 				else
 				{
-					s = (string[,]) Tables[tableName];
-					for(int i=0;i < s.GetLength(0);i++)
+					columnValues = (string[,]) Tables[tableName];
+					for(int i=0;i < columnValues.GetLength(0);i++)
 					{	
-						ds.Tables[tableName].Columns.Add(s[i,0]);
+						ds.Tables[tableName].Columns.Add(columnValues[i,0]);
 					}
 					DataRow dr = ds.Tables[tableName].NewRow();
 
-					for(int i = 0; i< s.GetLength(0); i++)
+					for(int i = 0; i< columnValues.GetLength(0); i++)
 					{
-						dr[i]=s[i,1];
+						dr[i]=columnValues[i,1];
 					}
 					ds.Tables[tableName].Rows.Add(dr);
 				}
@@ -356,49 +356,49 @@ namespace FensaLor
 
 				ProgressStartedEvent.WaitOne();
 
-				string[,] tmpStringArray;
+				string[,] tableRow;
 				SortedList tables = new SortedList();
-				tmpStringArray = new string[4,2]
+				tableRow = new string[4,2]
 									{
 										{"ID","1"},
 										{"ParentID","0"},
 										{"Name","%RESOURCE_ID%=40508"},
 										{"Sequence","0"}
 									};
-				tables.Add("AddressSpaceRoot",tmpStringArray);
-				tmpStringArray = new string[4,2]
+				tables.Add("AddressSpaceRoot",tableRow);
+				tableRow = new string[4,2]
 									{
 										{"ID","1"},
 										{"ParentID","0"},
 										{"Name","%RESOURCE_ID%=40505"},
 										{"Sequence","0"}
 									};
-				tables.Add("ConversionsRoot",tmpStringArray);
-				tmpStringArray = new string[4,2]
+				tables.Add("ConversionsRoot",tableRow);
+				tableRow = new string[4,2]
 									{
 										{"ID","1"},
 										{"ParentID","0"},
 										{"Name","%RESOURCE_ID%=40506"},
 										{"Sequence","0"}
 									};
-				tables.Add("SimulationSignalsRoot",tmpStringArray);
-				tmpStringArray = new string[4,2]
+				tables.Add("SimulationSignalsRoot",tableRow);
+				tableRow = new string[4,2]
 									{
 										{"ID","1"},
 										{"ParentID","0"},
 										{"Name","%RESOURCE_ID%=40507"},
 										{"Sequence","0"}
 									};
-				tables.Add("AlarmDefinitionsRoot",tmpStringArray);
-				tmpStringArray = new string[4,2]
+				tables.Add("AlarmDefinitionsRoot",tableRow);
+				tableRow = new string[4,2]
 									{
 										{"ID","1"},
 										{"ParentID","0"},
 										{"Name","%RESOURCE_ID%=40509"},
 										{"Sequence","0"}
 									};
-				tables.Add("DriverClassesRoot",tmpStringArray);
-				tmpStringArray = new string[6,2]
+				tables.Add("DriverClassesRoot",tableRow);
+				tableRow = new string[6,2]
 									{
 										{"ID","1"},
 										{"ParentID","1"},
@@ -407,8 +407,8 @@ namespace FensaLor
 										{"ServerCLSID","{01F5ED7C-0BCB-11D4-A02A-00E0290C8B76}"},
 										{"ConfigData","DisableWrites=0;DisableDirectAccessWrites=0;EnableDirectAccess=0;SSBAliveData=\"1234\";"}
 									};
-				tables.Add("DriverClasses",tmpStringArray);
-				tmpStringArray = new string[7,2]
+				tables.Add("DriverClasses",tableRow);
+				tableRow = new string[7,2]
 									{
 										{"ID","1"},
 										{"ParentID","1"},
@@ -418,15 +418,15 @@ namespace FensaLor
 										{"DriverClass","1"},
 										{"ConfigData","AcceptAllUnsolicited=0;DisableWrites=0;INT16BitOrder=0;INT32BitOrder=0;INT64BitOrder=0;FLOAT32BitOrder=0;FLOAT64BitOrder=0;BCD16BitOrder=0;BCD32BitOrder=-2147483640;STRINGBitOrder=-2147483644;WSTRINGBitOrder=0;"}
 									};
-				tables.Add("Devices1",tmpStringArray);
-				string [] tmpStringArray2 = new string[16]
+				tables.Add("Devices1",tableRow);
+				string [] dataItemsColumns = new string[16]
 											 {"ID","ParentID","Name",
 												 "Sequence","SimpleDataType",
 												 "DataType","Monitor","Simulate",
 												 "SimulationSignal","Manual",
 												 "UseConversion","Conversion","GenerateAlarms",
 												 "DigitalAlarmDefinition","LimitAlarmDefinition","ConfigData"}; 
-				tables.Add("DataItems11",tmpStringArray2);
+				tables.Add("DataItems11",dataItemsColumns);
 				
 
 
