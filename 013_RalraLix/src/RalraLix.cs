@@ -98,7 +98,7 @@ namespace RalraLix
                     if (openFileDialog1.ShowDialog((IWin32Window)parentobj) == DialogResult.OK)
                     {
 
-                        connectionString = openFileDialog1.FileName.ToString();
+                        connectionString = openFileDialog1.FileName;
                     }
                 }
                 else
@@ -106,7 +106,7 @@ namespace RalraLix
                     if (openFileDialog1.ShowDialog() == DialogResult.OK)
                     {
 
-                        connectionString = openFileDialog1.FileName.ToString();
+                        connectionString = openFileDialog1.FileName;
                     }
                 }
                 // On Cancel the path stays empty, so the friendly string also stays empty.
@@ -135,15 +135,15 @@ namespace RalraLix
         {
             string latestVersionOfConnStrFormat;
             string connString;
-            string frienddlyConnectionString;
+            string friendlyConnectionString;
             Assembly dataAccessAssembly;
-            Type[] concreteDataMethodsArray;
+            Type[] assemblyTypes;
 
             try
             {
                 // The path comes back in connString, and the version text used in the load name
                 // below comes from this call's version output.
-                BrowseForFiles(out latestVersionOfConnStrFormat, out frienddlyConnectionString, out connString, InitalDir, parentObj, CurrentFileName);
+                BrowseForFiles(out latestVersionOfConnStrFormat, out friendlyConnectionString, out connString, InitalDir, parentObj, CurrentFileName);
 
                 // An empty path means the user cancelled, so no assembly is loaded and null is
                 // returned.
@@ -157,9 +157,9 @@ namespace RalraLix
                     {
                         throw new FileNotFoundException("The assembly '" + dataAccessAssemblyName + "' was not found. Files that are loaded by this assembly can not be loaded", dataAccessAssemblyName + ",version=" + latestVersionOfConnStrFormat);
                     }
-                    concreteDataMethodsArray = dataAccessAssembly.GetTypes();
+                    assemblyTypes = dataAccessAssembly.GetTypes();
 
-                    foreach (Type type in concreteDataMethodsArray)
+                    foreach (Type type in assemblyTypes)
                     {
 
                         // Interfaces are matched by simple name only, and the first matching type
@@ -176,9 +176,7 @@ namespace RalraLix
                             {
                                 // Pairs the access object with the selected path, which is used as
                                 // both the connection string and its friendly form.
-                                OpcDataAccess dataaccess = new OpcDataAccess((ICybOpcDSAccess)maybeConcrete, connString, frienddlyConnectionString);
-
-                                return dataaccess;//exit! we are done, object was found and loaded.
+                                return new OpcDataAccess((ICybOpcDSAccess)maybeConcrete, connString, friendlyConnectionString);//exit! we are done, object was found and loaded.
                             }
                         }
 
