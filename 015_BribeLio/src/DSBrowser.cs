@@ -90,10 +90,10 @@ namespace BribeLio
 					string LatestVersion = rkTypes.GetValue("LatestVersion").ToString();
 
 					Assembly asm=Assembly.LoadFrom(BrowserFile);
-					Type[] objs = asm.GetTypes();
-					foreach (Type obj in objs) {
-						if (obj.GetInterface("ICybOpcDataBrowser")!=null){
-							object browserObj = asm.CreateInstance(obj.ToString());
+					Type[] types = asm.GetTypes();
+					foreach (Type type in types) {
+						if (type.GetInterface("ICybOpcDataBrowser")!=null){
+							object browserObj = asm.CreateInstance(type.ToString());
 							if (browserObj is ICybOpcDataBrowser) {
 								ICybOpcDataBrowser browser = (ICybOpcDataBrowser) browserObj;
 								opcSource = browser.Browse(DataAccess, LatestVersion, saving, InitalDir, CurrentFileName, parentObj);
