@@ -65,14 +65,14 @@ namespace  JalbeNix
 				{
 					if(saveFileDialog1.ShowDialog((IWin32Window)parentobj) == DialogResult.OK)
 					{
-						connectionString = saveFileDialog1.FileName.ToString();
+						connectionString = saveFileDialog1.FileName;
 					}
 				}
 				else
 				{
 					if(saveFileDialog1.ShowDialog() == DialogResult.OK)
 					{
-						connectionString = saveFileDialog1.FileName.ToString();
+						connectionString = saveFileDialog1.FileName;
 					}
 				}
 				// Everything after the last dot in the file name is replaced with .xml, for example
@@ -121,14 +121,14 @@ namespace  JalbeNix
 					// Any result other than OK, such as Cancel, leaves connectionString empty.
 					if(openFileDialog1.ShowDialog((IWin32Window)parentobj) == DialogResult.OK)
 					{
-						connectionString = openFileDialog1.FileName.ToString();
+						connectionString = openFileDialog1.FileName;
 					}
 				}
 				else
 				{
 					if(openFileDialog1.ShowDialog() == DialogResult.OK)
 					{
-						connectionString = openFileDialog1.FileName.ToString();
+						connectionString = openFileDialog1.FileName;
 					}
 				}
 			}

@@ -50,30 +50,29 @@ namespace JalbeNix
 				if(connectionString.Length != 0)
 				{
 					/// Load the assembly in current thread context
-					System.Reflection.Assembly a = System.Reflection.Assembly.LoadWithPartialName(dataAccessAssemblyName + (version.Length > 0 ? ",version=" + version : ""));
+					System.Reflection.Assembly dataAccessAssembly = System.Reflection.Assembly.LoadWithPartialName(dataAccessAssemblyName + (version.Length > 0 ? ",version=" + version : ""));
 
-					if(a == null)
+					if(dataAccessAssembly == null)
 					{
 						throw new FileNotFoundException("The assembly '"+dataAccessAssemblyName+"' was not found. Files that are loaded by this assembly can not be loaded",dataAccessAssemblyName+",version="+version);
 					}
 					
-					Type[] typesInAssembly = a.GetTypes();
+					Type[] typesInAssembly = dataAccessAssembly.GetTypes();
 
 					// Types are checked in the order GetTypes gives them, and the first one that
 					// implements the interface and casts is used; any later ones are ignored.
-					foreach(Type typ in typesInAssembly)
+					foreach(Type type in typesInAssembly)
 					{
-						if(typ.GetInterface("ICybOpcDSAccess") != null)
+						if(type.GetInterface("ICybOpcDSAccess") != null)
 						{
 							/// Create an instance of the proxy class from the assembly
-							object o = a.CreateInstance(typ.ToString());
+							object dsAccessObject = dataAccessAssembly.CreateInstance(type.ToString());
 
-							if(o is ICybOpcDSAccess)
+							if(dsAccessObject is ICybOpcDSAccess)
 							{
 								// The selected file path is passed as both connection-string
 								// arguments.
-								OpcDataAccess dsAccess = new OpcDataAccess((ICybOpcDSAccess)o, connectionString, connectionString);
-								return dsAccess;
+								return new OpcDataAccess((ICybOpcDSAccess)dsAccessObject, connectionString, connectionString);
 							}
 						}
 					}
@@ -90,9 +89,9 @@ namespace JalbeNix
 		/// The explicit interface member only forwards to the protected Browse, so both entry
 		/// points act the same.
 		/// </summary>
-		OpcDataAccess ICybOpcDataBrowser.Browse(string dataAccessAssemblyName, string latestDataAccessAssemblyVerersion, Boolean saving, string InitalDir, string CurrentFileName, object parentObj)
+		OpcDataAccess ICybOpcDataBrowser.Browse(string dataAccessAssemblyName, string latestDataAccessAssemblyVersion, Boolean saving, string InitalDir, string CurrentFileName, object parentObj)
 		{
-			return Browse(dataAccessAssemblyName, latestDataAccessAssemblyVerersion, saving, InitalDir, CurrentFileName, parentObj);
+			return Browse(dataAccessAssemblyName, latestDataAccessAssemblyVersion, saving, InitalDir, CurrentFileName, parentObj);
 		}
 
 	}
