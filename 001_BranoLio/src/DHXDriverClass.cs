@@ -704,23 +704,23 @@ namespace BranoLio
 				return;
 
 			string path = string.Empty;
-			int tmpID = -1;
-			DataTable networkConnTable = ds.Tables["NetworkNodes"];
-			DataTable networkTable;
+			int networkConnID = -1;
+			DataTable networkNodeTable = ds.Tables["NetworkNodes"];
+			DataTable networkConnTable;
 
 			// Make sure we have the table
-			if (networkConnTable == null)
+			if (networkNodeTable == null)
 				return;
 
 			// Get the parent table
-			networkTable = iZenmeRa.FindParentTable(networkConnTable, "NetworkConnections");
+			networkConnTable = iZenmeRa.FindParentTable(networkNodeTable, "NetworkConnections");
 			
 			// Make sure we find the network table
-			if (networkTable == null)
+			if (networkConnTable == null)
 				return;
 	
 			// Find the network connection of the nodes we are validating
-			foreach (DataRow datarow in networkTable.Rows)
+			foreach (DataRow datarow in networkConnTable.Rows)
 			{
 				// Check to see if the thread has been told to close
 				if (Event.WaitOne(0,false) == true)
@@ -730,19 +730,19 @@ namespace BranoLio
 
 				if (datarow["ID"].Equals(ID))
 				{
-					tmpID = (int) datarow["ID"];
+					networkConnID = (int) datarow["ID"];
 					path = (string) datarow["Name"];
 				}
 			}
 
-			if (tmpID == -1)
+			if (networkConnID == -1)
 				return;
 
 			ArrayList theseConfigData = new ArrayList();
 			ArrayList dataRowList= new ArrayList();
 
 			// Get the config data strings into a list
-			foreach(DataRow datarow in networkConnTable.Rows)
+			foreach(DataRow datarow in networkNodeTable.Rows)
 			{
 				// Check to see if the thread has been told to close
 				if (Event.WaitOne(0,false) == true)
@@ -750,7 +750,7 @@ namespace BranoLio
 
 				Thread.Sleep(0);
 
-				if ((int) datarow["ParentID"] == tmpID)
+				if ((int) datarow["ParentID"] == networkConnID)
 				{
 					string tmpString = datarow["ConfigData"].ToString();
 					int indexString = tmpString.IndexOf("MaxConcurrentRequests=");
