@@ -752,14 +752,14 @@ namespace BranoLio
 
 				if ((int) datarow["ParentID"] == networkConnID)
 				{
-					string tmpString = datarow["ConfigData"].ToString();
-					int indexString = tmpString.IndexOf("MaxConcurrentRequests=");
+					string nodeConfigData = datarow["ConfigData"].ToString();
+					int indexString = nodeConfigData.IndexOf("MaxConcurrentRequests=");
 					if (indexString < 0)
 					{
-						tmpString = tmpString.TrimEnd(new char[]{';'});
-						tmpString += ";MaxConcurrentRequests=65535;";
+						nodeConfigData = nodeConfigData.TrimEnd(new char[]{';'});
+						nodeConfigData += ";MaxConcurrentRequests=65535;";
 					}
-					datarow["ConfigData"] = tmpString;
+					datarow["ConfigData"] = nodeConfigData;
 					theseConfigData.Add(iZenmeRa.ParseConfigData(datarow["ConfigData"].ToString().ToUpper()));
 					dataRowList.Add(datarow);
 				}
