@@ -106,7 +106,7 @@ namespace BranoLio
 		}
 		protected void ValidateImportItems(ref DataSet ds, ICybOPCLogValidationError iLogError, ManualResetEvent Event, CybOpc.ISetStatusText iStatusText, Form Form)
 		{
-			string szPath;
+			string szVersion;
 			
 			try
 			{
@@ -115,7 +115,7 @@ namespace BranoLio
 				// Check the driver agent data version
 				if (ds.Tables.Contains("DataSetVersion") && ds.Tables["DataSetVersion"].Rows.Count > 0)
 				{
-					szPath = ds.Tables["DataSetVersion"].Rows[0]["Version"].ToString();
+					szVersion = ds.Tables["DataSetVersion"].Rows[0]["Version"].ToString();
 				}
 
 				// Loop through the N. Connections validating them
