@@ -366,11 +366,11 @@ namespace BranoLio
 						//if we get the value from the 'parent table'
 						if (iHash.ContainsKey("ConfigData"))
 						{
-							string szNodeConfigData = iHash["ConfigData"].ToString();
+							string szConnConfigData = iHash["ConfigData"].ToString();
 						
 							//Get the network protocol of the parent network connection
 							szNetProtocol = string.Empty;
-							string szVal = GetValueFromConfigData("NetworkProtocol", szNodeConfigData, ref szNetProtocol);
+							string szVal = GetValueFromConfigData("NetworkProtocol", szConnConfigData, ref szNetProtocol);
 							switch (szVal)
 							{
 								case ("0"):
