@@ -163,7 +163,7 @@ namespace BranoLio
 		{
 			int start, end, valStart, valEnd, hours, minutes, seconds;
 			string origVal = string.Empty;
-			string val2;
+			string value;
 			string configData = ConfigData;
 
 			switch (TableName.TrimEnd(trimChars))
@@ -227,16 +227,16 @@ namespace BranoLio
 							valStart = origVal.IndexOf("=");
 							if (valStart != -1)
 							{
-								val2 = origVal.Substring((valStart + 1));
-								if (val2.Length != 0)
+								value = origVal.Substring((valStart + 1));
+								if (value.Length != 0)
 								{
 									try
 									{
-										configData = configData.Replace(origVal, "Canonical Data Type=" + GetCanonicalDataType(Convert.ToInt32(val2, 10)));
+										configData = configData.Replace(origVal, "Canonical Data Type=" + GetCanonicalDataType(Convert.ToInt32(value, 10)));
 									}
 									catch (FormatException)
 									{
-										configData = configData.Replace(origVal, "Canonical Data Type=" + val2);
+										configData = configData.Replace(origVal, "Canonical Data Type=" + value);
 									}
 								}
 							}
@@ -253,23 +253,23 @@ namespace BranoLio
 							valStart = origVal.IndexOf("=");
 							if (valStart != -1)
 							{
-								val2 = origVal.Substring((valStart + 1));
-								if (val2.Length != 0)
+								value = origVal.Substring((valStart + 1));
+								if (value.Length != 0)
 								{
 									hours = 0;
 									minutes = 0;
 									seconds = 0;
 									try
 									{
-										hours = Convert.ToInt32(val2, 10) / 3600000;
-										minutes = (Convert.ToInt32(val2, 10) - (hours * 3600000)) / 60000;
-										seconds = (Convert.ToInt32(val2, 10) - ((hours * 3600000) + (minutes * 60000))) / 1000;
+										hours = Convert.ToInt32(value, 10) / 3600000;
+										minutes = (Convert.ToInt32(value, 10) - (hours * 3600000)) / 60000;
+										seconds = (Convert.ToInt32(value, 10) - ((hours * 3600000) + (minutes * 60000))) / 1000;
 									}
 									catch (FormatException)
 									{
 									}
-									val2 = hours.ToString("D2") + ":" + minutes.ToString("D2") + ":" + seconds.ToString("D2");
-									configData = configData.Replace(origVal, "Uns. Update Late Interval=" + val2);
+									value = hours.ToString("D2") + ":" + minutes.ToString("D2") + ":" + seconds.ToString("D2");
+									configData = configData.Replace(origVal, "Uns. Update Late Interval=" + value);
 								}
 							}
 						}
@@ -319,13 +319,13 @@ namespace BranoLio
 					configData = configData.Replace("DisableDirectAccessWrites=1", "Disable Direct Access Writes=Yes");
 					//Network Protocol
 					origVal = string.Empty;
-					val2 = GetValueFromConfigData("NetworkProtocol", configData, ref origVal);
-					if ( val2.Length != 0)
+					value = GetValueFromConfigData("NetworkProtocol", configData, ref origVal);
+					if ( value.Length != 0)
 					{
 						try
 						{
-							val2 = GetNetworkProtocol(Convert.ToInt32(val2, 10));
-							configData = configData.Replace(origVal, "Network Protocol=" + val2);
+							value = GetNetworkProtocol(Convert.ToInt32(value, 10));
+							configData = configData.Replace(origVal, "Network Protocol=" + value);
 						}
 						catch (FormatException)
 						{
@@ -360,7 +360,7 @@ namespace BranoLio
 						string szNetProtocol;
 
 						origVal = string.Empty;
-						val2 = GetValueFromConfigData("NodeAddress", configData, ref origVal);
+						value = GetValueFromConfigData("NodeAddress", configData, ref origVal);
 						//get the parent table (network connection)
 						Hashtable iHash = iLookUp.Lookup(ParentID, "NetworkConnections");
 						//if we get the value from the 'parent table'
@@ -380,9 +380,9 @@ namespace BranoLio
 									// Convert the station number into an octal string
 									try
 									{
-										val2 = val2.TrimEnd(new char[]{'\"'}).TrimStart(new char[]{'\"'});
-										val2 = Convert.ToString(Convert.ToUInt32(val2, 10), 8).ToString();
-										configData = configData.Replace(origVal, "Station Number=\"" + val2 + "\"");
+										value = value.TrimEnd(new char[]{'\"'}).TrimStart(new char[]{'\"'});
+										value = Convert.ToString(Convert.ToUInt32(value, 10), 8).ToString();
+										configData = configData.Replace(origVal, "Station Number=\"" + value + "\"");
 									}
 									catch (System.Exception){}
 									break;
