@@ -381,7 +381,7 @@ namespace BranoLio
 									try
 									{
 										value = value.TrimEnd(new char[]{'\"'}).TrimStart(new char[]{'\"'});
-										value = Convert.ToString(Convert.ToUInt32(value, 10), 8).ToString();
+										value = Convert.ToString(Convert.ToUInt32(value, 10), 8);
 										configData = configData.Replace(origVal, "Station Number=\"" + value + "\"");
 									}
 									catch (System.Exception){}
@@ -421,9 +421,7 @@ namespace BranoLio
 		}
 		protected string[] OkToAddType(string ParentTable, string ChildTable)
 		{
-			string[] rtnString = {string.Empty};
-
-			return (rtnString);
+			return (new string[] {string.Empty});
 		}
 		/// <summary>
 		/// Allows the driver to validate an address item to be written to.
@@ -633,7 +631,6 @@ namespace BranoLio
 		}
 		private bool CheckAddress(string DeviceType, string szDataAddress)
 		{
-			string szDA = szDataAddress;
 			eLocationType FType = eLocationType.Integer;
 			int FileNumber = -1;
 			int FileElement = -1;
@@ -647,7 +644,7 @@ namespace BranoLio
 			// Set the Error Return
 			int Result = -1;
 
-			szDataAddress = szDA.TrimEnd(new char[]{'\"'}).TrimStart(new char[]{'\"'});
+			szDataAddress = szDataAddress.TrimEnd(new char[]{'\"'}).TrimStart(new char[]{'\"'});
 
 			switch (DeviceType.ToUpper())
 			{
