@@ -610,13 +610,13 @@ namespace BranoLio
 											{
 												if (!CheckAddress(DeviceType, config.Substring(config.IndexOf("=") + 1)))
 												{
-													SortedList L = new SortedList();
-													L.Add("DeviceType", DeviceType);
-													L.Add("Path", Path);
+													SortedList parameters = new SortedList();
+													parameters.Add("DeviceType", DeviceType);
+													parameters.Add("Path", Path);
 													iLogError.LogValidationError((int) SEVERITY.SEV_ERROR,DateTime.Now.ToFileTime(),
 														"DHX Validation", drow.Table.TableName + "_" + drow["ID"].ToString() + "_DataAddress", 300001, 
 														"Invalid address",
-														"Data item '" + drow["Name"] + "' has an invalid address.", L);
+														"Data item '" + drow["Name"] + "' has an invalid address.", parameters);
 												}
 												break;
 											}
