@@ -1165,7 +1165,7 @@ namespace BranoLio
 
 			// Find the word address
 			int temp;
-			string szFileNumberOnly;
+			string szMnemonic;
 			int mnemIndex;
 
 			try
@@ -1206,7 +1206,7 @@ namespace BranoLio
 						// We know we have a mnemonic
 						szBuff = szBuff.Substring(1);
 
-						szFileNumberOnly = string.Empty;
+						szMnemonic = string.Empty;
 
 						// get the index of the end of the mnemonic
 						mnemIndex = szBuff.IndexOfAny(MnemonicEndChars);
@@ -1217,14 +1217,14 @@ namespace BranoLio
 							tempint = mnemIndex;
 
 						// Get the mnemonic and remove it from the DataAddress
-						szFileNumberOnly = szBuff.Substring(0, tempint);
+						szMnemonic = szBuff.Substring(0, tempint);
 						szBuff = szBuff.Substring(tempint);
 						address = szBuff.ToCharArray();
 					
 						if (tempint < 2)
 							return(OPC_E_INVALIDITEMID);
 
-						switch (szFileNumberOnly)
+						switch (szMnemonic)
 						{
 							case ("PRE"):
 								WordAddress += 100;
@@ -1760,7 +1760,7 @@ namespace BranoLio
 								if (isTime == false)
 									return(OPC_E_INVALIDITEMID);
 
-								string szFileNumberOnly = string.Empty;
+								string szMnemonic = string.Empty;
 
 								// get the index of the end of the mnemonic
 								int mnemIndex = szBuff.IndexOfAny(MnemonicEndChars);
@@ -1771,7 +1771,7 @@ namespace BranoLio
 									temp = mnemIndex;
 
 								// Get the mnemonic and remove it from the DataAddress
-								szFileNumberOnly = szBuff.Substring(0, temp);
+								szMnemonic = szBuff.Substring(0, temp);
 								szBuff = szBuff.Substring(temp);
 								address = szBuff.ToCharArray();
 					
@@ -1792,7 +1792,7 @@ namespace BranoLio
 										// No mnemonics for these file types
 										return(OPC_E_INVALIDITEMID);
 									case eLocationType.Timer:
-										switch (szFileNumberOnly)
+										switch (szMnemonic)
 										{
 											case ("CTL"):
 												DefaultDataType = eDataType._UINT;
@@ -1820,7 +1820,7 @@ namespace BranoLio
 										}
 										break;
 									case eLocationType.Counter:
-										switch (szFileNumberOnly)
+										switch (szMnemonic)
 										{
 											case ("CTL"):
 												DefaultDataType = eDataType._UINT;
@@ -1856,7 +1856,7 @@ namespace BranoLio
 										}
 										break;
 									case eLocationType.Pointers:
-										switch (szFileNumberOnly)
+										switch (szMnemonic)
 										{
 											case ("SEC"):
 												DefaultDataType = eDataType._FIELD;
@@ -2383,7 +2383,7 @@ namespace BranoLio
 						if (isSub == false)
 							return(OPC_E_INVALIDITEMID);
 
-						string szFileNumberOnly = string.Empty;
+						string szMnemonic = string.Empty;
 
 						// get the index of the end of the mnemonic
 						int mnemIndex = szBuff.IndexOfAny(MnemonicEndChars);
@@ -2394,7 +2394,7 @@ namespace BranoLio
 							temp = mnemIndex;
 
 						// Get the mnemonic and remove it from the DataAddress
-						szFileNumberOnly = szBuff.Substring(0, temp);
+						szMnemonic = szBuff.Substring(0, temp);
 						szBuff = szBuff.Substring(temp);
 						address = szBuff.ToCharArray();
 
@@ -2414,7 +2414,7 @@ namespace BranoLio
 								// No mnemonics for these file types
 								return(OPC_E_INVALIDITEMID);
 							case eLocationType.Timer:
-								switch (szFileNumberOnly)
+								switch (szMnemonic)
 								{
 									case ("PRE"):
 										DefaultDataType = eDataType._INT;
@@ -2448,7 +2448,7 @@ namespace BranoLio
 								DefaultDataType = eDataType._INT;
 								return(0);
 							case eLocationType.Counter:
-								switch (szFileNumberOnly)
+								switch (szMnemonic)
 								{
 									case ("PRE"):
 										DefaultDataType = eDataType._INT;
@@ -2485,7 +2485,7 @@ namespace BranoLio
 								}
 								break;
 							case eLocationType.Control:
-								switch (szFileNumberOnly)
+								switch (szMnemonic)
 								{
 									case ("LEN"):
 										DefaultDataType = eDataType._INT;
@@ -2530,7 +2530,7 @@ namespace BranoLio
 								}
 								break;
 							case eLocationType.ASCII_String:
-								switch (szFileNumberOnly)
+								switch (szMnemonic)
 								{
 									case ("LEN"):
 										SubElementOffset = 0;
@@ -3142,7 +3142,7 @@ namespace BranoLio
 							if (isSub == false)
 								return(OPC_E_INVALIDITEMID);
 
-							string szFileNumberOnly = string.Empty;
+							string szMnemonic = string.Empty;
 
 							// get the index of the end of the mnemonic
 							int mnemIndex = szBuff.IndexOfAny(MnemonicEndChars);
@@ -3153,7 +3153,7 @@ namespace BranoLio
 								temp = mnemIndex;
 
 							// Get the mnemonic and remove it from the DataAddress
-							szFileNumberOnly = szBuff.Substring(0, temp);
+							szMnemonic = szBuff.Substring(0, temp);
 							szBuff = szBuff.Substring(temp);
 							address = szBuff.ToCharArray();
 
@@ -3173,7 +3173,7 @@ namespace BranoLio
 									// No mnemonics for these file types
 									return(OPC_E_INVALIDITEMID);
 								case eLocationType.Timer:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("PRE"):
 											DefaultDataType = eDataType._INT;
@@ -3198,7 +3198,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.Counter:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("PRE"):
 											DefaultDataType = eDataType._INT;
@@ -3231,7 +3231,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.Control:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("LEN"):
 											DefaultDataType = eDataType._INT;
@@ -3276,7 +3276,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.Block_Transfer:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("RLEN"):
 											DefaultDataType = eDataType._INT;
@@ -3334,7 +3334,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.Message:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("DATA"):
 											DefaultDataType = eDataType._INT;
@@ -3400,7 +3400,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.PID:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("ADDR"):
 											DefaultDataType = eDataType._INT;
@@ -3622,7 +3622,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.SFC_Status:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("PRE"):
 											DefaultDataType = eDataType._INT;
@@ -3659,7 +3659,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.ASCII_String:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("LEN"):
 											SubElementOffset = 0;
