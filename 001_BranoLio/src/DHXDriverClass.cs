@@ -498,26 +498,26 @@ namespace BranoLio
 		}
 		private void AdjustPriority(DataTable Table)
 		{
-			SortedList sortedList = new SortedList();
+			SortedList parentPriorLists = new SortedList();
 			SortedList priorList = null;
 
 			foreach(DataRow row in Table.Rows)
 			{
-				if (sortedList.ContainsKey(row["ParentID"]))
+				if (parentPriorLists.ContainsKey(row["ParentID"]))
 				{
-					priorList = (SortedList)sortedList[row["ParentID"]];
+					priorList = (SortedList)parentPriorLists[row["ParentID"]];
 				}
 				else
 				{
 					priorList = new SortedList();
-					sortedList.Add(row["ParentID"],priorList);
+					parentPriorLists.Add(row["ParentID"],priorList);
 				}
 				priorList.Add(Convert.ToInt64(row["Priority"]) * Table.Rows.Count + priorList.Count,row);
 			}
 
-			for (int j = 0; j < sortedList.Count; j++)
+			for (int j = 0; j < parentPriorLists.Count; j++)
 			{
-				SortedList priorlist = (SortedList)sortedList.GetByIndex(j);
+				SortedList priorlist = (SortedList)parentPriorLists.GetByIndex(j);
 
 				//Loop through each priority setting it.
 				for (int i=0;i<priorlist.Count;i++)
