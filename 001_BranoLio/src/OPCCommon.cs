@@ -114,7 +114,7 @@ namespace BranoLio
             object[] ArrObj = new object[drSource.Table.Columns.Count];
             foreach(DataColumn dc in drSource.Table.Columns)
             {
-                int i = dc.Table.Columns.IndexOf(dc.ColumnName.ToString());
+                int i = dc.Table.Columns.IndexOf(dc.ColumnName);
                 if(dc.ColumnName.Equals("ID"))
                     ArrObj[i] = id;
                 else if(dc.ColumnName.Equals("ParentID"))
@@ -130,15 +130,15 @@ namespace BranoLio
         /// </summary>
         public ArrayList FindDataRows(object obj, string columnName, DataTable table)
         {
-            ArrayList columns = new ArrayList();
+            ArrayList rows = new ArrayList();
             foreach (DataRow dr in table.Rows)
             {
                 if (dr[columnName].Equals(obj))
                 {
-                    columns.Add(dr);
+                    rows.Add(dr);
                 }
             }
-            return columns;
+            return rows;
         }
  
         public DataTable FindParentTable(DataTable dt, string tableName)
