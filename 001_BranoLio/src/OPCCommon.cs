@@ -128,12 +128,12 @@ namespace BranoLio
         /// <summary>
         /// Find all DataRows who match object there ColumnName
         /// </summary>
-        public ArrayList FindDataRows(object obj, string columnName, DataTable table)
+        public ArrayList FindDataRows(object value, string columnName, DataTable table)
         {
             ArrayList rows = new ArrayList();
             foreach (DataRow dr in table.Rows)
             {
-                if (dr[columnName].Equals(obj))
+                if (dr[columnName].Equals(value))
                 {
                     rows.Add(dr);
                 }
@@ -172,12 +172,12 @@ namespace BranoLio
         /// <summary>
         /// Find a DataRow who match object there ColumnName
         /// </summary>
-        public DataRow FindDataRow(object obj, string columnName, DataTable table)
+        public DataRow FindDataRow(object value, string columnName, DataTable table)
         {
             string column;
             string comp;
             
-            comp = obj.ToString().ToUpper();
+            comp = value.ToString().ToUpper();
             foreach (DataRow dr in table.Rows)
             {
                 column = dr[columnName].ToString().ToUpper();
