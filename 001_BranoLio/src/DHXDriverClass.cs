@@ -804,21 +804,21 @@ namespace BranoLio
 					}
 					catch (Exception e) when (e is FormatException || e is OverflowException)
 					{
-						SortedList addressList = new SortedList();
+						SortedList parameters = new SortedList();
 						iLogError.LogValidationError((int) SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(),
 							"DHX Validation", ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)]).Table.TableName + "_" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["ID"].ToString() + "_NodeAddress", 300001, "Invalid station number",
 							"NetworkNode '" + DriverClassName + "\\" + path + "\\" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["Name"] + "' has an invalid station number.",
-							addressList);
+							parameters);
 
 						logErrorNodeAddressList.Add(nodeAddress);
 					}
 					catch (ArgumentException)
 					{
-						SortedList addressList = new SortedList();
+						SortedList parameters = new SortedList();
 						iLogError.LogValidationError((int) SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(),
 							"DHX Validation", ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)]).Table.TableName + "_" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["ID"].ToString() + "_NodeAddress", 300001, "Invalid station number",
 							"NetworkNode '" + DriverClassName + "\\" + path + "\\" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["Name"] + "' has an invalid station number.",
-							addressList);
+							parameters);
 
 						logErrorNodeAddressList.Add(nodeAddress);
 					}
@@ -924,21 +924,21 @@ namespace BranoLio
 					}
 					catch (Exception e) when (e is FormatException || e is OverflowException)
 					{
-						SortedList addressList = new SortedList();
+						SortedList parameters = new SortedList();
 						iLogError.LogValidationError((int) SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(),
 							"DHX Validation", ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)]).Table.TableName + "_" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["ID"].ToString() + "_DeviceNumber", 300001, "Invalid Device Number",
 							"Network Connection '" + DriverClassName + "\\" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["Name"] + "' has an invalid Device Number.",
-							addressList);
+							parameters);
 
 						logErrorDevNumList.Add(devNumber);
 					}
 					catch (ArgumentException)
 					{
-						SortedList addressList = new SortedList();
+						SortedList parameters = new SortedList();
 						iLogError.LogValidationError((int) SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(),
 							"DHX Validation", ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)]).Table.TableName + "_" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["ID"].ToString() + "_DeviceNumber", 300001, "Invalid Device Number",
 							"Network Connection '" + DriverClassName + "\\" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["Name"] + "' has an invalid Device Number.",
-							addressList);
+							parameters);
 
 						logErrorDevNumList.Add(devNumber);
 					}
