@@ -106,7 +106,7 @@ namespace BranoLio
 		}
 		protected void ValidateImportItems(ref DataSet ds, ICybOPCLogValidationError iLogError, ManualResetEvent Event, CybOpc.ISetStatusText iStatusText, Form Form)
 		{
-			string szPath;
+			string szVersion;
 			
 			try
 			{
@@ -115,7 +115,7 @@ namespace BranoLio
 				// Check the driver agent data version
 				if (ds.Tables.Contains("DataSetVersion") && ds.Tables["DataSetVersion"].Rows.Count > 0)
 				{
-					szPath = ds.Tables["DataSetVersion"].Rows[0]["Version"].ToString();
+					szVersion = ds.Tables["DataSetVersion"].Rows[0]["Version"].ToString();
 				}
 
 				// Loop through the N. Connections validating them
@@ -163,7 +163,7 @@ namespace BranoLio
 		{
 			int start, end, valStart, valEnd, hours, minutes, seconds;
 			string origVal = string.Empty;
-			string val2;
+			string value;
 			string configData = ConfigData;
 
 			switch (TableName.TrimEnd(trimChars))
@@ -227,16 +227,16 @@ namespace BranoLio
 							valStart = origVal.IndexOf("=");
 							if (valStart != -1)
 							{
-								val2 = origVal.Substring((valStart + 1));
-								if (val2.Length != 0)
+								value = origVal.Substring((valStart + 1));
+								if (value.Length != 0)
 								{
 									try
 									{
-										configData = configData.Replace(origVal, "Canonical Data Type=" + GetCanonicalDataType(Convert.ToInt32(val2, 10)));
+										configData = configData.Replace(origVal, "Canonical Data Type=" + GetCanonicalDataType(Convert.ToInt32(value, 10)));
 									}
 									catch (FormatException)
 									{
-										configData = configData.Replace(origVal, "Canonical Data Type=" + val2);
+										configData = configData.Replace(origVal, "Canonical Data Type=" + value);
 									}
 								}
 							}
@@ -253,23 +253,23 @@ namespace BranoLio
 							valStart = origVal.IndexOf("=");
 							if (valStart != -1)
 							{
-								val2 = origVal.Substring((valStart + 1));
-								if (val2.Length != 0)
+								value = origVal.Substring((valStart + 1));
+								if (value.Length != 0)
 								{
 									hours = 0;
 									minutes = 0;
 									seconds = 0;
 									try
 									{
-										hours = Convert.ToInt32(val2, 10) / 3600000;
-										minutes = (Convert.ToInt32(val2, 10) - (hours * 3600000)) / 60000;
-										seconds = (Convert.ToInt32(val2, 10) - ((hours * 3600000) + (minutes * 60000))) / 1000;
+										hours = Convert.ToInt32(value, 10) / 3600000;
+										minutes = (Convert.ToInt32(value, 10) - (hours * 3600000)) / 60000;
+										seconds = (Convert.ToInt32(value, 10) - ((hours * 3600000) + (minutes * 60000))) / 1000;
 									}
 									catch (FormatException)
 									{
 									}
-									val2 = hours.ToString("D2") + ":" + minutes.ToString("D2") + ":" + seconds.ToString("D2");
-									configData = configData.Replace(origVal, "Uns. Update Late Interval=" + val2);
+									value = hours.ToString("D2") + ":" + minutes.ToString("D2") + ":" + seconds.ToString("D2");
+									configData = configData.Replace(origVal, "Uns. Update Late Interval=" + value);
 								}
 							}
 						}
@@ -319,13 +319,13 @@ namespace BranoLio
 					configData = configData.Replace("DisableDirectAccessWrites=1", "Disable Direct Access Writes=Yes");
 					//Network Protocol
 					origVal = string.Empty;
-					val2 = GetValueFromConfigData("NetworkProtocol", configData, ref origVal);
-					if ( val2.Length != 0)
+					value = GetValueFromConfigData("NetworkProtocol", configData, ref origVal);
+					if ( value.Length != 0)
 					{
 						try
 						{
-							val2 = GetNetworkProtocol(Convert.ToInt32(val2, 10));
-							configData = configData.Replace(origVal, "Network Protocol=" + val2);
+							value = GetNetworkProtocol(Convert.ToInt32(value, 10));
+							configData = configData.Replace(origVal, "Network Protocol=" + value);
 						}
 						catch (FormatException)
 						{
@@ -360,17 +360,17 @@ namespace BranoLio
 						string szNetProtocol;
 
 						origVal = string.Empty;
-						val2 = GetValueFromConfigData("NodeAddress", configData, ref origVal);
+						value = GetValueFromConfigData("NodeAddress", configData, ref origVal);
 						//get the parent table (network connection)
 						Hashtable iHash = iLookUp.Lookup(ParentID, "NetworkConnections");
 						//if we get the value from the 'parent table'
 						if (iHash.ContainsKey("ConfigData"))
 						{
-							string szNodeConfigData = iHash["ConfigData"].ToString();
+							string szConnConfigData = iHash["ConfigData"].ToString();
 						
 							//Get the network protocol of the parent network connection
 							szNetProtocol = string.Empty;
-							string szVal = GetValueFromConfigData("NetworkProtocol", szNodeConfigData, ref szNetProtocol);
+							string szVal = GetValueFromConfigData("NetworkProtocol", szConnConfigData, ref szNetProtocol);
 							switch (szVal)
 							{
 								case ("0"):
@@ -380,9 +380,9 @@ namespace BranoLio
 									// Convert the station number into an octal string
 									try
 									{
-										val2 = val2.TrimEnd(new char[]{'\"'}).TrimStart(new char[]{'\"'});
-										val2 = Convert.ToString(Convert.ToUInt32(val2, 10), 8).ToString();
-										configData = configData.Replace(origVal, "Station Number=\"" + val2 + "\"");
+										value = value.TrimEnd(new char[]{'\"'}).TrimStart(new char[]{'\"'});
+										value = Convert.ToString(Convert.ToUInt32(value, 10), 8);
+										configData = configData.Replace(origVal, "Station Number=\"" + value + "\"");
 									}
 									catch (System.Exception){}
 									break;
@@ -421,9 +421,7 @@ namespace BranoLio
 		}
 		protected string[] OkToAddType(string ParentTable, string ChildTable)
 		{
-			string[] rtnString = {string.Empty};
-
-			return (rtnString);
+			return (new string[] {string.Empty});
 		}
 		/// <summary>
 		/// Allows the driver to validate an address item to be written to.
@@ -500,26 +498,26 @@ namespace BranoLio
 		}
 		private void AdjustPriority(DataTable Table)
 		{
-			SortedList sortedList = new SortedList();
+			SortedList parentPriorLists = new SortedList();
 			SortedList priorList = null;
 
 			foreach(DataRow row in Table.Rows)
 			{
-				if (sortedList.ContainsKey(row["ParentID"]))
+				if (parentPriorLists.ContainsKey(row["ParentID"]))
 				{
-					priorList = (SortedList)sortedList[row["ParentID"]];
+					priorList = (SortedList)parentPriorLists[row["ParentID"]];
 				}
 				else
 				{
 					priorList = new SortedList();
-					sortedList.Add(row["ParentID"],priorList);
+					parentPriorLists.Add(row["ParentID"],priorList);
 				}
 				priorList.Add(Convert.ToInt64(row["Priority"]) * Table.Rows.Count + priorList.Count,row);
 			}
 
-			for (int j = 0; j < sortedList.Count; j++)
+			for (int j = 0; j < parentPriorLists.Count; j++)
 			{
-				SortedList priorlist = (SortedList)sortedList.GetByIndex(j);
+				SortedList priorlist = (SortedList)parentPriorLists.GetByIndex(j);
 
 				//Loop through each priority setting it.
 				for (int i=0;i<priorlist.Count;i++)
@@ -612,13 +610,13 @@ namespace BranoLio
 											{
 												if (!CheckAddress(DeviceType, config.Substring(config.IndexOf("=") + 1)))
 												{
-													SortedList L = new SortedList();
-													L.Add("DeviceType", DeviceType);
-													L.Add("Path", Path);
+													SortedList parameters = new SortedList();
+													parameters.Add("DeviceType", DeviceType);
+													parameters.Add("Path", Path);
 													iLogError.LogValidationError((int) SEVERITY.SEV_ERROR,DateTime.Now.ToFileTime(),
 														"DHX Validation", drow.Table.TableName + "_" + drow["ID"].ToString() + "_DataAddress", 300001, 
 														"Invalid address",
-														"Data item '" + drow["Name"] + "' has an invalid address.", L);
+														"Data item '" + drow["Name"] + "' has an invalid address.", parameters);
 												}
 												break;
 											}
@@ -633,7 +631,6 @@ namespace BranoLio
 		}
 		private bool CheckAddress(string DeviceType, string szDataAddress)
 		{
-			string szDA = szDataAddress;
 			eLocationType FType = eLocationType.Integer;
 			int FileNumber = -1;
 			int FileElement = -1;
@@ -647,7 +644,7 @@ namespace BranoLio
 			// Set the Error Return
 			int Result = -1;
 
-			szDataAddress = szDA.TrimEnd(new char[]{'\"'}).TrimStart(new char[]{'\"'});
+			szDataAddress = szDataAddress.TrimEnd(new char[]{'\"'}).TrimStart(new char[]{'\"'});
 
 			switch (DeviceType.ToUpper())
 			{
@@ -704,23 +701,23 @@ namespace BranoLio
 				return;
 
 			string path = string.Empty;
-			int tmpID = -1;
-			DataTable networkConnTable = ds.Tables["NetworkNodes"];
-			DataTable networkTable;
+			int networkConnID = -1;
+			DataTable networkNodeTable = ds.Tables["NetworkNodes"];
+			DataTable networkConnTable;
 
 			// Make sure we have the table
-			if (networkConnTable == null)
+			if (networkNodeTable == null)
 				return;
 
 			// Get the parent table
-			networkTable = iZenmeRa.FindParentTable(networkConnTable, "NetworkConnections");
+			networkConnTable = iZenmeRa.FindParentTable(networkNodeTable, "NetworkConnections");
 			
 			// Make sure we find the network table
-			if (networkTable == null)
+			if (networkConnTable == null)
 				return;
 	
 			// Find the network connection of the nodes we are validating
-			foreach (DataRow datarow in networkTable.Rows)
+			foreach (DataRow datarow in networkConnTable.Rows)
 			{
 				// Check to see if the thread has been told to close
 				if (Event.WaitOne(0,false) == true)
@@ -730,19 +727,19 @@ namespace BranoLio
 
 				if (datarow["ID"].Equals(ID))
 				{
-					tmpID = (int) datarow["ID"];
+					networkConnID = (int) datarow["ID"];
 					path = (string) datarow["Name"];
 				}
 			}
 
-			if (tmpID == -1)
+			if (networkConnID == -1)
 				return;
 
 			ArrayList theseConfigData = new ArrayList();
 			ArrayList dataRowList= new ArrayList();
 
 			// Get the config data strings into a list
-			foreach(DataRow datarow in networkConnTable.Rows)
+			foreach(DataRow datarow in networkNodeTable.Rows)
 			{
 				// Check to see if the thread has been told to close
 				if (Event.WaitOne(0,false) == true)
@@ -750,16 +747,16 @@ namespace BranoLio
 
 				Thread.Sleep(0);
 
-				if ((int) datarow["ParentID"] == tmpID)
+				if ((int) datarow["ParentID"] == networkConnID)
 				{
-					string tmpString = datarow["ConfigData"].ToString();
-					int indexString = tmpString.IndexOf("MaxConcurrentRequests=");
+					string nodeConfigData = datarow["ConfigData"].ToString();
+					int indexString = nodeConfigData.IndexOf("MaxConcurrentRequests=");
 					if (indexString < 0)
 					{
-						tmpString = tmpString.TrimEnd(new char[]{';'});
-						tmpString += ";MaxConcurrentRequests=65535;";
+						nodeConfigData = nodeConfigData.TrimEnd(new char[]{';'});
+						nodeConfigData += ";MaxConcurrentRequests=65535;";
 					}
-					datarow["ConfigData"] = tmpString;
+					datarow["ConfigData"] = nodeConfigData;
 					theseConfigData.Add(iZenmeRa.ParseConfigData(datarow["ConfigData"].ToString().ToUpper()));
 					dataRowList.Add(datarow);
 				}
@@ -807,21 +804,21 @@ namespace BranoLio
 					}
 					catch (Exception e) when (e is FormatException || e is OverflowException)
 					{
-						SortedList addressList = new SortedList();
+						SortedList parameters = new SortedList();
 						iLogError.LogValidationError((int) SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(),
 							"DHX Validation", ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)]).Table.TableName + "_" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["ID"].ToString() + "_NodeAddress", 300001, "Invalid station number",
 							"NetworkNode '" + DriverClassName + "\\" + path + "\\" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["Name"] + "' has an invalid station number.",
-							addressList);
+							parameters);
 
 						logErrorNodeAddressList.Add(nodeAddress);
 					}
 					catch (ArgumentException)
 					{
-						SortedList addressList = new SortedList();
+						SortedList parameters = new SortedList();
 						iLogError.LogValidationError((int) SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(),
 							"DHX Validation", ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)]).Table.TableName + "_" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["ID"].ToString() + "_NodeAddress", 300001, "Invalid station number",
 							"NetworkNode '" + DriverClassName + "\\" + path + "\\" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["Name"] + "' has an invalid station number.",
-							addressList);
+							parameters);
 
 						logErrorNodeAddressList.Add(nodeAddress);
 					}
@@ -927,21 +924,21 @@ namespace BranoLio
 					}
 					catch (Exception e) when (e is FormatException || e is OverflowException)
 					{
-						SortedList addressList = new SortedList();
+						SortedList parameters = new SortedList();
 						iLogError.LogValidationError((int) SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(),
 							"DHX Validation", ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)]).Table.TableName + "_" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["ID"].ToString() + "_DeviceNumber", 300001, "Invalid Device Number",
 							"Network Connection '" + DriverClassName + "\\" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["Name"] + "' has an invalid Device Number.",
-							addressList);
+							parameters);
 
 						logErrorDevNumList.Add(devNumber);
 					}
 					catch (ArgumentException)
 					{
-						SortedList addressList = new SortedList();
+						SortedList parameters = new SortedList();
 						iLogError.LogValidationError((int) SEVERITY.SEV_ERROR, DateTime.Now.ToFileTime(),
 							"DHX Validation", ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)]).Table.TableName + "_" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["ID"].ToString() + "_DeviceNumber", 300001, "Invalid Device Number",
 							"Network Connection '" + DriverClassName + "\\" + ((DataRow) dataRowList[theseConfigData.IndexOf(compareFrom)])["Name"] + "' has an invalid Device Number.",
-							addressList);
+							parameters);
 
 						logErrorDevNumList.Add(devNumber);
 					}
@@ -1168,7 +1165,7 @@ namespace BranoLio
 
 			// Find the word address
 			int temp;
-			string szFileNumberOnly;
+			string szMnemonic;
 			int mnemIndex;
 
 			try
@@ -1209,7 +1206,7 @@ namespace BranoLio
 						// We know we have a mnemonic
 						szBuff = szBuff.Substring(1);
 
-						szFileNumberOnly = string.Empty;
+						szMnemonic = string.Empty;
 
 						// get the index of the end of the mnemonic
 						mnemIndex = szBuff.IndexOfAny(MnemonicEndChars);
@@ -1220,14 +1217,14 @@ namespace BranoLio
 							tempint = mnemIndex;
 
 						// Get the mnemonic and remove it from the DataAddress
-						szFileNumberOnly = szBuff.Substring(0, tempint);
+						szMnemonic = szBuff.Substring(0, tempint);
 						szBuff = szBuff.Substring(tempint);
 						address = szBuff.ToCharArray();
 					
 						if (tempint < 2)
 							return(OPC_E_INVALIDITEMID);
 
-						switch (szFileNumberOnly)
+						switch (szMnemonic)
 						{
 							case ("PRE"):
 								WordAddress += 100;
@@ -1763,7 +1760,7 @@ namespace BranoLio
 								if (isTime == false)
 									return(OPC_E_INVALIDITEMID);
 
-								string szFileNumberOnly = string.Empty;
+								string szMnemonic = string.Empty;
 
 								// get the index of the end of the mnemonic
 								int mnemIndex = szBuff.IndexOfAny(MnemonicEndChars);
@@ -1774,7 +1771,7 @@ namespace BranoLio
 									temp = mnemIndex;
 
 								// Get the mnemonic and remove it from the DataAddress
-								szFileNumberOnly = szBuff.Substring(0, temp);
+								szMnemonic = szBuff.Substring(0, temp);
 								szBuff = szBuff.Substring(temp);
 								address = szBuff.ToCharArray();
 					
@@ -1795,7 +1792,7 @@ namespace BranoLio
 										// No mnemonics for these file types
 										return(OPC_E_INVALIDITEMID);
 									case eLocationType.Timer:
-										switch (szFileNumberOnly)
+										switch (szMnemonic)
 										{
 											case ("CTL"):
 												DefaultDataType = eDataType._UINT;
@@ -1823,7 +1820,7 @@ namespace BranoLio
 										}
 										break;
 									case eLocationType.Counter:
-										switch (szFileNumberOnly)
+										switch (szMnemonic)
 										{
 											case ("CTL"):
 												DefaultDataType = eDataType._UINT;
@@ -1859,7 +1856,7 @@ namespace BranoLio
 										}
 										break;
 									case eLocationType.Pointers:
-										switch (szFileNumberOnly)
+										switch (szMnemonic)
 										{
 											case ("SEC"):
 												DefaultDataType = eDataType._FIELD;
@@ -2386,7 +2383,7 @@ namespace BranoLio
 						if (isSub == false)
 							return(OPC_E_INVALIDITEMID);
 
-						string szFileNumberOnly = string.Empty;
+						string szMnemonic = string.Empty;
 
 						// get the index of the end of the mnemonic
 						int mnemIndex = szBuff.IndexOfAny(MnemonicEndChars);
@@ -2397,7 +2394,7 @@ namespace BranoLio
 							temp = mnemIndex;
 
 						// Get the mnemonic and remove it from the DataAddress
-						szFileNumberOnly = szBuff.Substring(0, temp);
+						szMnemonic = szBuff.Substring(0, temp);
 						szBuff = szBuff.Substring(temp);
 						address = szBuff.ToCharArray();
 
@@ -2417,7 +2414,7 @@ namespace BranoLio
 								// No mnemonics for these file types
 								return(OPC_E_INVALIDITEMID);
 							case eLocationType.Timer:
-								switch (szFileNumberOnly)
+								switch (szMnemonic)
 								{
 									case ("PRE"):
 										DefaultDataType = eDataType._INT;
@@ -2451,7 +2448,7 @@ namespace BranoLio
 								DefaultDataType = eDataType._INT;
 								return(0);
 							case eLocationType.Counter:
-								switch (szFileNumberOnly)
+								switch (szMnemonic)
 								{
 									case ("PRE"):
 										DefaultDataType = eDataType._INT;
@@ -2488,7 +2485,7 @@ namespace BranoLio
 								}
 								break;
 							case eLocationType.Control:
-								switch (szFileNumberOnly)
+								switch (szMnemonic)
 								{
 									case ("LEN"):
 										DefaultDataType = eDataType._INT;
@@ -2533,7 +2530,7 @@ namespace BranoLio
 								}
 								break;
 							case eLocationType.ASCII_String:
-								switch (szFileNumberOnly)
+								switch (szMnemonic)
 								{
 									case ("LEN"):
 										SubElementOffset = 0;
@@ -3145,7 +3142,7 @@ namespace BranoLio
 							if (isSub == false)
 								return(OPC_E_INVALIDITEMID);
 
-							string szFileNumberOnly = string.Empty;
+							string szMnemonic = string.Empty;
 
 							// get the index of the end of the mnemonic
 							int mnemIndex = szBuff.IndexOfAny(MnemonicEndChars);
@@ -3156,7 +3153,7 @@ namespace BranoLio
 								temp = mnemIndex;
 
 							// Get the mnemonic and remove it from the DataAddress
-							szFileNumberOnly = szBuff.Substring(0, temp);
+							szMnemonic = szBuff.Substring(0, temp);
 							szBuff = szBuff.Substring(temp);
 							address = szBuff.ToCharArray();
 
@@ -3176,7 +3173,7 @@ namespace BranoLio
 									// No mnemonics for these file types
 									return(OPC_E_INVALIDITEMID);
 								case eLocationType.Timer:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("PRE"):
 											DefaultDataType = eDataType._INT;
@@ -3201,7 +3198,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.Counter:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("PRE"):
 											DefaultDataType = eDataType._INT;
@@ -3234,7 +3231,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.Control:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("LEN"):
 											DefaultDataType = eDataType._INT;
@@ -3279,7 +3276,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.Block_Transfer:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("RLEN"):
 											DefaultDataType = eDataType._INT;
@@ -3337,7 +3334,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.Message:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("DATA"):
 											DefaultDataType = eDataType._INT;
@@ -3403,7 +3400,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.PID:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("ADDR"):
 											DefaultDataType = eDataType._INT;
@@ -3625,7 +3622,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.SFC_Status:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("PRE"):
 											DefaultDataType = eDataType._INT;
@@ -3662,7 +3659,7 @@ namespace BranoLio
 									}
 									break;
 								case eLocationType.ASCII_String:
-									switch (szFileNumberOnly)
+									switch (szMnemonic)
 									{
 										case ("LEN"):
 											SubElementOffset = 0;

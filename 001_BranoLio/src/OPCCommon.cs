@@ -114,7 +114,7 @@ namespace BranoLio
             object[] ArrObj = new object[drSource.Table.Columns.Count];
             foreach(DataColumn dc in drSource.Table.Columns)
             {
-                int i = dc.Table.Columns.IndexOf(dc.ColumnName.ToString());
+                int i = dc.Table.Columns.IndexOf(dc.ColumnName);
                 if(dc.ColumnName.Equals("ID"))
                     ArrObj[i] = id;
                 else if(dc.ColumnName.Equals("ParentID"))
@@ -128,17 +128,17 @@ namespace BranoLio
         /// <summary>
         /// Find all DataRows who match object there ColumnName
         /// </summary>
-        public ArrayList FindDataRows(object obj, string columnName, DataTable table)
+        public ArrayList FindDataRows(object value, string columnName, DataTable table)
         {
-            ArrayList columns = new ArrayList();
+            ArrayList rows = new ArrayList();
             foreach (DataRow dr in table.Rows)
             {
-                if (dr[columnName].Equals(obj))
+                if (dr[columnName].Equals(value))
                 {
-                    columns.Add(dr);
+                    rows.Add(dr);
                 }
             }
-            return columns;
+            return rows;
         }
  
         public DataTable FindParentTable(DataTable dt, string tableName)
@@ -172,12 +172,12 @@ namespace BranoLio
         /// <summary>
         /// Find a DataRow who match object there ColumnName
         /// </summary>
-        public DataRow FindDataRow(object obj, string columnName, DataTable table)
+        public DataRow FindDataRow(object value, string columnName, DataTable table)
         {
             string column;
             string comp;
             
-            comp = obj.ToString().ToUpper();
+            comp = value.ToString().ToUpper();
             foreach (DataRow dr in table.Rows)
             {
                 column = dr[columnName].ToString().ToUpper();
