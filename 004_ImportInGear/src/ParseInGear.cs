@@ -50,16 +50,16 @@ namespace ImportInGear {
       bool ret = false;   
       int start = 0;
       int end = 0;
-      string MyString = string.Empty;
+      string quoted = string.Empty;
       start = line.IndexOf(",'");
       end = line.IndexOf("',");
       if (start > 0 & end > start) {
         start++;
-        MyString = line.Substring(start, end - start);
-        if (MyString.IndexOf(",") != -1) {
+        quoted = line.Substring(start, end - start);
+        if (quoted.IndexOf(",") != -1) {
           line = line.Remove(start, end - start);
-          MyString = MyString.Replace(",", "Renrarel_Comma2Replace");
-          line = line.Insert(start, MyString.ToString());
+          quoted = quoted.Replace(",", "Renrarel_Comma2Replace");
+          line = line.Insert(start, quoted);
           ret = true;
         }
       }
@@ -79,24 +79,24 @@ namespace ImportInGear {
     /// </summary>
     private void FixDataItems(ref string[] Folders, ref string[] DataItem, ref string[] Device, ref string[] ConfData) {
       StringBuilder MyAttributes = new StringBuilder("");
-      string[] MyArray = DataItem[0].Split('.');
+      string[] nameParts = DataItem[0].Split('.');
 
-      Device[0] = MyArray[0].ToString();
+      Device[0] = nameParts[0];
       if (Device[0].Length > 50) {
         Device[0] = Device[0].Substring(0, 50);
       }
 
-      if (MyArray.Length > 2) {
-        for (int i = 0; i < MyArray.Length - 2; i++) {
+      if (nameParts.Length > 2) {
+        for (int i = 0; i < nameParts.Length - 2; i++) {
           if (i <= 3) //26-2-2009 We are limited to four levels
           {
-            Folders[i] = MyArray[i + 1];
+            Folders[i] = nameParts[i + 1];
             //Folder name max 50 character
             if (Folders[i].Length > 50) {
               Folders[i] = Folders[i].Substring(0, 50);
             }
           } else {
-            Folders[3] = Folders[3] + MyArray[i + 1];
+            Folders[3] = Folders[3] + nameParts[i + 1];
             //Folder name max 50 character
             if (Folders[3].Length > 50) {
               Folders[3] = Folders[3].Substring(0, 50);
@@ -105,13 +105,13 @@ namespace ImportInGear {
         }
       }
 
-      DataItem[0] = MyArray[MyArray.Length - 1].ToString();
+      DataItem[0] = nameParts[nameParts.Length - 1];
       //DataItem name max 50 character
       if (DataItem[0].Length > 50) {
         DataItem[0] = DataItem[0].Substring(0, 50);
       }
 
-      if (DataItem[1].ToString().IndexOf("VT_ARRAY") != -1) {
+      if (DataItem[1].IndexOf("VT_ARRAY") != -1) {
         MyAttributes.Append("VT_ARRAY");
       }
 
@@ -218,18 +218,18 @@ namespace ImportInGear {
     //simulated data items can be created, such that they can provide simple digital and analog wave forms. Simulation support for any
     //particular driver/server is not a requirement.
     private void FixSimulation(ref string[] Sim) {
-      if (Sim[0].ToString() != string.Empty) {
-        if (Sim[0].ToString() == "Sine") {
+      if (Sim[0] != string.Empty) {
+        if (Sim[0] == "Sine") {
           Sim[0] = "4";
         }
-        if (Sim[0].ToString() == "Ramp") {
+        if (Sim[0] == "Ramp") {
           Sim[0] = "3";
         }
-        if (Sim[0].ToString() == "Random") {
+        if (Sim[0] == "Random") {
           Sim[0] = "2";
         }
         //Adding this value, this means that the client can read-write values. So we delete this value.
-        if (Sim[0].ToString() == "UserReadWrite") {
+        if (Sim[0] == "UserReadWrite") {
           Sim[0] = "";
         }
       }
@@ -307,23 +307,23 @@ namespace ImportInGear {
     /// <returns>ParentID of every matching row</returns>
     private ArrayList IndexFound(DataSet ds, string TableName, SortedList Items) {
       ArrayList IndexList = new ArrayList();
-      bool MyBool = false;
+      bool matches = false;
       int i = 0;
 
       foreach (DataRow MyRow in ds.Tables[TableName].Rows) {
         foreach (string column in Items.Keys) {
           if (MyRow[column].ToString() != Items[column].ToString()) {
-            MyBool = false;
+            matches = false;
             break;
           }
-          MyBool = true;
+          matches = true;
         }
         //Trend has been converted in folder in Exported excel file.
-        if (MyBool) {
+        if (matches) {
           IndexList.Insert(i, MyRow["ParentID"].ToString());
           i++;
         }
-        MyBool = false;
+        matches = false;
       }
       return IndexList;
     }
@@ -334,7 +334,7 @@ namespace ImportInGear {
     private string GetParentID(DataSet ds, string ChildID, string ParentTable) {
       bool exit = false;
       int level = 0;
-      string[] MyArray;
+      string[] idPair;
       string id = string.Empty;
       string result = string.Empty;
       SortedList candidates = new SortedList();
@@ -343,40 +343,40 @@ namespace ImportInGear {
         // Look for Name = ChildID in table and get Id and ParentId (if I find more than one, go up one level)
         // Next, look for ParentId = Id in parent table
         //Continue until root level has been reached
-        ArrayList temp = new ArrayList();
+        ArrayList found = new ArrayList();
         foreach (DataRow MyRow in ds.Tables[ParentTable].Rows) {
-          if (MyRow["Name"].ToString() == ChildID.ToString()) {
-            temp.Add(MyRow["ID"].ToString() + "," + MyRow["ParentID"].ToString());
+          if (MyRow["Name"].ToString() == ChildID) {
+            found.Add(MyRow["ID"].ToString() + "," + MyRow["ParentID"].ToString());
           }
         }
-        switch (temp.Count) {
+        switch (found.Count) {
           case 0:
             throw new Exception("ParentID missing");
           case 1:
             exit = true;
-            MyArray = temp[0].ToString().Split(',');
-            id = MyArray[0];
+            idPair = found[0].ToString().Split(',');
+            id = idPair[0];
             while (level > 0) {
               level--;
               foreach (string candidate in (ArrayList)candidates[level]) {
-                MyArray = candidate.Split(',');
-                if (id.ToString() == MyArray[1].ToString()) {
-                  id = MyArray[0];
+                idPair = candidate.Split(',');
+                if (id == idPair[1]) {
+                  id = idPair[0];
                   break;
                 }
               }
             }
-            result = id.ToString();
+            result = id;
             candidates.Clear();
             break;
           default:
-            candidates.Add(level, temp);
+            candidates.Add(level, found);
             level++;
             switch (ParentTable) {
               case "Folders11":
               case "DataItems11":
                 ParentTable = "Devices1";
-                ChildID = ParsedData[4][0].ToString();
+                ChildID = ParsedData[4][0];
                 break;
               case "Folders12":
               case "DataItems12":
@@ -406,18 +406,18 @@ namespace ImportInGear {
 
     private string GetID(DataSet ds, string TableName, SortedList items) {
       string MyID = string.Empty;
-      bool MyBool = false;
+      bool matches = false;
       foreach (DataRow MyRow in ds.Tables[TableName].Rows) {
         foreach (string column in items.Keys) {
           if (MyRow[column].ToString() == items[column].ToString()) {
-            MyBool = true;
+            matches = true;
           } else {
-            MyBool = false;
+            matches = false;
             break;
           }
         }
 
-        if (MyBool) {
+        if (matches) {
           MyID = MyRow["ID"].ToString();
           break;
         }
@@ -429,19 +429,19 @@ namespace ImportInGear {
       if (ds.Tables["Devices1"].Rows.Count <= 0) {
         throw new Exception("Missing Device Name");
       }
-      ArrayList DataItemName = new ArrayList();
+      ArrayList DataItemTables = new ArrayList();
       int count = 0;
       foreach (DataTable MyTable in ds.Tables) {
         if (MyTable.TableName.StartsWith("DataItems") == true) {
-          DataItemName.Add(MyTable.TableName);
+          DataItemTables.Add(MyTable.TableName);
         }
       }
-      foreach (string dataItemTable in DataItemName) {
-        if (ds.Tables[dataItemTable.ToString()].Rows.Count <= 0) {
+      foreach (string dataItemTable in DataItemTables) {
+        if (ds.Tables[dataItemTable].Rows.Count <= 0) {
           count++;
         }
       }
-      if (count == DataItemName.Count) {
+      if (count == DataItemTables.Count) {
         throw new Exception("Missing DataItems");
       }
     }
@@ -458,34 +458,34 @@ namespace ImportInGear {
 
     private void AddWarnings(ref DataSet ds) {
       SortedList WarningTables = new SortedList();
-      string[] MyColumns = { "Type", "TimeStamp", "Source", "Category", "Event", "Description", "Details" };
-      WarningTables.Add("Renrarel_Warning", MyColumns);
+      string[] WarningColumns = { "Type", "TimeStamp", "Source", "Category", "Event", "Description", "Details" };
+      WarningTables.Add("Renrarel_Warning", WarningColumns);
       AddTables(ds, WarningTables);
-      foreach (MyWarning MyWarning in ListOfWarnings) {
+      foreach (MyWarning warning in ListOfWarnings) {
         DataRow MyRow = ds.Tables["Renrarel_Warning"].NewRow();
-        MyRow[0] = MyWarning.Type;
-        MyRow[1] = MyWarning.TimeStamp;
-        MyRow[2] = MyWarning.Source;
-        MyRow[3] = MyWarning.Category;
-        MyRow[4] = MyWarning.Event;
-        MyRow[5] = MyWarning.Description;
-        MyRow[6] = MyWarning.Details;
+        MyRow[0] = warning.Type;
+        MyRow[1] = warning.TimeStamp;
+        MyRow[2] = warning.Source;
+        MyRow[3] = warning.Category;
+        MyRow[4] = warning.Event;
+        MyRow[5] = warning.Description;
+        MyRow[6] = warning.Details;
         ds.Tables["Renrarel_Warning"].Rows.Add(MyRow);
       }
 
     }
 
     private void CreateWarning(int ThisType, int ThisEvent, string ThisDescription, string ThisDetails) {
-      MyWarning MyW;
-      MyW = new MyWarning();
-      MyW.Type = ThisType; //Warning
-      MyW.TimeStamp = DateTime.Now.ToFileTime();
-      MyW.Source = "InGear Import";
-      MyW.Category = "Import";
-      MyW.Event = ThisEvent;
-      MyW.Description = ThisDescription;
-      MyW.Details = ThisDetails;
-      ListOfWarnings.Add(MyW);
+      MyWarning warning;
+      warning = new MyWarning();
+      warning.Type = ThisType; //Warning
+      warning.TimeStamp = DateTime.Now.ToFileTime();
+      warning.Source = "InGear Import";
+      warning.Category = "Import";
+      warning.Event = ThisEvent;
+      warning.Description = ThisDescription;
+      warning.Details = ThisDetails;
+      ListOfWarnings.Add(warning);
     }
 
     private string[] InstalledProduct() {
@@ -513,13 +513,13 @@ namespace ImportInGear {
     // For the Load() method we need a thread to allow
     // the progress display to be updated.
     //
-    protected void Save(string connectionString, DataSet ds, object parentObj, int SomeInteger) {
+    protected void Save(string connectionString, DataSet ds, object parentObj, int MaxConfigDataColumns) {
     }
 
 
 
     protected DataSet Load(string connectionString, object parentObj) {
-      StreamReader sr = new StreamReader(connectionString); ;
+      StreamReader sr = new StreamReader(connectionString);
       try {
         cancelLoadSaveEvent = new ManualResetEvent(false);
         progress = new Progress(cancelLoadSaveEvent);
@@ -530,13 +530,12 @@ namespace ImportInGear {
         Thread th = new Thread(UpdateProgress);
         MyConnectionString = connectionString;
         //We have to find the string the brand selected for accessing its folder in the register.
-        string[] fileParsed;
-        fileParsed = InstalledProduct();
+        string[] brands;
+        brands = InstalledProduct();
         DataSet ds = new DataSet();
         //I do like this to make sure this part of code is made first
-        frmDeviceBrand fr = new frmDeviceBrand(fileParsed);
-        var s = fr.ShowDialog();
-        if (s == DialogResult.Cancel) {
+        frmDeviceBrand fr = new frmDeviceBrand(brands);
+        if (fr.ShowDialog() == DialogResult.Cancel) {
           throw new Exception("Load was canceled");
         }
 
@@ -558,15 +557,15 @@ namespace ImportInGear {
         //Start using the dll of every brand
         string brand = fr.DeviceBrandSelected.ToString();
         ModuleProperties modProp = new ModuleProperties(brand);
-        Assembly asm = Assembly.LoadWithPartialName(modProp.Filter.ToString() + ",version=" + modProp.LatestVersion.ToString());
+        Assembly asm = Assembly.LoadWithPartialName(modProp.Filter + ",version=" + modProp.LatestVersion);
         Type[] allTypes = asm.GetTypes();
         //FixInGearDS is created in order to make that only in_gear classes that implement the interface
         //could be used
         foreach (Type t in allTypes) {
           if (t.GetInterface("IFixInGearDataSet") != null) {
-            object obj = asm.CreateInstance(t.ToString());
-            if (obj is IFixInGearDataSet) {
-              var fixInGearDataSetClass = (IFixInGearDataSet)obj;
+            object instance = asm.CreateInstance(t.ToString());
+            if (instance is IFixInGearDataSet) {
+              var fixInGearDataSetClass = (IFixInGearDataSet)instance;
               fixInGearDataSetClass.FixDS(ref ds, parentObj);
             }
           }
