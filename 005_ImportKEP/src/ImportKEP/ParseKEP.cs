@@ -52,7 +52,7 @@ namespace ImportKEP
         // ParseLine receives is a  comma separated string from a csv file. 
         private string[] ParseLine(string line)
         {
-            string[] Temporary;
+            string[] ParsedFields;
             bool CommaFound = false;
             int IndexToMovingComma = 0;
             int IndexOfClosingQuote = 0;
@@ -80,14 +80,14 @@ namespace ImportKEP
                         }
                         else
                         {
-                            TempString = line.Substring(IndexToMovingComma, IndexOfClosingQuote - IndexToMovingComma).ToString();
+                            TempString = line.Substring(IndexToMovingComma, IndexOfClosingQuote - IndexToMovingComma);
                             string[] TempArray = TempString.Split(new char[1]{','});
                             TempString = String.Empty;
                             for(int i = 0; i < TempArray.Length - 1; i++)
                             {
-                                TempString = TempString + TempArray[i].ToString() + "Temporary_Separator";
+                                TempString = TempString + TempArray[i] + "Temporary_Separator";
                             }
-                            TempString = TempString + TempArray[TempArray.Length - 1].ToString();   // don't want the last comma
+                            TempString = TempString + TempArray[TempArray.Length - 1];   // don't want the last comma
                             line = line.Remove(IndexToMovingComma, IndexOfClosingQuote - IndexToMovingComma);
                             line = line.Insert(IndexToMovingComma, TempString);
                             TempString = String.Empty;
@@ -110,15 +110,15 @@ namespace ImportKEP
             line = line.Replace(",\"", ",");
             line = line.Replace("\",", ",");
             line = line.TrimEnd(',');
-            Temporary = line.Split(new char[1] {','});// replace string at the end
+            ParsedFields = line.Split(new char[1] {','});// replace string at the end
             if(CommaFound )
             {
-                for(int i = 0; i < Temporary.Length; i ++)
+                for(int i = 0; i < ParsedFields.Length; i ++)
                 {
-                    Temporary[i] = Temporary[i].Replace("Temporary_Separator", ",");
+                    ParsedFields[i] = ParsedFields[i].Replace("Temporary_Separator", ",");
                 }
             }
-            return Temporary;
+            return ParsedFields;
         }
 
         // FixDataItems fixes the configuration data item to be compatable with CybOPCServer by changing the Data
@@ -130,7 +130,7 @@ namespace ImportKEP
             StringBuilder SALConfigData = new StringBuilder("");
 
             //If the line doesn't include a tag name then throw exception, otherwise fix it.
-            if(DataItem[0].ToString() == String.Empty)
+            if(DataItem[0] == String.Empty)
             {
                 MyWarningText = "Empty tag name.";
                 throw new Exception("Invalid Line");
@@ -276,12 +276,12 @@ namespace ImportKEP
             }
 
             string[] Fraction;
-            if(Conv[5].ToString() != String.Empty)
+            if(Conv[5] != String.Empty)
             {
                 if(Conv[5].IndexOf('/') != -1)
                 {
                     Fraction = Conv[5].Split('/');  //if one is a 1 and the other 1 then it must be Boolean
-                    if(Fraction[0].ToString() == "1" && Fraction[1].ToString() == "1")
+                    if(Fraction[0] == "1" && Fraction[1] == "1")
                     {
                         Conv[5] = "1";
                     }
@@ -351,9 +351,9 @@ namespace ImportKEP
             bool Found = false;
             foreach(DataRow dr in ds.Tables[TableName].Rows)
             {
-                foreach(string TempItem in items.Keys)
+                foreach(string KeyColumn in items.Keys)
                 {
-                    if(dr[TempItem].ToString() == items[TempItem].ToString())
+                    if(dr[KeyColumn].ToString() == items[KeyColumn].ToString())
                     {
                         Found = true;                                                               
                     }
@@ -379,9 +379,9 @@ namespace ImportKEP
             int NextLocation = 0;
             foreach(DataRow dr in ds.Tables[TableName].Rows)
             {
-                foreach(string TempItem in Items.Keys)
+                foreach(string KeyColumn in Items.Keys)
                 {
-                    if(dr[TempItem].ToString() != Items[TempItem].ToString()) //Items are not the same
+                    if(dr[KeyColumn].ToString() != Items[KeyColumn].ToString()) //Items are not the same
                     {
                         Found = false;
                         break;
@@ -405,58 +405,58 @@ namespace ImportKEP
         private string GetParentID(DataSet ds, string ChildID, string ParentTable)
         {
             bool FoundID = false;
-            int IndexToHashtable = 0; 
+            int Level = 0; 
             string[] IDSplit;
             string ParentIDofChild = String.Empty;
             string ParentID = String.Empty;
-            SortedList TempHashtable = new SortedList();
+            SortedList Candidates = new SortedList();
             while(!FoundID)
             {
-                ArrayList AL = new ArrayList();
+                ArrayList Matches = new ArrayList();
                 foreach(DataRow dr in ds.Tables[ParentTable].Rows)
                 {
-                    if(dr["Name"].ToString() == ChildID.ToString())
+                    if(dr["Name"].ToString() == ChildID)
                     {
-                        AL.Add(dr["ID"].ToString() + "," + dr["ParentID"].ToString()); 
+                        Matches.Add(dr["ID"].ToString() + "," + dr["ParentID"].ToString()); 
                     }
                 }
 
-                switch(AL.Count)
+                switch(Matches.Count)
                 {
                     case 0:  //without all eleven table hierarchy levels it is impossible to track down a necessary ParentID.
                         throw new Exception("ParentID missing");
                     case 1:  //unique, successful
                         FoundID = true;
-                        IDSplit = AL[0].ToString().Split(new char[1]{','});
+                        IDSplit = Matches[0].ToString().Split(new char[1]{','});
                         ParentIDofChild = IDSplit[0];                   
-                        while(IndexToHashtable > 0)
+                        while(Level > 0)
                         {
-                            IndexToHashtable --;
-                            foreach(string s in (ArrayList)TempHashtable[IndexToHashtable])
+                            Level --;
+                            foreach(string Candidate in (ArrayList)Candidates[Level])
                             {
-                                IDSplit = s.Split(new char[1]{','});
-                                if(ParentIDofChild.ToString() == IDSplit[1].ToString())
+                                IDSplit = Candidate.Split(new char[1]{','});
+                                if(ParentIDofChild == IDSplit[1])
                                 {
                                     ParentIDofChild = IDSplit[0];
                                     break;
                                 }
                             }                            
                         }
-                        ParentID = ParentIDofChild.ToString();
-                        TempHashtable.Clear();
+                        ParentID = ParentIDofChild;
+                        Candidates.Clear();
                         break;
                     default:                       
-                        TempHashtable.Add(IndexToHashtable, AL);
-                        IndexToHashtable ++;
+                        Candidates.Add(Level, Matches);
+                        Level ++;
                         switch (ParentTable)
                         {
                             case "Folders11":
                                 ParentTable = "Devices1";
-                                ChildID = DeviceName.ToString();
+                                ChildID = DeviceName;
                                 break;
                             case "DataItem11":
                                 ParentTable = "Devices1";
-                                ChildID = DeviceName.ToString();
+                                ChildID = DeviceName;
                                 break;
                             case "Folders12":
                                 ParentTable = "Folders11";
@@ -529,7 +529,7 @@ namespace ImportKEP
         private void CheckDSConsistency(DataSet ds)
         {
             ArrayList DataItemsArray = new ArrayList();
-            int ItemCount = 0;
+            int EmptyTableCount = 0;
             foreach(DataTable dt in ds.Tables)
             {
                 if(dt.TableName.StartsWith("DataItems"))
@@ -540,12 +540,12 @@ namespace ImportKEP
             
             foreach(string TName in DataItemsArray)
             {
-                if(ds.Tables[TName.ToString()].Rows.Count <= 0)
+                if(ds.Tables[TName].Rows.Count <= 0)
                 {
-                    ItemCount ++;
+                    EmptyTableCount ++;
                 }
             }
-            if(ItemCount == DataItemsArray.Count)
+            if(EmptyTableCount == DataItemsArray.Count)
             {
                 throw new Exception("Missing DataItems");
             }
@@ -609,7 +609,7 @@ namespace ImportKEP
             ProgressFormIsActive = true;
         }
 
-        protected void Save(string connectionString, DataSet ds, object parentObj, int SomeInteger)
+        protected void Save(string connectionString, DataSet ds, object parentObj, int MaxConfigDataColumns)
         {
         }
 
@@ -629,8 +629,7 @@ namespace ImportKEP
                 string[] RegistryProductName = InstalledProduct();
                 DataSet LoadDS = new DataSet();
                 frmDeviceBrand DeviceBrand = new frmDeviceBrand(RegistryProductName);
-                DialogResult testDR = DeviceBrand.ShowDialog();
-                if (testDR == DialogResult.Cancel)
+                if (DeviceBrand.ShowDialog() == DialogResult.Cancel)
                 {
                     throw new Exception("Load was canceled");
                 }
@@ -658,16 +657,16 @@ namespace ImportKEP
                 #region FixKEPDataSet Classes
                 string ModuleName = DeviceBrand.DeviceBrandSelected.ToString();
                 ModuleProperties CybModProp = new ModuleProperties(ModuleName);
-                Assembly a = Assembly.LoadWithPartialName(CybModProp.Filter.ToString()
-                                             + ",version=" + CybModProp.LatestVersion.ToString());
-                System.Type[] types = a.GetTypes();
+                Assembly FilterAssembly = Assembly.LoadWithPartialName(CybModProp.Filter
+                                             + ",version=" + CybModProp.LatestVersion);
+                System.Type[] types = FilterAssembly.GetTypes();
                 foreach (Type t in types)
                 {
                     // Check to see if this type supports the interface       
                     if (t.GetInterface("IFixKEPDataSet") != null)
                     {
                         // It does, so create it.   
-                        object instance = a.CreateInstance(t.ToString());
+                        object instance = FilterAssembly.CreateInstance(t.ToString());
                         if (instance is IFixKEPDataSet)
                         {
                             IFixKEPDataSet fixDSInstance = (IFixKEPDataSet)instance;
