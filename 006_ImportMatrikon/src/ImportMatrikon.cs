@@ -46,48 +46,48 @@ namespace ImportMatrikon
 
 		private string[] ParseLine(string line)
 		{
-			bool ContainedCarriageReturn = false;
-			int j = 0;
-			int k = 0;
-			int m = 0;
-			string s = String.Empty;
+			bool CommaFound = false;
+			int start = 0;
+			int nextStart = 0;
+			int end = 0;
+			string quoted = String.Empty;
 
 			string[] newparsedline;
-			string[] temp;
+			string[] parts;
 
 			line = line + "\",";
-			while (line.IndexOf(",\"", j) != -1)
+			while (line.IndexOf(",\"", start) != -1)
 			{
-				j = line.IndexOf(",\"", j) + 1;
-				k = line.IndexOf(",\"", j) + 1;		// Find the next carraige return
-				m = line.IndexOf("\",", m) + 1;		// Find the next valid "
-				if (m < j)
+				start = line.IndexOf(",\"", start) + 1;
+				nextStart = line.IndexOf(",\"", start) + 1;		// Find the next carraige return
+				end = line.IndexOf("\",", end) + 1;		// Find the next valid "
+				if (end < start)
 				{
-					m = line.IndexOf("\",", j) + 1;
+					end = line.IndexOf("\",", start) + 1;
 				}
-				if (m != 0)
+				if (end != 0)
 				{
-					if ((m < k) || (k == 0))		// If the next quotation mark is approx. on the same line
+					if ((end < nextStart) || (nextStart == 0))		// If the next quotation mark is approx. on the same line
 					{
-						if(line.IndexOf(',', j, m - j) != -1)		// A comma in a string must be bracketted by "
+						if(line.IndexOf(',', start, end - start) != -1)		// A comma in a string must be bracketted by "
 						{
-							s = line.Substring(j, m-j).ToString();
-							temp = s.Split(',');	// Find the carriage returns
-							s = String.Empty;
+							quoted = line.Substring(start, end-start);
+							parts = quoted.Split(',');	// Find the carriage returns
+							quoted = String.Empty;
 
-							for(int hurr = 0; hurr < temp.Length-1; hurr++)
+							for(int i = 0; i < parts.Length-1; i++)
 							{
-								s = s + temp[hurr].ToString() + "Temporary_Separator";
+								quoted = quoted + parts[i] + "Temporary_Separator";
 							}
-							s +=temp[temp.Length - 1].ToString();
-							line = line.Remove(j, m-j);
-							line = line.Insert(j, s);
-							ContainedCarriageReturn = true;
-							m = m + (18 * (temp.Length - 1));	// each comma became the 19 characters of Temporary_Separator
+							quoted +=parts[parts.Length - 1];
+							line = line.Remove(start, end-start);
+							line = line.Insert(start, quoted);
+							CommaFound = true;
+							end = end + (18 * (parts.Length - 1));	// each comma became the 19 characters of Temporary_Separator
 						}
 						else
 						{
-							j = j + 1;
+							start = start + 1;
 						}
 					}
 					else
@@ -108,7 +108,7 @@ namespace ImportMatrikon
 			// Use this incase the user didn't end the line with a carriage return
 			line = line.TrimEnd(',');
 			newparsedline = line.Split(',');
-			if (ContainedCarriageReturn)
+			if (CommaFound)
 			{
 				for (int i = 0; i < newparsedline.Length; i++)
 				{
@@ -128,14 +128,14 @@ namespace ImportMatrikon
 				{
 					Folders[0] = Folders[0].Replace("\"" , "");
 				}
-				string[] temp = Folders[0].Split('.');
-				if (temp.Length > 1)
+				string[] nameParts = Folders[0].Split('.');
+				if (nameParts.Length > 1)
 				{
-					for (int i = 0; i < temp.Length - 1; i++)
+					for (int i = 0; i < nameParts.Length - 1; i++)
 					{
 						if (i <= 3)   
 						{
-							Folders[i] = temp[i];
+							Folders[i] = nameParts[i];
 							if (Folders[i].Length > 50)
 							{
 								Folders[i] = Folders[i].Substring(0,50);
@@ -143,7 +143,7 @@ namespace ImportMatrikon
 						}
 						else
 						{
-							Folders[3] = Folders[3] + temp[i];
+							Folders[3] = Folders[3] + nameParts[i];
 							if (Folders[3].Length > 50)
 							{
 								Folders[3] = Folders[3].Substring(0, 50);
@@ -158,14 +158,14 @@ namespace ImportMatrikon
 			}
 
             // Next we Fix the first part of the DAS
-			object thisassembly = LoadFilter();
+			object loadedFilter = LoadFilter();
 			string newDeviceNameTemp = string.Empty;
 			string newDataItemAddressTemp = string.Empty;
 
-			if(thisassembly is IFixMatrikonDataSet)
+			if(loadedFilter is IFixMatrikonDataSet)
 			{
-				IFixMatrikonDataSet filter = (IFixMatrikonDataSet)thisassembly;
-				if(filter.ParseAliasName(ConfData[0].ToString(), ref newDeviceNameTemp, ref newDataItemAddressTemp) == true)
+				IFixMatrikonDataSet filter = (IFixMatrikonDataSet)loadedFilter;
+				if(filter.ParseAliasName(ConfData[0], ref newDeviceNameTemp, ref newDataItemAddressTemp) == true)
 				{
 					Device[0] = newDeviceNameTemp.ToString();
 					if (Device[0].StartsWith("\"")) {Device[0] = Device[0].TrimStart('"');}
@@ -175,7 +175,7 @@ namespace ImportMatrikon
 					if (newDataItemAddressTemp.IndexOf("\"") != -1)
 						newDataItemAddressTemp = newDataItemAddressTemp.Replace("\"", "\"\"");
 
-					ConfData[0] = "DataAddress=\"" + newDataItemAddressTemp.ToString() + "\";";
+					ConfData[0] = "DataAddress=\"" + newDataItemAddressTemp + "\";";
 				}
 				else
 				{
@@ -190,12 +190,12 @@ namespace ImportMatrikon
 
 			// Fix the canonical datatype
 
-			if(int.Parse(ConfData[2].ToString()) > 100)
+			if(int.Parse(ConfData[2]) > 100)
 			{
 				CreateWarning(WarningTypeInformational, EventFixText, "Canonical datatype not supported.", "Canonical datatype VT_ARRAY was converted to its native canonical datatype.");
 			}
 
-			switch(ConfData[2].ToString())
+			switch(ConfData[2])
 			{
 				case "0":
 				case "8192":
@@ -260,7 +260,7 @@ namespace ImportMatrikon
 			}
 						
 			// Next we Fix the coversion type.
-			switch(DataItem[2].ToString())
+			switch(DataItem[2])
 			{
 				case "1":
 				case "2":
@@ -281,7 +281,7 @@ namespace ImportMatrikon
 				ConfData[1] = ConfData[1].Replace("\"" , "\"\"");
 			}
 
-			if(ConfData[1].ToString() == "1")
+			if(ConfData[1] == "1")
 			{		
 				ConfData[1] = "DisableWrites=1;";
 			}
@@ -289,7 +289,7 @@ namespace ImportMatrikon
 			{
 				ConfData[1] = "DisableWrites=0;";
 			}
-			DataItem[1] = ConfData[0].ToString() + ConfData[1].ToString() + ConfData[2].ToString();
+			DataItem[1] = ConfData[0] + ConfData[1] + ConfData[2];
 		}
 
 		private void FixConversions(ref string[] Conv)
@@ -299,11 +299,11 @@ namespace ImportMatrikon
 			/// conv[4] is conv type (0 = bypassed, 1 = linear, 2 = sqrt, 3 = gain/offset), conv[5] is
 			/// clamp (0 = none, 1 = CLIP, 2 =)
 
-			if (Conv[4].ToString() == "3")		// gain/offset worked with a different set of equations
+			if (Conv[4] == "3")		// gain/offset worked with a different set of equations
 			{
-				float temp = float.Parse(Conv[1].ToString()) + float.Parse(Conv[0].ToString());
+				float temp = float.Parse(Conv[1]) + float.Parse(Conv[0]);
 				Conv[3] = temp.ToString();
-				Conv[2] = Conv[0].ToString();
+				Conv[2] = Conv[0];
 				Conv[0] = "0";
 				Conv[1] = "1";
 				Conv[4] = "1";
@@ -312,17 +312,17 @@ namespace ImportMatrikon
 			}
 			else
 			{
-				if ((Conv[5].ToString() != "0"))
+				if ((Conv[5] != "0"))
 				{
 					Conv[5] = "1";
 				}
 			}
-			if (Conv[0].ToString() == Conv[1].ToString())
+			if (Conv[0] == Conv[1])
 			{
 				MyWarningText = "Invalid conversion : \"high raw\" and \"low raw\" can't be equal.";
 				throw new Exception("Invalid Line");
 			}
-			if ((Conv[5].ToString() != "0") && (float.Parse(Conv[3].ToString()) > float.Parse(Conv[2].ToString())))
+			if ((Conv[5] != "0") && (float.Parse(Conv[3]) > float.Parse(Conv[2])))
 			{
 				MyWarningText = "Invalid conversion : If \"clamp\" is selected then \"high scaled\" must be superior to \"low scaled\".";
 				throw new Exception("Invalid Line");
@@ -331,33 +331,33 @@ namespace ImportMatrikon
 
 		private void AddTables(DataSet ds, System.Collections.SortedList Tables)
 		{
-			string[] MyStringArray;    //for arrays of arrays
-			string[,] TwoDeeArray;     //for the weird ConfigData
+			string[] Columns;    //for arrays of arrays
+			string[,] ColumnsAndValues;     //for the weird ConfigData
 
-			foreach(string SLKey in Tables.Keys)
+			foreach(string TableName in Tables.Keys)
 			{
-				ds.Tables.Add(SLKey);
-				if(Tables[SLKey].GetType().GetArrayRank() == 1)
+				ds.Tables.Add(TableName);
+				if(Tables[TableName].GetType().GetArrayRank() == 1)
 				{
-					MyStringArray = (string[])Tables[SLKey];
-					for(int i = 0; i < MyStringArray.Length; i++)
+					Columns = (string[])Tables[TableName];
+					for(int i = 0; i < Columns.Length; i++)
 					{
-						ds.Tables[SLKey].Columns.Add(MyStringArray[i]);
+						ds.Tables[TableName].Columns.Add(Columns[i]);
 					}
 				}
 				else
 				{
-					TwoDeeArray = (string[,])Tables[SLKey];
-					for(int i = 0; i < TwoDeeArray.GetLength(0); i++)
+					ColumnsAndValues = (string[,])Tables[TableName];
+					for(int i = 0; i < ColumnsAndValues.GetLength(0); i++)
 					{
-						ds.Tables[SLKey].Columns.Add(TwoDeeArray[i,0]);
+						ds.Tables[TableName].Columns.Add(ColumnsAndValues[i,0]);
 					}
-					DataRow NewRow = ds.Tables[SLKey].NewRow();
-					for (int i = 0; i < TwoDeeArray.GetLength(0); i++)
+					DataRow NewRow = ds.Tables[TableName].NewRow();
+					for (int i = 0; i < ColumnsAndValues.GetLength(0); i++)
 					{
-						NewRow[i] = TwoDeeArray[i,1];
+						NewRow[i] = ColumnsAndValues[i,1];
 					}
-					ds.Tables[SLKey].Rows.Add(NewRow);
+					ds.Tables[TableName].Rows.Add(NewRow);
 				}
 			}		
 		}
@@ -367,13 +367,13 @@ namespace ImportMatrikon
 			/// This function takes the raw data and puts it in the dataset...  The fields are added 
 			/// in the order they are given.
 
-			DataRow temp = ds.Tables[NameOfTable].NewRow();
+			DataRow Row = ds.Tables[NameOfTable].NewRow();
 			for (int i = 0; i < Items.Length; i++)
 			{
-				temp[i] = Items[i];
+				Row[i] = Items[i];
 			}
 
-			ds.Tables[NameOfTable].Rows.Add(temp);
+			ds.Tables[NameOfTable].Rows.Add(Row);
 		}
 
 		private bool Exist(DataSet ds, string TableName, System.Collections.SortedList items)
@@ -381,9 +381,9 @@ namespace ImportMatrikon
 			// This function checks to see hashtable if the table with name TableName
 			// exists with parentid = ParentID and field = Field
 			bool ItemIn = false;
-			foreach(DataRow RAM in ds.Tables[TableName].Rows){
+			foreach(DataRow Row in ds.Tables[TableName].Rows){
 				foreach(string ThisField in items.Keys){
-					if(RAM[ThisField].ToString() == items[ThisField].ToString())
+					if(Row[ThisField].ToString() == items[ThisField].ToString())
 					{
 						ItemIn = true;
 					}
@@ -406,12 +406,12 @@ namespace ImportMatrikon
 			System.Collections.ArrayList ReturnedArray = new System.Collections.ArrayList();
 			bool ItemIn = false;
 
-			int myvar = 0;
-			foreach(DataRow ThisIndex in ds.Tables[TableName].Rows)
+			int NextIndex = 0;
+			foreach(DataRow Row in ds.Tables[TableName].Rows)
 			{
 				foreach(string ThisField in Items.Keys)
 				{
-					if (ThisIndex[ThisField].ToString() != Items[ThisField].ToString())
+					if (Row[ThisField].ToString() != Items[ThisField].ToString())
 					{
 						ItemIn = false;
 						break;
@@ -423,8 +423,8 @@ namespace ImportMatrikon
 				}
 				if(ItemIn == true)                   
 				{												 
-					ReturnedArray.Insert(myvar, ThisIndex["ParentID"].ToString());
-					myvar++;
+					ReturnedArray.Insert(NextIndex, Row["ParentID"].ToString());
+					NextIndex++;
 				}
 				ItemIn = false;
 			}
@@ -438,7 +438,7 @@ namespace ImportMatrikon
 			bool IDFound = false;
 			int i = 0;
 
-			string[] s;
+			string[] IDPair;
 			string ReturnedID = String.Empty;
 			string ThisID = String.Empty;
 
@@ -448,11 +448,11 @@ namespace ImportMatrikon
 			{
 				System.Collections.ArrayList IndicesFound = new System.Collections.ArrayList();
 
-				foreach(DataRow ThisDevice in ds.Tables[ParentTable].Rows)
+				foreach(DataRow Row in ds.Tables[ParentTable].Rows)
 				{
-					if (ThisDevice["Name"].ToString() == ChildID.ToString())
+					if (Row["Name"].ToString() == ChildID)
 					{
-						IndicesFound.Add(ThisDevice["ID"].ToString() + "," + ThisDevice["ParentID"].ToString());
+						IndicesFound.Add(Row["ID"].ToString() + "," + Row["ParentID"].ToString());
 					}
 				}
 				switch (IndicesFound.Count)
@@ -461,22 +461,22 @@ namespace ImportMatrikon
 						throw new Exception("ParentID missing");
 					case 1:
 						IDFound = true;
-						s = IndicesFound[0].ToString().Split(',');
-						ThisID = s[0];
+						IDPair = IndicesFound[0].ToString().Split(',');
+						ThisID = IDPair[0];
 						while (i > 0)
 						{
 							i--;
 							foreach (string ParentRelatedIndex in (System.Collections.ArrayList)ArrayOfIndices[i])
 							{
-								s = ParentRelatedIndex.ToString().Split(',');
-								if (ThisID.ToString() == s[1].ToString())
+								IDPair = ParentRelatedIndex.Split(',');
+								if (ThisID == IDPair[1])
 								{
-									ThisID = s[0];
+									ThisID = IDPair[0];
 									break;
 								}
 							}
 						}
-						ReturnedID = ThisID.ToString();
+						ReturnedID = ThisID;
 						ArrayOfIndices.Clear();
 						break;
 					default:
@@ -487,7 +487,7 @@ namespace ImportMatrikon
 							case "Folders11":
 							case "DataItems11":		// Then DataItem15 is set to the parent
 								ParentTable = "Devices1";
-								ChildID = ParsedData[4][0].ToString();
+								ChildID = ParsedData[4][0];
 								break;
 							case "Folders12":
 							case "DataItems12":
@@ -522,10 +522,10 @@ namespace ImportMatrikon
 			// Assumptions : Field = Name is the only instance of this kind of query
 			string ReturnedID = string.Empty;
 			bool ItemIn = false;
-			foreach(DataRow RAM in ds.Tables[TableName].Rows){
+			foreach(DataRow Row in ds.Tables[TableName].Rows){
 			{
 				foreach(string ThisField in items.Keys){
-					if(RAM[ThisField].ToString() == items[ThisField].ToString())
+					if(Row[ThisField].ToString() == items[ThisField].ToString())
 					{
 						ItemIn = true;
 					}
@@ -538,7 +538,7 @@ namespace ImportMatrikon
 			}
 				if (ItemIn)
 				{
-					ReturnedID = RAM["ID"].ToString();
+					ReturnedID = Row["ID"].ToString();
 					break;
 				}
 			}
@@ -559,9 +559,9 @@ namespace ImportMatrikon
 					TableNames.Add(thisdatatable.TableName);
 				}
 			}
-			foreach(string s in TableNames)
+			foreach(string TableName in TableNames)
 			{
-				if(ds.Tables[s.ToString()].Rows.Count <= 0)
+				if(ds.Tables[TableName].Rows.Count <= 0)
 				{
 					NoDataItems++;
 				}
@@ -578,10 +578,10 @@ namespace ImportMatrikon
 			 *up during the import.
 			 */
 		    System.Collections.SortedList Tables = new System.Collections.SortedList();
-			string[] Renrarel_Warnings = {"Type","TimeStamp","Source","Category",
+			string[] WarningColumns = {"Type","TimeStamp","Source","Category",
 				"Event","Description","Details"};
 
-			Tables.Add("Renrarel_Warning", Renrarel_Warnings);
+			Tables.Add("Renrarel_Warning", WarningColumns);
 			AddTables(ds, Tables);
 
 			foreach (MyWarning ThisWarning in ListOfWarnings)
@@ -615,18 +615,18 @@ namespace ImportMatrikon
 			  ListOfWarnings array.
 			*/
 
-			ImportMatrikon.MyWarning Oops = new ImportMatrikon.MyWarning();
-			Oops.Type = ThisType;
-			Oops.TimeStamp = DateTime.Now.ToFileTime();
-			Oops.Source = "Matrikon Import";
+			ImportMatrikon.MyWarning NewWarning = new ImportMatrikon.MyWarning();
+			NewWarning.Type = ThisType;
+			NewWarning.TimeStamp = DateTime.Now.ToFileTime();
+			NewWarning.Source = "Matrikon Import";
 			
-			Oops.Category = "Import";
+			NewWarning.Category = "Import";
 
-			Oops.Event = ThisEvent;
-			Oops.Description = ThisDescription;
-			Oops.Details = ThisDetails;
+			NewWarning.Event = ThisEvent;
+			NewWarning.Description = ThisDescription;
+			NewWarning.Details = ThisDetails;
 
-			ListOfWarnings.Add(Oops);
+			ListOfWarnings.Add(NewWarning);
 		}
 
 		private string[] InstalledProduct()
@@ -642,23 +642,23 @@ namespace ImportMatrikon
 		{
 			/*This function loads the Matrikon filter assembly and returns it.
 			*/
-			Object MyLoadedObject = new Object();
-			System.Reflection.Assembly Load = System.Reflection.Assembly.LoadWithPartialName(ThisModule.Filter.ToString() + "," +
-															"version=" + ThisModule.LatestVersion.ToString());
-			Type[] Types = Load.GetTypes();
-			foreach (Type T in Types) 
+			Object LoadedFilter = new Object();
+			System.Reflection.Assembly FilterAssembly = System.Reflection.Assembly.LoadWithPartialName(ThisModule.Filter + "," +
+															"version=" + ThisModule.LatestVersion);
+			Type[] Types = FilterAssembly.GetTypes();
+			foreach (Type ThisType in Types) 
 			{
-				if(T.GetInterface("IFixMatrikonDataSet") != null)
+				if(ThisType.GetInterface("IFixMatrikonDataSet") != null)
 				{
-					MyLoadedObject = Load.CreateInstance(T.ToString());
-					if(MyLoadedObject is IFixMatrikonDataSet)
+					LoadedFilter = FilterAssembly.CreateInstance(ThisType.ToString());
+					if(LoadedFilter is IFixMatrikonDataSet)
 					{
 						break;
 					}
 				}
 			}
 			
-			return MyLoadedObject;
+			return LoadedFilter;
 		}
 	
 			
@@ -676,7 +676,7 @@ namespace ImportMatrikon
 			ProgressFormIsActive = true;
 		}
 
-        protected void Save(string connectionString, DataSet ds, object parentObj, int SomeInteger)
+        protected void Save(string connectionString, DataSet ds, object parentObj, int MaxConfigDataColumns)
         {
         }
 
@@ -695,18 +695,16 @@ namespace ImportMatrikon
 				MyConnectionString = connectionString;
 
 				// Ok, let's go...
-				string[] InstalledDevices = InstalledProduct();
+				string[] InstalledBrands = InstalledProduct();
 				DataSet myds = new DataSet();  // Create a new dataset for the imported data
 				// Next we choose what device we want to match
-				using (frmDeviceBrand test = new frmDeviceBrand(InstalledDevices))
+				using (frmDeviceBrand BrandForm = new frmDeviceBrand(InstalledBrands))
 				{
-					System.Windows.Forms.DialogResult cancelled = test.ShowDialog();
-					if (cancelled == System.Windows.Forms.DialogResult.Cancel)
+					if (BrandForm.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
 					{
 						throw new Exception("Load was canceled");
 					}
-					string DeviceType = test.DeviceBrandSelected.ToString();
-					ThisModule = new ModuleProperties(DeviceType);
+					ThisModule = new ModuleProperties(BrandForm.DeviceBrandSelected.ToString());
 				}
 
 				MyProgressThread.Start();		// In clase somewhere we need to sense for cancel... and we do it here!
@@ -727,11 +725,11 @@ namespace ImportMatrikon
 				progress = null;
 								
 				//Here we use polymorphism to call the FixDS function in the DataBase filter.
-				Object thisassembly = LoadFilter();
+				Object loadedFilter = LoadFilter();
 
-				if(thisassembly is IFixMatrikonDataSet)
+				if(loadedFilter is IFixMatrikonDataSet)
 				{
-					IFixMatrikonDataSet filter = (IFixMatrikonDataSet)thisassembly;
+					IFixMatrikonDataSet filter = (IFixMatrikonDataSet)loadedFilter;
 					filter.FixDS(ref myds, parentObj);
 				}
 				else
