@@ -80,7 +80,7 @@ namespace DHXFilterForInGear
 
 			int			OldDepth			= 0;
 			int			NewDepth;
-			string		DeviceType			= string.Empty;
+			string		DeviceName			= string.Empty;
 
 			foreach (DataTable MyTable in ModuleDataSet.Tables)
 			{
@@ -133,11 +133,11 @@ namespace DHXFilterForInGear
 					// "Outer/Inner/", and leaves ParentID as the device's ID.
 					if (OldDepth > 0)
 					{
-						string MyFolder = string.Empty;
+						string FolderTable = string.Empty;
 						for (; NewDepth != 0 ; NewDepth-- )
 						{
-							MyFolder = "Folders1"+ NewDepth.ToString();
-							foreach (DataRow FoldersRow in ModuleDataSet.Tables[MyFolder.ToString()].Rows)
+							FolderTable = "Folders1"+ NewDepth.ToString();
+							foreach (DataRow FoldersRow in ModuleDataSet.Tables[FolderTable.ToString()].Rows)
 							{
 								if (FoldersRow["ID"].ToString() == ParentID.ToString())
 								{
@@ -157,14 +157,14 @@ namespace DHXFilterForInGear
 					foreach (DataRow DevicesRow in ModuleDataSet.Tables["Devices1"].Rows)
 					{
 						// The matching device's ConfigData supplies the family, and its Name, kept
-						// in DeviceType, prefixes the item name used in warnings.
+						// in DeviceName, prefixes the item name used in warnings.
 						if (DevicesRow["ID"].ToString() == ParentID.ToString())
 						{	// Get the device.cfg file
 							DeviceConfigData	= DevicesRow["ConfigData"].ToString();
-							DeviceType			= DevicesRow["Name"].ToString();
+							DeviceName			= DevicesRow["Name"].ToString();
 						}
 					}
-					DataItemName = DeviceType.ToString()+"/"+DataItemName.ToString();
+					DataItemName = DeviceName.ToString()+"/"+DataItemName.ToString();
 
 					int DeviceIndex		= 0;
 					// Devices given the first family get no DeviceType entry, so a missing entry
