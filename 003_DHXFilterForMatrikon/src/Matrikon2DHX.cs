@@ -84,7 +84,7 @@ namespace DHXFilterForMatrikon
 			//this will loop on all Data items. 
 
 			bool DataItemRelevant = true ;  //pour la suppression du tag si le ConvertMatrikonAddress2DHX retourne false. 
-			string DataItemName = string.Empty ; //Pour l'avertissement de tag supprime
+			string DataItemAddress = string.Empty ; //Pour l'avertissement de tag supprime
 			ArrayList listofdataitemstables = new ArrayList() ; //List of Tables containing DataItems Fields
 			ArrayList listofdataitemstoremove = new ArrayList() ; //List of DataItems MemberID to remove from their Tables
 			int WarningDetailIndex = 0 ;
@@ -130,16 +130,16 @@ namespace DHXFilterForMatrikon
 					int MySimpleDataType = int.Parse(ThisTagRow["SimpleDataType"].ToString());  	//SimpleDatatype taken from the tag
 
 					//init
-					string SearchConfigData ;
-					string SearchDevice ;
+					string FolderTableName ;
+					string FolderName ;
 					string MyAddress = string.Empty ;  //Tag address
 					string CompleteConfigData = string.Empty ;		//Configuration data of parentsdevice
 					string WarningDetails = string.Empty ;
 					string MyParentID = ThisTagRow["ParentID"].ToString() ;  //Id of the Device containing the tag
       
-					int x;
+					int FolderLevel;
 					// Copy of the depth that the parent walk counts down to 1.
-					x = int.Parse((WarningDetailIndex).ToString());
+					FolderLevel = int.Parse((WarningDetailIndex).ToString());
 
 					//extract DataAddress and save to separate string.
 					MyAddress = ExtractString(ref MyConfigData, "DataAddress=\"","\"", ref IndexOfConfigData) ;
@@ -147,57 +147,57 @@ namespace DHXFilterForMatrikon
 					// The address has already been cut out: from DataAddress="N7:0"; ExtractString
 					// returns "N7:0", leaves DataAddress=""; and sets IndexOfConfigData to 13,
 					// where InsertString later puts the converted address back.
-					DataItemName = MyAddress.ToString();
+					DataItemAddress = MyAddress.ToString();
 					// The second status line shows the address of the tag being converted.
-					progress.SetStatusText("Converting:",DataItemName.ToString());
+					progress.SetStatusText("Converting:",DataItemAddress.ToString());
           
 					// Find Tag's parent device
 					if(WarningDetailIndex > 0)
 					{
-						SearchConfigData = string.Empty ;
+						FolderTableName = string.Empty ;
 						// Each step looks up the current parent ID in one folder table, prepends
 						// "Name/" and moves to that folder's parent. A tag in folder B inside
 						// folder A therefore gets "A/B/", and afterwards MyParentID holds the ID
 						// of the device above the top folder.
-						while(x != 0)
+						while(FolderLevel != 0)
 						{	
-							SearchConfigData = "Folders1" + x.ToString();
+							FolderTableName = "Folders1" + FolderLevel.ToString();
 							//Search table named Folders...1+ it contains the parent id
 
-							foreach(DataRow DR in ModuleDataSet.Tables[SearchConfigData.ToString()].Rows)
+							foreach(DataRow DR in ModuleDataSet.Tables[FolderTableName.ToString()].Rows)
 							{
 								if(DR["ID"].ToString() == MyParentID.ToString())
 								{
-									SearchDevice = DR["Name"].ToString();
-									SearchDevice = SearchDevice + "/";
-									WarningDetails = WarningDetails.Insert(0,SearchDevice.ToString());
+									FolderName = DR["Name"].ToString();
+									FolderName = FolderName + "/";
+									WarningDetails = WarningDetails.Insert(0,FolderName.ToString());
 									MyParentID = DR["ParentID"].ToString();
 									break;
 								}
 							}
-							x -- ;
+							FolderLevel -- ;
 						}      
 						WarningDetails = WarningDetails.ToString() + ThisTagRow["Name"].ToString() + " at address : "
-                        + DataItemName.ToString();
+                        + DataItemAddress.ToString();
 					}
 					else
 					{
 						// Tags directly under a device, at depth zero, get only their name and
 						// address.
 						WarningDetails = ThisTagRow["Name"].ToString() + " at address : "
-						                + DataItemName.ToString();
+						                + DataItemAddress.ToString();
 					}
 
 					//Going to the root folder (handling the case of the root folder) 
-					foreach(DataRow DR1 in ModuleDataSet.Tables["Devices1"].Rows)
+					foreach(DataRow DeviceRow in ModuleDataSet.Tables["Devices1"].Rows)
 					{
 						// Every device row is scanned without stopping at the first match, so if
 						// two rows shared an ID the last one would win.
-						if(DR1["ID"].ToString() == MyParentID.ToString())
+						if(DeviceRow["ID"].ToString() == MyParentID.ToString())
 						{
 							//found the device holding the tag
-							CompleteConfigData = DR1["ConfigData"].ToString(); //saving configuration data for device
-							DeviceName = DR1["Name"].ToString();  //Saving the device name for Server warning window
+							CompleteConfigData = DeviceRow["ConfigData"].ToString(); //saving configuration data for device
+							DeviceName = DeviceRow["Name"].ToString();  //Saving the device name for Server warning window
 						}
 					}
 					// Result reads like "Dev/A/B/Tag1 at address : N7:0".
@@ -238,7 +238,7 @@ namespace DHXFilterForMatrikon
 						listofdataitemstoremove.Add(i);
 					}
 
-					SearchDevice = string.Empty ;
+					FolderName = string.Empty ;
 				}
           
 				if (listofdataitemstoremove.Count > 0)//then delete the tags from this table
@@ -277,7 +277,7 @@ namespace DHXFilterForMatrikon
 			//following two blocs extract device names and types
 			//and prompt user to enter a device family
 			//filling the array of devices
-			ArrayList MyArray = new ArrayList();
+			ArrayList DeviceList = new ArrayList();
 
 			// Build array list of devices
 			foreach(DataRow DR in ModuleDataSet.Tables["Devices1"].Rows)
@@ -291,12 +291,12 @@ namespace DHXFilterForMatrikon
 				MyDev.type = "<controller family>";
 
 				//adding this device to device array
-				MyArray.Add(MyDev);
+				DeviceList.Add(MyDev);
 			}
 			//call the form which prompt to enter device families
 			progress.Invoke(new MethodInvoker(progress.Close));  //be sure that the progress client form is closed
 			progressThread.Join();
-			frmDeviceInfo devinfo = new frmDeviceInfo(ref MyArray);
+			frmDeviceInfo devinfo = new frmDeviceInfo(ref DeviceList);
 			DialogResult ResultDlg = devinfo.ShowDialog();
 			devinfo.Dispose();  //release form memory
 			// Cancelling the dialog raises the cancel message, which FixDS passes on to its
@@ -328,7 +328,7 @@ namespace DHXFilterForMatrikon
 
 			//adding the setting to each device to reference its family
     
-			foreach(MyDevice MyDevice in MyArray)
+			foreach(MyDevice MyDevice in DeviceList)
 			{
 				for(int i=0; i<ModuleDataSet.Tables["Devices1"].Rows.Count; i++)
 				{
@@ -344,7 +344,7 @@ namespace DHXFilterForMatrikon
 					}
 				}
 			}
-			MyArray.Clear();
+			DeviceList.Clear();
 		}
 
 		/// <summary>
