@@ -168,28 +168,28 @@ namespace MBXFilterForInGear
 					string MyFullName = string.Empty;
 					// Starts as the item's ParentID; each matched folder replaces it with that
 					// folder's ParentID, so after the walk it holds the ID looked up in Devices1.
-					string DataItemName = ThisRow["ParentID"].ToString();
+					string ParentID = ThisRow["ParentID"].ToString();
 					int MyDots = int.Parse(LeftDots.ToString());
 
 					//Find all the parents of the data item
 					if(LeftDots > 0)
 					{
 						//go up as long as there are parents
-						string folders = string.Empty;
+						string FolderTable = string.Empty;
 						while(MyDots!=0)
 						{
 							//recreate the names fron the other tables
-							folders = "Folders1"+MyDots.ToString();
+							FolderTable = "Folders1"+MyDots.ToString();
 
-							foreach(DataRow FoldersRow in ModuleDataSet.Tables[folders.ToString()].Rows)
+							foreach(DataRow FoldersRow in ModuleDataSet.Tables[FolderTable.ToString()].Rows)
 							{
 								//Find the name and then look for the next parent
-								if(FoldersRow["ID"].ToString() == DataItemName.ToString())
+								if(FoldersRow["ID"].ToString() == ParentID.ToString())
 								{
 									// Prepends, so the walk from the innermost folder outward
 									// builds outer/inner/.
 									MyFullName = MyFullName.Insert(0,FoldersRow["Name"].ToString() + "/");
-									DataItemName = FoldersRow["ParentID"].ToString();
+									ParentID = FoldersRow["ParentID"].ToString();
 									break;
 								}
 							}
@@ -213,7 +213,7 @@ namespace MBXFilterForInGear
 					foreach(DataRow DeviceRow in ModuleDataSet.Tables["Devices1"].Rows)
 					{
 						//Find the device name
-						if(DeviceRow["ID"].ToString() == DataItemName.ToString())
+						if(DeviceRow["ID"].ToString() == ParentID.ToString())
 						{
 							// When no device ID matches, DevicesName stays empty.
 							DevicesName = DeviceRow["Name"].ToString();
@@ -333,23 +333,23 @@ namespace MBXFilterForInGear
 			
 			
 			//Write SIM/OFF into the simulated column of the current device
-			foreach(MyDevice Z in listOfDevices)
+			foreach(MyDevice Device in listOfDevices)
 			{
 				// Matches by name and stops at the first hit, so later rows with the same name are
 				// left unchanged.
 				for (int y = 0; y < ModuleDataSet.Tables["Devices1"].Rows.Count; y++)
 				{
-					DataRow MyDevice = ModuleDataSet.Tables["Devices1"].Rows[y];
+					DataRow DeviceRow = ModuleDataSet.Tables["Devices1"].Rows[y];
 
-					if(MyDevice["Name"].ToString() == Z.name.ToString())
+					if(DeviceRow["Name"].ToString() == Device.name.ToString())
 					{ 						
-						if(Z.simulated==true)
+						if(Device.simulated==true)
 						{
 							// Only ever sets true; rows for devices not chosen keep their existing
 							// Simulate value.
-							MyDevice["Simulate"] = "true";
+							DeviceRow["Simulate"] = "true";
 						}
-						MyDevice["ConfigData"] = MyDevice["ConfigData"] + "AcceptAllUnsolicited=0;DisableWrites=0;";
+						DeviceRow["ConfigData"] = DeviceRow["ConfigData"] + "AcceptAllUnsolicited=0;DisableWrites=0;";
 						break;
 					}
 				}
