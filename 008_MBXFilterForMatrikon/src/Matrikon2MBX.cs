@@ -70,7 +70,7 @@ namespace MBXFilterForMatrikon
 			bool GoodAddress = true;
 			string ConfigData = string.Empty;
 			ArrayList DataItemTabels = new ArrayList();
-			ArrayList DevicesToBeRemoved = new ArrayList();
+			ArrayList DataItemsToBeRemoved = new ArrayList();
 			int tabelIndex = 0;
 			string deviceName = string.Empty;
 
@@ -99,15 +99,15 @@ namespace MBXFilterForMatrikon
 					//
 					// For each of Data Item I test the validity of the Data Address
 					//
-					DataRow tempDataRow = ModuleDataSet.Tables[tableName].Rows[i];
+					DataRow dataItemRow = ModuleDataSet.Tables[tableName].Rows[i];
 					int index = 0;
-					ConfigData = tempDataRow["ConfigData"].ToString();
-					int DataType = int.Parse(tempDataRow["SimpleDataType"].ToString());
+					ConfigData = dataItemRow["ConfigData"].ToString();
+					int DataType = int.Parse(dataItemRow["SimpleDataType"].ToString());
 					string path = string.Empty;
 					string currentAddr = ExtractString(ref ConfigData, "DataAddress=\"" ,"\"", ref index);
 					progress.SetStatusText("Converting:", currentAddr.ToString());
 					string myPath = string.Empty;
-					string parentID = tempDataRow["ParentID"].ToString();
+					string parentID = dataItemRow["ParentID"].ToString();
 					int level = int.Parse(tabelIndex.ToString());
 					//
 					// ParentID = level > 0 -> Folders
@@ -139,11 +139,11 @@ namespace MBXFilterForMatrikon
 						//
 						// Check if the DataItem is placed within a folder tree
 						//
-						path = myPath.ToString() + tempDataRow["Name"].ToString() + " at address : " + currentAddr.ToString();
+						path = myPath.ToString() + dataItemRow["Name"].ToString() + " at address : " + currentAddr.ToString();
 					}
 					else
 					{
-						path = tempDataRow["Name"].ToString() + " at address : " + currentAddr.ToString();
+						path = dataItemRow["Name"].ToString() + " at address : " + currentAddr.ToString();
 					}
 					//
 					// Now get the parent device's name
@@ -170,24 +170,24 @@ namespace MBXFilterForMatrikon
 						//
 						ConfigData += "UpdateFlags=1;UnsUpdateLateInterval=0;SpanMessages=1;";
 						if (ConfigData.IndexOf("DisableWrites") == -1) ConfigData += "DisableWrites=0;";
-						tempDataRow["ConfigData"] = ConfigData.ToString();
-						tempDataRow["SimpleDataType"] = DataType.ToString();
+						dataItemRow["ConfigData"] = ConfigData.ToString();
+						dataItemRow["SimpleDataType"] = DataType.ToString();
 					}
 					else
 					{
 						//
 						// The address was not convertible and the Data Item will not be imported
 						//
-						DevicesToBeRemoved.Add (i);
+						DataItemsToBeRemoved.Add (i);
 					}
 				}
-				if (DevicesToBeRemoved.Count != 0)
+				if (DataItemsToBeRemoved.Count != 0)
 				{
-					for (int k = DevicesToBeRemoved.Count-1; k >= 0; k--)
+					for (int k = DataItemsToBeRemoved.Count-1; k >= 0; k--)
 					{
-						ModuleDataSet.Tables[tableName].Rows[(int)DevicesToBeRemoved[k]].Delete();
+						ModuleDataSet.Tables[tableName].Rows[(int)DataItemsToBeRemoved[k]].Delete();
 					}
-					DevicesToBeRemoved.Clear();
+					DataItemsToBeRemoved.Clear();
 				}
 			}
 		}
@@ -256,8 +256,7 @@ namespace MBXFilterForMatrikon
 		private string ExtractString(ref string inThisString, string beginning, ref int index)
 		{
 			int length = inThisString.Length;
-			string substring = this.ExtractString(ref inThisString, beginning, length, ref index);
-			return substring;
+			return this.ExtractString(ref inThisString, beginning, length, ref index);
 		}
 		//
 		// For extracting a string from the end to the end
@@ -265,8 +264,7 @@ namespace MBXFilterForMatrikon
 		private string ExtractString(ref string inthisString, string Thisbeginning)
 		{
 			int index = 0;
-			string rtn =  ExtractString(ref inthisString, Thisbeginning, ref index);
-			return rtn;
+			return ExtractString(ref inthisString, Thisbeginning, ref index);
 		}
 		private void InsertString(ref string InThatString, string InsertThisString, int Index)
 		{
@@ -280,8 +278,8 @@ namespace MBXFilterForMatrikon
 		/// </summary>
 		private bool ConvertMatrikonAddress2MBX(ref string MyAddress, ref string configData, ref int DataType, string WarningDetails)
 		{
-			char[] ca;
-			int int1;
+			char[] AddressChars;
+			int TypeCount;
 			int[] AddressIndex;
 			char CharType;
 			int StrSize;
@@ -291,8 +289,8 @@ namespace MBXFilterForMatrikon
             
 			try
 			{
-				ca = MyAddress.ToCharArray();
-				switch (ca[0])
+				AddressChars = MyAddress.ToCharArray();
+				switch (AddressChars[0])
 				{
 					case '7':
 					case '8':
@@ -307,13 +305,13 @@ namespace MBXFilterForMatrikon
 					case '1':
 					case '3':
 					case '4':
-						int1 = 0;
+						TypeCount = 0;
 						//
 						// If the char [1] is a ':' or a 'W' -> define it as a bit
 						//
-						if (ca[1] == ':' || ca[1] == 'W')
+						if (AddressChars[1] == ':' || AddressChars[1] == 'W')
 						{
-							if (ca[1] == 'W' && ca[2] != ':')
+							if (AddressChars[1] == 'W' && AddressChars[2] != ':')
 							{
 								CreateWarning (2, 20002, "Unknown address format.", "Item removed : " + WarningDetails.ToString());
 								rtnGoodAddress = false;
@@ -325,7 +323,7 @@ namespace MBXFilterForMatrikon
 									MyAddress.IndexOf('F') != -1 |
 									MyAddress.IndexOf('U') != -1 |
 									MyAddress.IndexOf('S') != -1) &
-									(ca[0] == '1' | ca[0] == '0'))
+									(AddressChars[0] == '1' | AddressChars[0] == '0'))
 							{
 								CreateWarning (2, 20004, "Invalid address format.", "Item removed : " + WarningDetails.ToString());
 								rtnGoodAddress = false;
@@ -338,20 +336,20 @@ namespace MBXFilterForMatrikon
 							AddressIndex = new int[3];
 							if (MyAddress.IndexOf('D') != -1)
 							{
-								int1++;
+								TypeCount++;
 								AddressIndex[0] = MyAddress.IndexOf('D');
 							}
 							if (MyAddress.IndexOf('F') != -1)
 							{
-								int1++;
+								TypeCount++;
 								AddressIndex[1] = MyAddress.IndexOf('F');
 							}
 							if (MyAddress.IndexOf('U') != -1)
 							{
-								int1++;
+								TypeCount++;
 								AddressIndex[2] = MyAddress.IndexOf('U');
 							}
-							if (int1 > 1)
+							if (TypeCount > 1)
 							{
 								CharType = 'D';
 								if (AddressIndex[1] > AddressIndex[0]) CharType = 'F';
@@ -423,42 +421,42 @@ namespace MBXFilterForMatrikon
 							GoodType = true;
 							if (MyAddress.IndexOf('D') != -1)
 							{
-								int1++;
+								TypeCount++;
 								Types[0] = true;
 							}
 							if (MyAddress.IndexOf('F') != -1) 
 							{
-								int1++;
+								TypeCount++;
 								Types[1] = true;
 							}
 							if (MyAddress.IndexOf('A') != -1) 
 							{
-								int1++;
+								TypeCount++;
 								Types[2] = true;
 							}
 							if (MyAddress.IndexOf('W') != -1) 
 							{
-								int1++;
+								TypeCount++;
 								Types[3] = true;
 							}
 							if (MyAddress.IndexOf('R') != -1) 
 							{
-								int1++;
+								TypeCount++;
 								Types[4] = true;
 							}
 							if (MyAddress.IndexOf('S') != -1) 
 							{
-								int1++;
+								TypeCount++;
 								Types[5] = true;
 							}
 							if (MyAddress.IndexOf('T') != -1) 
 							{
-								int1++;
+								TypeCount++;
 								Types[6] = true;
 							}
 							if (MyAddress.IndexOf('U') != -1) 
 							{
-								int1++;
+								TypeCount++;
 								Types[7] = true;
 							}
 							if (Types[0] | Types[1] | Types[2] | Types[3] | Types[4] | Types[5] | Types[6] | Types[7]) GoodType = false;
@@ -469,7 +467,7 @@ namespace MBXFilterForMatrikon
 								Types[4] == false & (Types[5] ^ Types[6]) & Types[7] == false)
 							{
 								//
-								// ca[1] is a char, this is a string operation : Change the character from S or T to a R
+								// AddressChars[1] is a char, this is a string operation : Change the character from S or T to a R
 								//
 								if (Types[5]) 
 								{
@@ -485,7 +483,7 @@ namespace MBXFilterForMatrikon
 								}
 								GoodType = true;
 							}
-							if (int1 == 1)		// exactly one type letter
+							if (TypeCount == 1)		// exactly one type letter
 							{
 								GoodType = true;
 							}
@@ -795,13 +793,13 @@ namespace MBXFilterForMatrikon
 		}
 		protected bool ParseAliasName(string fieldtoparse, ref string devicename, ref string dataitemaddress)
         {
-			bool rtnboo = false;
+			bool rtnParsed = false;
 			string[] ItemStrings;
 			int StringCount;
 			try
 			{
 				// Check the Alias and Verify the information for Supported settings
-				if (fieldtoparse.LastIndexOf('.') == -1) return rtnboo;
+				if (fieldtoparse.LastIndexOf('.') == -1) return rtnParsed;
 				ItemStrings = fieldtoparse.Split('.');
 				StringCount = ItemStrings.Length;
 				switch (StringCount)
@@ -810,23 +808,23 @@ namespace MBXFilterForMatrikon
 						devicename = ItemStrings[0];
 						dataitemaddress = ItemStrings[1];
 						int.Parse (dataitemaddress.ToCharArray()[0].ToString());
-						rtnboo = true;
+						rtnParsed = true;
 						break;
 					case 3:
 						devicename = ItemStrings[1];
 						dataitemaddress = ItemStrings[2];
 						int.Parse (dataitemaddress.ToCharArray()[0].ToString());
-						rtnboo = true;
+						rtnParsed = true;
 						break;
 					default:
-						return rtnboo;
+						return rtnParsed;
 				}
-				return rtnboo;
+				return rtnParsed;
 			}
 			catch 
 			{
-				rtnboo = false;
-				return rtnboo;
+				rtnParsed = false;
+				return rtnParsed;
 			} 
 		}
 		#endregion
